@@ -1,0 +1,26 @@
+using System;
+using System.Web;
+
+namespace Samples.Appearance.ModernDesign
+{
+    /// <summary>
+    /// Main page.
+    /// </summary>
+    public partial class Default : System.Web.UI.Page
+    {
+        /// <summary>
+        /// Runs when the page is loaded.
+        /// </summary>
+        /// <param name="sender">The object that generates the event.</param>
+        /// <param name="e">The event arguments.</param>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // Determine if the page is a postback
+            if (IsPostBack)
+            {
+                // Display the path when the button is clicked
+                Literal1.Text = HttpUtility.HtmlEncode(WebDrillDown1.FullPath);
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Samples.BasicFeatures.FollowVerticalScroll
+{
+    using System;
+
+    public class Default : System.Web.UI.Page
+    {
+        protected System.Web.UI.HtmlControls.HtmlHead head1;
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+        protected Norsarex.PanelBar.PanelBar PanelBar1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // The layout file is resolved relative to this page's folder and loaded on every
+            // request, postbacks included.
+            this.PanelBar1.LoadState(Server.MapPath("FollowVerticalScroll.pbs"));
+        }
+    }
+}

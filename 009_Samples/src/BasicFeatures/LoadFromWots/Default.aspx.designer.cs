@@ -1,0 +1,11 @@
+namespace Samples.BasicFeatures.LoadFromWots
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::Norsarex.WebObjectTree.WebObjectTree WebObjectTree1;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.WebControls.Literal Literal1;
+    }
+}

@@ -1,0 +1,19 @@
+namespace Samples.BasicFeatures.UpdateModes
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead head1;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::Norsarex.WebPropertyGrid.WebPropertyGrid WebPropertyGrid1;
+
+        protected global::System.Web.UI.WebControls.HyperLink HyperLink1;
+
+        protected global::System.Web.UI.WebControls.HyperLink HyperLink2;
+
+        protected global::System.Web.UI.WebControls.HyperLink HyperLink3;
+
+        protected global::System.Web.UI.WebControls.Button Button1;
+    }
+}

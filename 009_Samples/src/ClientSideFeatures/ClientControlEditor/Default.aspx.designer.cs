@@ -1,0 +1,10 @@
+namespace Samples.ClientSideFeatures.ClientControlEditor
+{
+    public partial class Default
+    {
+        // Controls declared in the page markup.
+        protected global::System.Web.UI.HtmlControls.HtmlHead head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::Norsarex.WebPropertyGrid.WebPropertyGrid WebPropertyGrid1;
+    }
+}

@@ -1,0 +1,18 @@
+namespace Samples.ClientSideFeatures.PartialPageUpdates
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+        protected global::System.Web.UI.UpdatePanel UpdatePanel1;
+        protected global::System.Web.UI.WebControls.Label Label1;
+        protected global::Norsarex.WebDrillDown.WebDrillDown WebDrillDown1;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.UpdatePanel UpdatePanel2;
+        protected global::System.Web.UI.WebControls.Label Label2;
+        protected global::Norsarex.WebDrillDown.WebDrillDown WebDrillDown2;
+        protected global::System.Web.UI.WebControls.Button Button2;
+        protected global::System.Web.UI.WebControls.Label Label3;
+    }
+}

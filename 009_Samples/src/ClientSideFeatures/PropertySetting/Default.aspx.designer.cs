@@ -1,0 +1,13 @@
+namespace Samples.ClientSideFeatures.PropertySetting
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::Norsarex.WebPropertyGrid.WebPropertyGrid WebPropertyGrid1;
+        protected global::System.Web.UI.WebControls.ImageButton ImageButton1;
+        protected global::System.Web.UI.WebControls.ImageButton ImageButton2;
+        protected global::Norsarex.WebPropertyGrid.WebPropertyGrid WebPropertyGrid2;
+        protected global::System.Web.UI.WebControls.Button Button1;
+    }
+}

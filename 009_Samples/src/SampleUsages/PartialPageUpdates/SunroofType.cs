@@ -1,0 +1,18 @@
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace Samples.SampleUsages.PartialPageUpdates
+{
+    /// <summary>
+    /// Members appear by name in the grid's dropdown.
+    /// </summary>
+    public enum SunroofType
+    {
+        None,
+        Builtin,
+        Removable
+    }
+}
