@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Norsarex.Tests
+{
+	/// <summary>Starts the stand-in web server on a site folder and talks HTTP to it as a browser would.</summary>
+	public sealed class WebServer : IDisposable
+	{
+		public static readonly string Root = FindRoot();
+		public static readonly string ServerExe = Path.Combine(Root, "stubs", "NorsarexWebServer", "bin", "NorsarexWebServer.exe");
+		public readonly string BaseUrl;
+		public readonly CookieContainer Cookies = new CookieContainer();
+		readonly Process process;
+
+		public WebServer(string siteFolder, int port)
+		{
+			process = Process.Start(new ProcessStartInfo("mono", "\"" + ServerExe + "\" \"" + Path.Combine(Root, siteFolder) + "\" " + port) { UseShellExecute = false });
+			BaseUrl = "http://127.0.0.1:" + port + "/";
+			WaitFor(BaseUrl);
+		}
+
+		static string FindRoot()
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(dir, "Norsarex.sln")))
+				dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
+			return dir;
+		}
+
+		/// <summary>Polls the address until it answers 200, and returns that answer.</summary>
+		public static string WaitFor(string url)
+		{
+			for (int i = 0; ; i++)
+			{
+				try { return new WebClient().DownloadString(url); }
+				catch (WebException) when (i < 120) { Thread.Sleep(500); }
+			}
+		}
+
+		public string Get(string path)
+		{
+			return Send(path, null, null);
+		}
+
+		/// <summary>Posts the page's form back: its hidden fields plus the given fields.</summary>
+		public string PostBack(string path, string page, params string[] fields)
+		{
+			Dictionary<string, string> form = new Dictionary<string, string>();
+			foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
+				form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+			for (int i = 0; i < fields.Length; i += 2)
+				form[fields[i]] = fields[i + 1];
+			StringBuilder body = new StringBuilder();
+			foreach (KeyValuePair<string, string> field in form)
+				body.Append(body.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(field.Key)).Append('=').Append(HttpUtility.UrlEncode(field.Value));
+			return Send(path, "application/x-www-form-urlencoded", body.ToString());
+		}
+
+		public string Send(string path, string contentType, string body)
+		{
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(BaseUrl + path);
+			request.CookieContainer = Cookies;
+			if (body != null)
+			{
+				request.Method = "POST";
+				request.ContentType = contentType;
+				byte[] data = Encoding.UTF8.GetBytes(body);
+				using (Stream stream = request.GetRequestStream())
+					stream.Write(data, 0, data.Length);
+			}
+			using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+			using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+				return reader.ReadToEnd();
+		}
+
+		public void Dispose()
+		{
+			process.Kill();
+			process.WaitForExit();
+		}
+	}
+}
