@@ -260,7 +260,7 @@ internal static bool IsNullOrEmpty(string text)
 			return true;
 		}
 
-		internal static bool IsLicensed(string keyPath, ushort major, ushort minor, object licenseText, Ox22AB329F computeKey)
+		internal static bool IsLicensed(string keyPath, ushort major, ushort minor, object licenseText, LicenseHashCallback computeKey)
 		{
 			if (keyPath == null || computeKey == null)
 				return false;

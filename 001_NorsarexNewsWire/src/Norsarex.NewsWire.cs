@@ -1,4 +1,4 @@
-using Ox2CEFAE29;
+using Norsarex.WebDrillDown;
 using System;
 using System.IO;
 using System.Text;
@@ -205,7 +205,7 @@ ushort versionMajor = 0;
 ushort versionMinor = 0;
 ushort build = 0;
 
-if(!OxAF5C5500.Ox5F001CDE(stream, ref signature, ref versionMajor, ref versionMinor, ref build)) {
+if(!Common.ReadHeader(stream, ref signature, ref versionMajor, ref versionMinor, ref build)) {
   return false;
 }
 
@@ -214,53 +214,53 @@ if(signature != 0x12D98C43) {
 }
 
 if(fullState) {
-  if(!OxAF5C5500.OxA4205D3A(stream, ref stateMarker1)) {
+  if(!Common.ReadInt32(stream, ref stateMarker1)) {
     return false;
   }
-  if(!OxAF5C5500.OxA4205D3A(stream, ref stateMarker2)) {
+  if(!Common.ReadInt32(stream, ref stateMarker2)) {
     return false;
   }
 }
 
-if(!OxAF5C5500.OxAC78F2A7(stream, ref caption)) {
+if(!Common.ReadString(stream, ref caption)) {
   return false;
 }
 
-if(!captionFont.OxB77E211D(stream)) {
+if(!captionFont.Load(stream)) {
   return false;
 }
 
-if(!OxAF5C5500.OxAC78F2A7(stream, ref body)) {
+if(!Common.ReadString(stream, ref body)) {
   return false;
 }
 
-if(!OxAF5C5500.OxAC78F2A7(stream, ref indicator)) {
+if(!Common.ReadString(stream, ref indicator)) {
   return false;
 }
 
-if(!OxAF5C5500.OxAC78F2A7(stream, ref url)) {
+if(!Common.ReadString(stream, ref url)) {
   return false;
 }
 
-if(!font.OxB77E211D(stream)) {
+if(!font.Load(stream)) {
   return false;
 }
 
-if(!OxAF5C5500.OxA4205D3A(stream, ref backColor)) {
+if(!Common.ReadInt32(stream, ref backColor)) {
   return false;
 }
 
-if(!OxAF5C5500.OxA4205D3A(stream, ref foreColor)) {
+if(!Common.ReadInt32(stream, ref foreColor)) {
   return false;
 }
 
-if(!OxAF5C5500.OxA4205D3A(stream, ref frameColor)) {
+if(!Common.ReadInt32(stream, ref frameColor)) {
   return false;
 }
 
 if(fullState) {
 
-  if(!OxAF5C5500.OxA4205D3A(stream, ref compileCount)) {
+  if(!Common.ReadInt32(stream, ref compileCount)) {
     return false;
   }
 
@@ -270,7 +270,7 @@ if(fullState) {
   } else {
     int modeValue = 0;
 
-    if(!OxAF5C5500.OxA4205D3A(stream, ref modeValue)) {
+    if(!Common.ReadInt32(stream, ref modeValue)) {
       return false;
     }
 
@@ -278,7 +278,7 @@ if(fullState) {
     compileMode = (CompileModeConstants)modeValue;
   }
 
-  if(!OxAF5C5500.OxAC78F2A7(stream, ref compilePath)) {
+  if(!Common.ReadString(stream, ref compilePath)) {
     return false;
   }
 }
@@ -286,7 +286,7 @@ if(fullState) {
 if(build < 79) {
   showSound = "Notification.wav";
 } else {
-  if(!OxAF5C5500.OxAC78F2A7(stream, ref showSound)) {
+  if(!Common.ReadString(stream, ref showSound)) {
     return false;
   }
 }
@@ -294,7 +294,7 @@ if(build < 79) {
 if(build < 81) {
   trayIcon = "Notification.ico";
 } else {
-  if(!OxAF5C5500.OxAC78F2A7(stream, ref trayIcon)) {
+  if(!Common.ReadString(stream, ref trayIcon)) {
     return false;
   }
 }
@@ -304,7 +304,7 @@ if(build < 81) {
 if(!fullState && build >= 81) {
   short timestampPart = 0;
   for(int index = 0; index < 8; index++) {
-    if(!OxAF5C5500.Ox26CBA880(stream, ref timestampPart)) {
+    if(!Common.ReadInt16(stream, ref timestampPart)) {
       return false;
     }
   }
@@ -321,31 +321,31 @@ if(build < 92) {
 } else {
 
   int enumValue = 0;
-  if(!OxAF5C5500.OxA4205D3A(stream, ref enumValue)) {
+  if(!Common.ReadInt32(stream, ref enumValue)) {
     return false;
   }
   wallpaperStyle = (WallpaperStyleConstants)enumValue;
 
-  if(!OxAF5C5500.OxAC78F2A7(stream, ref wallpaperURL)) {
+  if(!Common.ReadString(stream, ref wallpaperURL)) {
     return false;
   }
 
-  if(!OxAF5C5500.OxA4205D3A(stream, ref gradientColor)) {
+  if(!Common.ReadInt32(stream, ref gradientColor)) {
     return false;
   }
 
   enumValue = 0;
-  if(!OxAF5C5500.OxA4205D3A(stream, ref enumValue)) {
+  if(!Common.ReadInt32(stream, ref enumValue)) {
     return false;
   }
   gradientType = (GradientTypeConstants)enumValue;
 
-  if(!OxAF5C5500.OxA4205D3A(stream, ref widthMultiplier)) {
+  if(!Common.ReadInt32(stream, ref widthMultiplier)) {
     return false;
   }
 
   enumValue = 0;
-  if(!OxAF5C5500.OxA4205D3A(stream, ref enumValue)) {
+  if(!Common.ReadInt32(stream, ref enumValue)) {
     return false;
   }
   displayEffect = (DisplayEffectConstants)enumValue;
@@ -358,128 +358,128 @@ return true;
 private bool SaveData(Stream stream, bool fullState) {
 
 // The header signature must match the one LoadData checks for.
-if(!OxAF5C5500.OxF61300F8(stream, 0x12D98C43, 1, 2)) {
+if(!Common.WriteHeader(stream, 0x12D98C43, 1, 2)) {
   return false;
 }
 
 if(fullState) {
-  if(!OxAF5C5500.OxEDB16856(stream, stateMarker1)) {
+  if(!Common.WriteInt32(stream, stateMarker1)) {
     return false;
   }
-  if(!OxAF5C5500.OxEDB16856(stream, stateMarker2)) {
+  if(!Common.WriteInt32(stream, stateMarker2)) {
     return false;
   }
 }
 
-if(!OxAF5C5500.Ox1E742368(stream, caption)) {
+if(!Common.WriteString(stream, caption)) {
   return false;
 }
 
-if(!captionFont.Ox5EED329C(stream)) {
+if(!captionFont.Save(stream)) {
   return false;
 }
 
-if(!OxAF5C5500.Ox1E742368(stream, body)) {
+if(!Common.WriteString(stream, body)) {
   return false;
 }
 
-if(!OxAF5C5500.Ox1E742368(stream, indicator)) {
+if(!Common.WriteString(stream, indicator)) {
   return false;
 }
 
-if(!OxAF5C5500.Ox1E742368(stream, url)) {
+if(!Common.WriteString(stream, url)) {
   return false;
 }
 
-if(!font.Ox5EED329C(stream)) {
+if(!font.Save(stream)) {
   return false;
 }
 
-if(!OxAF5C5500.OxEDB16856(stream, backColor)) {
+if(!Common.WriteInt32(stream, backColor)) {
   return false;
 }
 
-if(!OxAF5C5500.OxEDB16856(stream, foreColor)) {
+if(!Common.WriteInt32(stream, foreColor)) {
   return false;
 }
 
-if(!OxAF5C5500.OxEDB16856(stream, frameColor)) {
+if(!Common.WriteInt32(stream, frameColor)) {
   return false;
 }
 
 if(fullState) {
 
-  if(!OxAF5C5500.OxEDB16856(stream, compileCount)) {
+  if(!Common.WriteInt32(stream, compileCount)) {
     return false;
   }
 
-  if(!OxAF5C5500.OxEDB16856(stream, (int)compileMode)) {
+  if(!Common.WriteInt32(stream, (int)compileMode)) {
     return false;
   }
 
-  if(!OxAF5C5500.Ox1E742368(stream, compilePath)) {
+  if(!Common.WriteString(stream, compilePath)) {
     return false;
   }
 }
 
-if(!OxAF5C5500.Ox1E742368(stream, showSound)) {
+if(!Common.WriteString(stream, showSound)) {
   return false;
 }
 
-if(!OxAF5C5500.Ox1E742368(stream, trayIcon)) {
+if(!Common.WriteString(stream, trayIcon)) {
   return false;
 }
 
 // Only message files get the UTC time stamp. Order: year, month, day of week, day, hour, minute,
 // second, millisecond. LoadData skips exactly eight values.
 if(!fullState) {
-  if(!OxAF5C5500.OxAA5771CA(stream, (short)System.DateTime.UtcNow.Year)) {
+  if(!Common.WriteInt16(stream, (short)System.DateTime.UtcNow.Year)) {
     return false;
   }
-  if(!OxAF5C5500.OxAA5771CA(stream, (short)System.DateTime.UtcNow.Month)) {
+  if(!Common.WriteInt16(stream, (short)System.DateTime.UtcNow.Month)) {
     return false;
   }
-  if(!OxAF5C5500.OxAA5771CA(stream, (short)System.DateTime.UtcNow.DayOfWeek)) {
+  if(!Common.WriteInt16(stream, (short)System.DateTime.UtcNow.DayOfWeek)) {
     return false;
   }
-  if(!OxAF5C5500.OxAA5771CA(stream, (short)System.DateTime.UtcNow.Day)) {
+  if(!Common.WriteInt16(stream, (short)System.DateTime.UtcNow.Day)) {
     return false;
   }
-  if(!OxAF5C5500.OxAA5771CA(stream, (short)System.DateTime.UtcNow.Hour)) {
+  if(!Common.WriteInt16(stream, (short)System.DateTime.UtcNow.Hour)) {
     return false;
   }
-  if(!OxAF5C5500.OxAA5771CA(stream, (short)System.DateTime.UtcNow.Minute)) {
+  if(!Common.WriteInt16(stream, (short)System.DateTime.UtcNow.Minute)) {
     return false;
   }
-  if(!OxAF5C5500.OxAA5771CA(stream, (short)System.DateTime.UtcNow.Second)) {
+  if(!Common.WriteInt16(stream, (short)System.DateTime.UtcNow.Second)) {
     return false;
   }
-  if(!OxAF5C5500.OxAA5771CA(stream, (short)System.DateTime.UtcNow.Millisecond)) {
+  if(!Common.WriteInt16(stream, (short)System.DateTime.UtcNow.Millisecond)) {
     return false;
   }
 }
 
-if(!OxAF5C5500.OxEDB16856(stream, (int)wallpaperStyle)) {
+if(!Common.WriteInt32(stream, (int)wallpaperStyle)) {
   return false;
 }
 
-if(!OxAF5C5500.Ox1E742368(stream, wallpaperURL)) {
+if(!Common.WriteString(stream, wallpaperURL)) {
   return false;
 }
 
-if(!OxAF5C5500.OxEDB16856(stream, gradientColor)) {
+if(!Common.WriteInt32(stream, gradientColor)) {
   return false;
 }
 
-if(!OxAF5C5500.OxEDB16856(stream, (int)gradientType)) {
+if(!Common.WriteInt32(stream, (int)gradientType)) {
   return false;
 }
 
-if(!OxAF5C5500.OxEDB16856(stream, widthMultiplier)) {
+if(!Common.WriteInt32(stream, widthMultiplier)) {
   return false;
 }
 
-if(!OxAF5C5500.OxEDB16856(stream, (int)displayEffect)) {
+if(!Common.WriteInt32(stream, (int)displayEffect)) {
   return false;
 }
 
@@ -559,18 +559,18 @@ internal void CheckLicense() {
     return;
   }
 
-  string licenseKey = OxAF5C5500.OxAED176ED("Tpguxbsf]Dpbmftzt]DTOfxtXjsfQSP");
+  string licenseKey = Common.Unshift("Tpguxbsf]Dpbmftzt]DTOfxtXjsfQSP");
 
     LicenseHashCallback hashCallback = new LicenseHashCallback(ComputeLicenseHash);
     bool
-      valid = OxAF5C5500.Ox300B498A(licenseKey, 1, 0, userData, hashCallback);
+      valid = Common.IsLicensed(licenseKey, 1, 0, userData, hashCallback);
 
   if(!valid) {
     if(trialDays == 0) {
       return;
     }
-    string licenseName = OxAF5C5500.OxAED176ED("Mjdfotft]7CEC1553.F292.999B.:B9B.DE:F2BEE759E");
-    trialDays = OxAF5C5500.Ox08DBF6DD(licenseName, 0xBD);
+    string licenseName = Common.Unshift("Mjdfotft]7CEC1553.F292.999B.:B9B.DE:F2BEE759E");
+    trialDays = Assistant.GetTrialDays(licenseName, 0xBD);
     return;
   }
 
@@ -599,16 +599,16 @@ public virtual string About {
     if(!licensed) {
 
       if(trialDays == 0) {
-        status = OxAF5C5500.OxAED176ED("Fwbmvbujpo");
+        status = Common.Unshift("Fwbmvbujpo");
       } else if(trialDays == -1) {
-        status = OxAF5C5500.OxAED176ED("Usjbm");
-      } else if(OxAF5C5500.Ox29BC5132 == 0) {
-        status = OxAF5C5500.OxAED176ED("Fyqjsfe");
+        status = Common.Unshift("Usjbm");
+      } else if(Common.LicenseEnabled == 0) {
+        status = Common.Unshift("Fyqjsfe");
       } else {
-        status = OxAF5C5500.OxAED176ED("Op!Mjdfotf");
+        status = Common.Unshift("Op!Mjdfotf");
       }
     } else {
-      status = OxAF5C5500.OxAED176ED("Mjdfotfe");
+      status = Common.Unshift("Mjdfotfe");
     }
 
     return string.Format("Norsarex NewsWire Control\r\nVersion {0}.{1} - Build {2} ({3})\r\nCopyright (c) 2000-2007 Norsarex, Inc.", new object[] {
@@ -663,7 +663,7 @@ public virtual string Indicator {
 
 public virtual string URL {
   set {
-    if(!OxAF5C5500.OxF3223478(value) && !value.ToLower().StartsWith("http://") && !value.ToLower().StartsWith("https://")) {
+    if(!Common.IsNullOrEmpty(value) && !value.ToLower().StartsWith("http://") && !value.ToLower().StartsWith("https://")) {
       throw new Exception("Invalid property value");
     }
     url = value;
@@ -750,7 +750,7 @@ public virtual string CompilePath {
 
 public virtual void Compile() {
 
-if(licensed && OxAF5C5500.Ox29BC5132 == 0) {
+if(licensed && Common.LicenseEnabled == 0) {
   licensed = false;
   trialDays = 60;
 }
@@ -761,15 +761,15 @@ if(!licensed && trialDays != 0) {
 
   string message = "\r\n";
 
-  if(OxAF5C5500.Ox29BC5132 == 0) {
-    message += OxAF5C5500.OxAED176ED("Fwbmvbujpo!ibt!foefe-!qmfbtf!wjtju;") + "\r\n\r\n";
-    message += OxAF5C5500.OxAED176ED("!!!!!!xxx/dpbmftzt/dpn") + "\r\n\r\n";
-    message += OxAF5C5500.OxAED176ED("OfxtXjsf!ibt!tupqqfe!gvodujpojoh/");
+  if(Common.LicenseEnabled == 0) {
+    message += Common.Unshift("Fwbmvbujpo!ibt!foefe-!qmfbtf!wjtju;") + "\r\n\r\n";
+    message += Common.Unshift("!!!!!!xxx/dpbmftzt/dpn") + "\r\n\r\n";
+    message += Common.Unshift("OfxtXjsf!ibt!tupqqfe!gvodujpojoh/");
   } else {
-    message += OxAF5C5500.OxAED176ED("Qmfbtf!foufs!OfxtXjsf") + "\r\n";
-    message += OxAF5C5500.OxAED176ED("sfhjtusbujpo!jogpsnbujpo/") + "\r\n\r\n";
-    message += OxAF5C5500.OxAED176ED("Usz!svoojoh!uif!Tztufn") + "\r\n";
-    message += OxAF5C5500.OxAED176ED("Sfhjtusbujpo!tipsudvu/");
+    message += Common.Unshift("Qmfbtf!foufs!OfxtXjsf") + "\r\n";
+    message += Common.Unshift("sfhjtusbujpo!jogpsnbujpo/") + "\r\n\r\n";
+    message += Common.Unshift("Usz!svoojoh!uif!Tztufn") + "\r\n";
+    message += Common.Unshift("Sfhjtusbujpo!tipsudvu/");
   }
 
   throw new Exception(message);
@@ -789,9 +789,9 @@ if(compilePath != null) {
   if(tokenIndex != -1) {
 
     string allUsersDirectory = Environment.GetEnvironmentVariable("allusersprofile");
-    if(OxAF5C5500.OxF3223478(allUsersDirectory)) {
+    if(Common.IsNullOrEmpty(allUsersDirectory)) {
       allUsersDirectory = Environment.SystemDirectory;
-      if(OxAF5C5500.OxF3223478(allUsersDirectory)) {
+      if(Common.IsNullOrEmpty(allUsersDirectory)) {
         throw new Exception("Cannot get directory");
       }
       index = allUsersDirectory.IndexOf('\\');
@@ -824,7 +824,7 @@ string outputDirectory;
 int outputLength;
 
 // An empty path, or one starting with a space, writes beside the module itself.
-if(OxAF5C5500.OxF3223478(outputPath) || outputPath[0] == ' ') {
+if(Common.IsNullOrEmpty(outputPath) || outputPath[0] == ' ') {
   outputDirectory = moduleDirectory;
   outputLength = outputDirectory.Length;
 } else {
@@ -1019,7 +1019,7 @@ public virtual WallpaperStyleConstants WallpaperStyle {
 
 public virtual string WallpaperURL {
   set {
-    if(!OxAF5C5500.OxF3223478(value) && !value.ToLower().StartsWith("http://")) {
+    if(!Common.IsNullOrEmpty(value) && !value.ToLower().StartsWith("http://")) {
       throw new Exception("Invalid property value");
     }
     wallpaperURL = value;

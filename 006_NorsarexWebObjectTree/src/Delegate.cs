@@ -1,9 +1,9 @@
 using System.Web;
 
-namespace Norsarex.WebObjectTree
+namespace Norsarex.WebDrillDown
 {
     /// <summary>
     /// Checks an entered text against a query type; the outcome is returned through result.
     /// </summary>
-    internal delegate bool d_CheckItemValue(string inputText, string queryType, ref uint result);
+    internal delegate bool LicenseValidator(string inputText, string queryType, ref uint result);
 }
