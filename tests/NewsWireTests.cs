@@ -3,10 +3,8 @@ using System.IO;
 using Norsarex.NewsWire;
 using Xunit;
 
-namespace Norsarex.Tests
+namespace Tests
 {
-	using NewsWire = Norsarex.NewsWire.NewsWire;
-
 	public class NewsWireTests
 	{
 		[Fact]

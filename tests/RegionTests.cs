@@ -1,6 +1,6 @@
 using Xunit;
 
-namespace Norsarex.Tests
+namespace Tests
 {
 	public class RegionTests
 	{

@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using Xunit;
 
-namespace Norsarex.Tests
+namespace Tests
 {
 	public class StartTests
 	{

@@ -11,7 +11,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace Norsarex.Tests
+namespace Tests
 {
 	/// <summary>Starts the stand-in web server on a site folder and talks HTTP to it as a browser would.</summary>
 	public sealed class WebServer : IDisposable
@@ -47,9 +47,9 @@ namespace Norsarex.Tests
 			}
 		}
 
-		public string Get(string path)
+		public string Get(string path, string userAgent = null)
 		{
-			return Send(path, null, null);
+			return Send(path, null, null, userAgent);
 		}
 
 		/// <summary>Posts the page's form back: its hidden fields plus the given fields.</summary>
@@ -66,10 +66,11 @@ namespace Norsarex.Tests
 			return Send(path, "application/x-www-form-urlencoded", body.ToString());
 		}
 
-		public string Send(string path, string contentType, string body)
+		public string Send(string path, string contentType, string body, string userAgent = null)
 		{
 			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(BaseUrl + path);
 			request.CookieContainer = Cookies;
+			request.UserAgent = userAgent;
 			if (body != null)
 			{
 				request.Method = "POST";
@@ -87,6 +88,17 @@ namespace Norsarex.Tests
 		{
 			process.Kill();
 			process.WaitForExit();
+		}
+	}
+
+	/// <summary>The samples site, served once for the tests that share it.</summary>
+	public sealed class SamplesSite : IDisposable
+	{
+		public readonly WebServer Server = new WebServer("009_Samples/src", 8087);
+
+		public void Dispose()
+		{
+			Server.Dispose();
 		}
 	}
 }

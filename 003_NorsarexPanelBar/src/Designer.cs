@@ -19,7 +19,7 @@ using Microsoft.Win32;
 public
 class Designer : ControlDesigner
  {
-private Ox81D messageWindow;
+private DesignerMessageWindow messageWindow;
 
 private int studioWindow;
 
@@ -200,13 +200,13 @@ RefreshDesignTimeHtml ()
 
    // Ox959 runs only when Ox098 is false, and the HTML is refreshed only if Ox098 becomes true
    // afterwards.
-   bool result = panelBar.Ox098 ();
+   bool result = panelBar.IsLicensed ();
    if (result == true)
       return;
 
-   panelBar.Ox959 ();
+   panelBar.ValidateLicense ();
 
-   result = panelBar.Ox098 ();
+   result = panelBar.IsLicensed ();
    if (result == false)
       return;
 
@@ -248,7 +248,7 @@ OnStudioVerb
    if (panelBar == null)
       return;
 
-   bool result = panelBar.Ox93F ();
+   bool result = panelBar.IsDesignMode ();
    if (result == false)
       return;
 
@@ -266,7 +266,7 @@ OnStudioVerb
 
    if (messageWindow == null)
     {
-      messageWindow = new Ox81D (this);
+      messageWindow = new DesignerMessageWindow (this);
       if (messageWindow == null)
          return;
     }
@@ -438,7 +438,7 @@ GetPersistInnerHtml ()
    MemoryStream stream = new MemoryStream();
    XmlTextWriter writer = new XmlTextWriter (stream, null);
 
-   bool result = panelBar.Ox8A7 (writer, tagPrefix);
+   bool result = panelBar.WriteGroupsXml (writer, tagPrefix);
    if (result == false)
       return null;
 

@@ -82,7 +82,7 @@ namespace Norsarex.PanelBar {
 			ushort	Version = 0, Flags = 0, Size = 0;
 			bool	HasData;
 			
-			HasData = PanelBar.xProps.xReadObjHeader(stm, ref ObjID, ref Version, ref Flags, ref Size);
+			HasData = Ox2C5.Ox2EB(stm, ref ObjID, ref Version, ref Flags, ref Size);
 			if (!HasData)
 				return false;
 			
@@ -96,7 +96,7 @@ namespace Norsarex.PanelBar {
 				ObjID != 315657290)
 				return false;
 				
-			HasData = PanelBar.xProps.xReadString(stm, ref caption);
+			HasData = Ox2C5.Ox608(stm, ref caption);
 			if (!HasData)
 				return false;
 			// Below size 49 the record has no button image field.
@@ -110,15 +110,15 @@ namespace Norsarex.PanelBar {
 				// property keeps; they are read and dropped so the stream stays aligned.
 				if (Size < 71) {
 					int iGarbage = 0;
-					HasData = PanelBar.xProps.xReadLong(stm, ref iGarbage);
+					HasData = Ox2C5.OxDC3(stm, ref iGarbage);
 					if (!HasData)
 						return false;
 					string sGarbage = "";
-					HasData = PanelBar.xProps.xReadString(stm, ref sGarbage);
+					HasData = Ox2C5.Ox608(stm, ref sGarbage);
 					if (!HasData)
 						return false;
 				}
-				HasData = PanelBar.xProps.xReadString(stm, ref buttonImage);
+				HasData = Ox2C5.Ox608(stm, ref buttonImage);
 				if (!HasData)
 					return false;
 			}
@@ -128,7 +128,7 @@ namespace Norsarex.PanelBar {
 			}
 			else
 			{
-				HasData = PanelBar.xProps.xReadString(stm, ref onClick);
+				HasData = Ox2C5.Ox608(stm, ref onClick);
 				if (!HasData)
 					return false;
 			}
@@ -139,7 +139,7 @@ namespace Norsarex.PanelBar {
 			}
 			else
 			{
-				HasData = PanelBar.xProps.xReadBool(stm, ref expanded);
+				HasData = Ox2C5.Ox9C7(stm, ref expanded);
 				if (!HasData)
 					return false;
 			}
@@ -155,20 +155,20 @@ namespace Norsarex.PanelBar {
 			}
 			else
 			{
-				HasData = PanelBar.xProps.xReadString(stm, ref identifier);
+				HasData = Ox2C5.Ox608(stm, ref identifier);
 				if (!HasData)
 					return false;
-				HasData = PanelBar.xProps.xReadString(stm, ref captionCssClass);
+				HasData = Ox2C5.Ox608(stm, ref captionCssClass);
 				if (!HasData)
 					return false;
-				HasData = PanelBar.xProps.xReadString(stm, ref htmlAboveItems);
+				HasData = Ox2C5.Ox608(stm, ref htmlAboveItems);
 				if (!HasData)
 					return false;
-				HasData = PanelBar.xProps.xReadString(stm, ref htmlBelowItems);
+				HasData = Ox2C5.Ox608(stm, ref htmlBelowItems);
 				if (!HasData)
 					return false;
 				string udString = null;
-				HasData = PanelBar.xProps.xReadString(stm, ref udString);
+				HasData = Ox2C5.Ox608(stm, ref udString);
 				if (!HasData)
 					return false;
 				// An empty stored string becomes null user data, matching how writeToStream saves
@@ -191,31 +191,31 @@ namespace Norsarex.PanelBar {
 		/// </summary>
 		internal bool writeToStream(System.IO.Stream stm)
 		{
-			bool Success = PanelBar.xProps.xWriteObjHeader(stm, 315657290, 7, 0);
+			bool Success = Ox2C5.Ox143(stm, 315657290, 7, 0);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, caption);
+			Success = Ox2C5.Ox748(stm, caption);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, buttonImage);
+			Success = Ox2C5.Ox748(stm, buttonImage);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, onClick);
+			Success = Ox2C5.Ox748(stm, onClick);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteBool(stm, expanded);
+			Success = Ox2C5.OxB1E(stm, expanded);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, identifier);
+			Success = Ox2C5.Ox748(stm, identifier);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, captionCssClass);
+			Success = Ox2C5.Ox748(stm, captionCssClass);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, htmlAboveItems);
+			Success = Ox2C5.Ox748(stm, htmlAboveItems);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, htmlBelowItems);
+			Success = Ox2C5.Ox748(stm, htmlBelowItems);
 			if (!Success)
 				return false;
 			string udString = null;
@@ -225,7 +225,7 @@ namespace Norsarex.PanelBar {
 			{
 				udString = userData.ToString();
 			}
-			Success = PanelBar.xProps.xWriteString(stm, udString);
+			Success = Ox2C5.Ox748(stm, udString);
 			if (!Success)
 				return false;
 			return true;
@@ -312,38 +312,38 @@ namespace Norsarex.PanelBar {
 		internal bool writeToXml(XmlTextWriter XmlOut, string tag)
 		{
 			bool success;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, buttonImage, "ButtonImage", "");
+			success = Ox2C5.Ox44A(XmlOut, buttonImage, "ButtonImage", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, caption, "Caption", "");
+			success = Ox2C5.Ox44A(XmlOut, caption, "Caption", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, captionCssClass, "CaptionCssClass", "");
+			success = Ox2C5.Ox44A(XmlOut, captionCssClass, "CaptionCssClass", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteBool(XmlOut, expanded, "Expanded", false);
+			success = Ox2C5.OxD40(XmlOut, expanded, "Expanded", false);
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, htmlAboveItems, "HtmlAboveItems", "");
+			success = Ox2C5.Ox44A(XmlOut, htmlAboveItems, "HtmlAboveItems", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, htmlBelowItems, "HtmlBelowItems", "");
+			success = Ox2C5.Ox44A(XmlOut, htmlBelowItems, "HtmlBelowItems", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, identifier, "ID", "");
+			success = Ox2C5.Ox44A(XmlOut, identifier, "ID", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, onClick, "OnClick", "");
+			success = Ox2C5.Ox44A(XmlOut, onClick, "OnClick", "");
 			if (!success)
 				return false;
-			if (!PanelBar.xProps.xIsCascadePanelBar (tag)) {
-				success = PanelBar.xProps.xXmlWriteString(XmlOut, "server", "runat", "");
+			if (!Ox2C5.Ox949 (tag)) {
+				success = Ox2C5.Ox44A(XmlOut, "server", "runat", "");
 				if (!success)
 					return false;
 			}
 			if (userData is string && userData.ToString().Length>0)
 			{
-				success = PanelBar.xProps.xXmlWriteString(XmlOut, userData.ToString(), "UserDataString", "");
+				success = Ox2C5.Ox44A(XmlOut, userData.ToString(), "UserDataString", "");
 				if (!success)
 					return false;
 			}
@@ -409,7 +409,7 @@ namespace Norsarex.PanelBar {
 		public virtual string UserDataString
 		{
 			set {
-				string val = PanelBar.xProps.xFixNewLines (value);
+				string val = Ox2C5.OxBD8 (value);
 				if (val==null || val.Length==0)
 					userData = null;
 				else
@@ -427,21 +427,21 @@ namespace Norsarex.PanelBar {
 		public virtual string Caption
 		{
 			get { return caption; }
-			set { caption = PanelBar.xProps.xFixNewLines (value); }
+			set { caption = Ox2C5.OxBD8 (value); }
 		}
 
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the button image for the group object."), DefaultValueAttribute("")]
 		public virtual string ButtonImage
 		{
 			get { return buttonImage; }
-			set { buttonImage = PanelBar.xProps.xFixNewLines (value); }
+			set { buttonImage = Ox2C5.OxBD8 (value); }
 		}
 		
 		[CategoryAttribute("Browser"), DescriptionAttribute("Returns/sets the on-click action for the group object."), DefaultValueAttribute("")]
 		public virtual string OnClick
 		{
 			get { return onClick; }
-			set { onClick = PanelBar.xProps.xFixNewLines (value); }
+			set { onClick = Ox2C5.OxBD8 (value); }
 		}
 		
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the expanded state of the group object."), DefaultValueAttribute(false)]
@@ -455,35 +455,35 @@ namespace Norsarex.PanelBar {
 		public virtual string ID
 		{
 			get { return identifier; }
-			set { identifier = PanelBar.xProps.xFixNewLines (value); }
+			set { identifier = Ox2C5.OxBD8 (value); }
 		}
 
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the css class of the group caption."), DefaultValueAttribute("")]
 		public virtual string CaptionCssClass
 		{
 			get { return captionCssClass; }
-			set { captionCssClass = PanelBar.xProps.xFixNewLines (value); }
+			set { captionCssClass = Ox2C5.OxBD8 (value); }
 		}
 		
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the html inserted above the item objects."), DefaultValueAttribute("")]
 		public virtual string HtmlAboveItems
 		{
 			get { return htmlAboveItems; }
-			set { htmlAboveItems = PanelBar.xProps.xFixNewLines (value); }
+			set { htmlAboveItems = Ox2C5.OxBD8 (value); }
 		}
 		
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the html inserted below the item objects."), DefaultValueAttribute("")]
 		public virtual string HtmlBelowItems
 		{
 			get { return htmlBelowItems; }
-			set { htmlBelowItems = PanelBar.xProps.xFixNewLines (value); }
+			set { htmlBelowItems = Ox2C5.OxBD8 (value); }
 		}
 		
 		[BrowsableAttribute(false), EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual string Name
 		{
 			get { return name; }
-			set { name = PanelBar.xProps.xFixNewLines (value); }
+			set { name = Ox2C5.OxBD8 (value); }
 		}
 		
 		// === PRIVATE DATA ===

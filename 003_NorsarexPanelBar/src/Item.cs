@@ -28,7 +28,7 @@ namespace Norsarex.PanelBar {
 			ushort	Version = 0, Flags = 0, Size = 0;
 			bool	HasData;
 			
-			HasData = PanelBar.xProps.xReadObjHeader(stm, ref ObjID, ref Version, ref Flags, ref Size);
+			HasData = Ox2C5.Ox2EB(stm, ref ObjID, ref Version, ref Flags, ref Size);
 			if (!HasData)
 				return false;
 			
@@ -41,19 +41,19 @@ namespace Norsarex.PanelBar {
 				ObjID != 315657288)
 				return false;
 				
-			HasData = PanelBar.xProps.xReadString(stm, ref caption);
+			HasData = Ox2C5.Ox608(stm, ref caption);
 			if (!HasData)
 				return false;
-			HasData = PanelBar.xProps.xReadString(stm, ref url);
+			HasData = Ox2C5.Ox608(stm, ref url);
 			if (!HasData)
 				return false;
-			HasData = PanelBar.xProps.xReadString(stm, ref target);
+			HasData = Ox2C5.Ox608(stm, ref target);
 			if (!HasData)
 				return false;
-			HasData = PanelBar.xProps.xReadString(stm, ref iconImage);
+			HasData = Ox2C5.Ox608(stm, ref iconImage);
 			if (!HasData)
 				return false;
-			HasData = PanelBar.xProps.xReadString(stm, ref iconALT);
+			HasData = Ox2C5.Ox608(stm, ref iconALT);
 			if (!HasData)
 				return false;
 			// OnClick only exists from size 54; older records get null.
@@ -63,7 +63,7 @@ namespace Norsarex.PanelBar {
 			}
 			else
 			{
-				HasData = PanelBar.xProps.xReadString(stm, ref onClick);
+				HasData = Ox2C5.Ox608(stm, ref onClick);
 				if (!HasData)
 					return false;
 			}
@@ -76,14 +76,14 @@ namespace Norsarex.PanelBar {
 			}
 			else
 			{
-				HasData = PanelBar.xProps.xReadString(stm, ref identifier);
+				HasData = Ox2C5.Ox608(stm, ref identifier);
 				if (!HasData)
 					return false;
-				HasData = PanelBar.xProps.xReadString(stm, ref captionCssClass);
+				HasData = Ox2C5.Ox608(stm, ref captionCssClass);
 				if (!HasData)
 					return false;
 				string udString = null;
-				HasData = PanelBar.xProps.xReadString(stm, ref udString);
+				HasData = Ox2C5.Ox608(stm, ref udString);
 				if (!HasData)
 					return false;
 				// An empty stored string loads as null user data, matching how writeToStream saves
@@ -106,31 +106,31 @@ namespace Norsarex.PanelBar {
 		/// </summary>
 		internal bool writeToStream(System.IO.Stream stm)
 		{
-			bool Success = PanelBar.xProps.xWriteObjHeader(stm, 315657288, 7, 0);
+			bool Success = Ox2C5.Ox143(stm, 315657288, 7, 0);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, caption);
+			Success = Ox2C5.Ox748(stm, caption);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, url);
+			Success = Ox2C5.Ox748(stm, url);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, target);
+			Success = Ox2C5.Ox748(stm, target);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, iconImage);
+			Success = Ox2C5.Ox748(stm, iconImage);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, iconALT);
+			Success = Ox2C5.Ox748(stm, iconALT);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, onClick);
+			Success = Ox2C5.Ox748(stm, onClick);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, identifier);
+			Success = Ox2C5.Ox748(stm, identifier);
 			if (!Success)
 				return false;
-			Success = PanelBar.xProps.xWriteString(stm, captionCssClass);
+			Success = Ox2C5.Ox748(stm, captionCssClass);
 			if (!Success)
 				return false;
 			string udString = null;
@@ -139,7 +139,7 @@ namespace Norsarex.PanelBar {
 			{
 				udString = userData.ToString();
 			}
-			Success = PanelBar.xProps.xWriteString(stm, udString);
+			Success = Ox2C5.Ox748(stm, udString);
 			if (!Success)
 				return false;
 			return true;
@@ -217,38 +217,38 @@ namespace Norsarex.PanelBar {
 		internal bool writeToXml(XmlTextWriter XmlOut, string tag)
 		{
 			bool success;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, caption, "Caption", "");
+			success = Ox2C5.Ox44A(XmlOut, caption, "Caption", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, captionCssClass, "CaptionCssClass", "");
+			success = Ox2C5.Ox44A(XmlOut, captionCssClass, "CaptionCssClass", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, iconALT, "IconALT", "");
+			success = Ox2C5.Ox44A(XmlOut, iconALT, "IconALT", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, iconImage, "IconImage", "");
+			success = Ox2C5.Ox44A(XmlOut, iconImage, "IconImage", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, identifier, "ID", "");
+			success = Ox2C5.Ox44A(XmlOut, identifier, "ID", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, onClick, "OnClick", "");
+			success = Ox2C5.Ox44A(XmlOut, onClick, "OnClick", "");
 			if (!success)
 				return false;
-			if (!PanelBar.xProps.xIsCascadePanelBar (tag)) {
-				success = PanelBar.xProps.xXmlWriteString(XmlOut, "server", "runat", "");
+			if (!Ox2C5.Ox949 (tag)) {
+				success = Ox2C5.Ox44A(XmlOut, "server", "runat", "");
 				if (!success)
 					return false;
 			}
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, target, "Target", "");
+			success = Ox2C5.Ox44A(XmlOut, target, "Target", "");
 			if (!success)
 				return false;
-			success = PanelBar.xProps.xXmlWriteString(XmlOut, url, "URL", "");
+			success = Ox2C5.Ox44A(XmlOut, url, "URL", "");
 			if (!success)
 				return false;
 			if (userData is string && userData.ToString().Length>0)
 			{
-				success = PanelBar.xProps.xXmlWriteString(XmlOut, userData.ToString(), "UserDataString", "");
+				success = Ox2C5.Ox44A(XmlOut, userData.ToString(), "UserDataString", "");
 				if (!success)
 					return false;
 			}
@@ -295,7 +295,7 @@ namespace Norsarex.PanelBar {
 		public virtual string UserDataString
 		{
 			set {
-				string val = PanelBar.xProps.xFixNewLines (value);
+				string val = Ox2C5.OxBD8 (value);
 				if (val==null || val.Length==0)
 					userData = null;
 				else
@@ -307,63 +307,63 @@ namespace Norsarex.PanelBar {
 		public virtual string Caption
 		{
 			get { return caption; }
-			set { caption = PanelBar.xProps.xFixNewLines (value); }
+			set { caption = Ox2C5.OxBD8 (value); }
 		}
 
 		[CategoryAttribute("Behavior"), DescriptionAttribute("Returns/sets the url of the item object."), DefaultValueAttribute("")]
 		public virtual string URL
 		{
 			get { return url; }
-			set { url = PanelBar.xProps.xFixNewLines (value); }
+			set { url = Ox2C5.OxBD8 (value); }
 		}
 
 		[CategoryAttribute("Behavior"), DescriptionAttribute("Returns/sets the target of the item object."), DefaultValueAttribute("")]
 		public virtual string Target
 		{
 			get { return target; }
-			set { target = PanelBar.xProps.xFixNewLines (value); }
+			set { target = Ox2C5.OxBD8 (value); }
 		}
 		
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the image name for the item object."), DefaultValueAttribute("")]
 		public virtual string IconImage
 		{
 			get { return iconImage; }
-			set { iconImage = PanelBar.xProps.xFixNewLines (value); }
+			set { iconImage = Ox2C5.OxBD8 (value); }
 		}
 
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the alternate text for the item object."), DefaultValueAttribute("")]
 		public virtual string IconALT
 		{
 			get { return iconALT; }
-			set { iconALT = PanelBar.xProps.xFixNewLines (value); }
+			set { iconALT = Ox2C5.OxBD8 (value); }
 		}
 		
 		[CategoryAttribute("Browser"), DescriptionAttribute("Returns/sets the on-click action for the item object."), DefaultValueAttribute("")]
 		public virtual string OnClick
 		{
 			get { return onClick; }
-			set { onClick = PanelBar.xProps.xFixNewLines (value); }
+			set { onClick = Ox2C5.OxBD8 (value); }
 		}
 		
 		[CategoryAttribute("Misc"), DescriptionAttribute("Returns/sets the identifier for the item object."), DefaultValueAttribute("")]
 		public virtual string ID
 		{
 			get { return identifier; }
-			set { identifier = PanelBar.xProps.xFixNewLines (value); }
+			set { identifier = Ox2C5.OxBD8 (value); }
 		}
 
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the css class of the item caption."), DefaultValueAttribute("")]
 		public virtual string CaptionCssClass
 		{
 			get { return captionCssClass; }
-			set { captionCssClass = PanelBar.xProps.xFixNewLines (value); }
+			set { captionCssClass = Ox2C5.OxBD8 (value); }
 		}
 		
 		[BrowsableAttribute(false), EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual string Name
 		{
 			get { return name; }
-			set { name = PanelBar.xProps.xFixNewLines (value); }
+			set { name = Ox2C5.OxBD8 (value); }
 		}
 		
 		// === PRIVATE DATA ===

@@ -60,7 +60,7 @@ CheckRegistryLicense
  (
     string keyPath,
     ushort version,
-    OxDB6 validator
+    LookupCallback validator
  )
 {
    if (keyPath == null || validator == null)
@@ -98,7 +98,7 @@ bool
 CheckLicenseString
  (
     object license,
-    OxDB6 validator
+    LookupCallback validator
  )
 {
    if (license == null || validator == null)
@@ -772,7 +772,7 @@ OxEA9
     string keyPath,
     ushort version,
     object license,
-    OxDB6 validator
+    LookupCallback validator
  )
 {
 

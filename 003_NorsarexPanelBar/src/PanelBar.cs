@@ -9,72 +9,6 @@ using System.Web.UI.WebControls;
 
 namespace Norsarex.PanelBar
 {
-    #region Enumerations
-
-    public enum BehaviorConstants
-    {
-        None = 0,
-        ShowHintImages = 1,
-        HideFocus = 2,
-        VerticalScrollAllowed = 4,
-        HideVerticalScrollbar = 8,
-        AlignHintImages = 16,
-    }
-
-    public enum ExpandModeConstants
-    {
-        SingleGroupCalculatedHeight = 0,
-        MultiGroupCalculatedHeight = 1,
-        MultiGroupFixedHeight = 2,
-    }
-
-    public enum EffectConstants
-    {
-        Slide = 0,
-        Move = 1,
-    }
-
-    public enum IconPositionConstants
-    {
-        Above = 0,
-        Before = 1,
-        After = 2,
-        Below = 3,
-    }
-
-    public enum ScrollModeConstants
-    {
-        CustomImagesOnHover = 0,
-        CustomImagesOnClick = 1,
-        Ticker = 2,
-    }
-
-    public enum DocTypeConstants
-    {
-        None = 0,
-        XHTML10Transitional = 1,
-        XHTML10Strict = 2,
-        HTML4Transitional = 3,
-        HTML4Strict = 4,
-        HTML5 = 5,
-        XHTML5 = 6,
-    }
-
-    public enum GenerateConstants
-    {
-        BasicHTML = 0,
-        ModernDHTML = 1,
-    }
-
-    public enum ServerEventsConstants
-    {
-        Automatic = 0,
-        Disabled = 1,
-        Enabled = 2,
-    }
-
-    #endregion
-
     [System.Web.UI.ParseChildrenAttribute(false)]
     [System.Web.UI.ToolboxDataAttribute("<{0}:PanelBar runat=server></{0}:PanelBar>")]
     [System.ComponentModel.DesignerAttribute(typeof(Designer))]
@@ -173,7 +107,7 @@ namespace Norsarex.PanelBar
             ushort vMajor = 0;
             ushort vMinor = 0;
             ushort buildNo = 0;
-            bool result = Utils.ReadHeader(stream, ref id, ref vMajor, ref vMinor, ref buildNo);
+            bool result = Ox2C5.Ox2EB(stream, ref id, ref vMajor, ref vMinor, ref buildNo);
             if (result == false) {
                 return false;
             }
@@ -185,38 +119,38 @@ namespace Norsarex.PanelBar
                 default:
                     return false; 
             }
-            result = buttonFont.ReadBinary(stream);
+            result = buttonFont.LoadBinary(stream);
             if (result == false) {
                 return false;
             }
-            result = itemFont.ReadBinary(stream);
+            result = itemFont.LoadBinary(stream);
             if (result == false) {
                 return false;
             }
-            result = itemHoverFont.ReadBinary(stream);
+            result = itemHoverFont.LoadBinary(stream);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadInt(stream, ref this.left);
+            result = Ox2C5.OxDC3(stream, ref this.left);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadInt(stream, ref this.top);
+            result = Ox2C5.OxDC3(stream, ref this.top);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadInt(stream, ref this.zIndex);
+            result = Ox2C5.OxDC3(stream, ref this.zIndex);
             if (result == false) {
                 return false;
             }
             int width = 0;
-            result = Utils.ReadInt(stream, ref width);
+            result = Ox2C5.OxDC3(stream, ref width);
             if (result == false) {
                 return false;
             }
             // Width goes through the Unit setter, so the stored int becomes a pixel width.
             this.Width = width;
-            result = Utils.ReadInt(stream, ref this.sectionHeight);
+            result = Ox2C5.OxDC3(stream, ref this.sectionHeight);
             if (result == false) {
                 return false;
             }
@@ -224,84 +158,84 @@ namespace Norsarex.PanelBar
             // Streams before build 49 hold an extra int here. It is read and dropped so the
             // following fields line up.
             if (buildNo < 49) {
-                result = Utils.ReadInt(stream, ref reserved);
+                result = Ox2C5.OxDC3(stream, ref reserved);
                 if (result == false) {
                     return false;
                 }
             }
-            result = Utils.ReadInt(stream, ref this.itemSpacing);
+            result = Ox2C5.OxDC3(stream, ref this.itemSpacing);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadInt(stream, ref this.iconWidth);
+            result = Ox2C5.OxDC3(stream, ref this.iconWidth);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadInt(stream, ref this.iconHeight);
+            result = Ox2C5.OxDC3(stream, ref this.iconHeight);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.position);
+            result = Ox2C5.Ox608(stream, ref this.position);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.groupSelected);
+            result = Ox2C5.Ox608(stream, ref this.groupSelected);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.outerHighlightColor);
+            result = Ox2C5.Ox608(stream, ref this.outerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.outerShadowColor);
+            result = Ox2C5.Ox608(stream, ref this.outerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.innerHighlightColor);
+            result = Ox2C5.Ox608(stream, ref this.innerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.innerShadowColor);
+            result = Ox2C5.Ox608(stream, ref this.innerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.backgroundColor);
+            result = Ox2C5.Ox608(stream, ref this.backgroundColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.backgroundImage);
+            result = Ox2C5.Ox608(stream, ref this.backgroundImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.buttonBackgroundImage);
+            result = Ox2C5.Ox608(stream, ref this.buttonBackgroundImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.buttonOuterHighlightColor);
+            result = Ox2C5.Ox608(stream, ref this.buttonOuterHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.buttonOuterShadowColor);
+            result = Ox2C5.Ox608(stream, ref this.buttonOuterShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.buttonInnerHighlightColor);
+            result = Ox2C5.Ox608(stream, ref this.buttonInnerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.buttonInnerShadowColor);
+            result = Ox2C5.Ox608(stream, ref this.buttonInnerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.buttonColor);
+            result = Ox2C5.Ox608(stream, ref this.buttonColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.clearPixelImage);
+            result = Ox2C5.Ox608(stream, ref this.clearPixelImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.ReadString(stream, ref this.loadingText);
+            result = Ox2C5.Ox608(stream, ref this.loadingText);
             if (result == false) {
                 return false;
             }
@@ -309,14 +243,14 @@ namespace Norsarex.PanelBar
             // field keeps its current value.
             if (buildNo < 49) {
                 string userAgent = null;
-                result = Utils.ReadString(stream, ref userAgent);
+                result = Ox2C5.Ox608(stream, ref userAgent);
                 if (result == false) {
                     return false;
                 }
             }
             // Serialize Group objects
             int count = 0;
-            result = Utils.ReadInt(stream, ref count);
+            result = Ox2C5.OxDC3(stream, ref count);
             if (result == false) {
                 return false;
             }
@@ -334,12 +268,12 @@ namespace Norsarex.PanelBar
                 Items items = group.Items;
                 // Each group's own fields come before its item count, matching the order in
                 // WriteBinary.
-                result = group.ReadBinary(stream);
+                result = group.readFromStream(stream);
                 if (result == false) {
                     return false;
                 }
                 int count2 = 0;
-                result = Utils.ReadInt(stream, ref count2);
+                result = Ox2C5.OxDC3(stream, ref count2);
                 if (result == false) {
                     return false;
                 }
@@ -348,7 +282,7 @@ namespace Norsarex.PanelBar
                     if (item == null) {
                         return false;
                     }
-                    result = item.ReadBinary(stream);
+                    result = item.readFromStream(stream);
                     if (result == false) {
                         return false;
                     }
@@ -359,11 +293,11 @@ namespace Norsarex.PanelBar
                 this.borderSize = 2;
                 this.buttonBorderSize = 2;
             } else {
-                result = Utils.ReadInt(stream, ref this.borderSize);
+                result = Ox2C5.OxDC3(stream, ref this.borderSize);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadInt(stream, ref this.buttonBorderSize);
+                result = Ox2C5.OxDC3(stream, ref this.buttonBorderSize);
                 if (result == false) {
                     return false;
                 }
@@ -381,41 +315,41 @@ namespace Norsarex.PanelBar
                 this.scrollDownDisabledImage = null;
                 this.scrollDownActiveImage = null;
             } else {
-                result = Utils.ReadBool(stream, ref this.autoSizeToFrame);
+                result = Ox2C5.Ox9C7(stream, ref this.autoSizeToFrame);
                 if (result == false) {
                     return false;
                 }
                 int height = 0;
-                result = Utils.ReadInt(stream, ref height);
+                result = Ox2C5.OxDC3(stream, ref height);
                 if (result == false) {
                     return false;
                 }
                 this.Height = height;
-                result = Utils.ReadInt(stream, ref this.buttonHeight);
+                result = Ox2C5.OxDC3(stream, ref this.buttonHeight);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.scrollUpEnabledImage);
+                result = Ox2C5.Ox608(stream, ref this.scrollUpEnabledImage);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.scrollUpDisabledImage);
+                result = Ox2C5.Ox608(stream, ref this.scrollUpDisabledImage);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.scrollUpActiveImage);
+                result = Ox2C5.Ox608(stream, ref this.scrollUpActiveImage);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.scrollDownEnabledImage);
+                result = Ox2C5.Ox608(stream, ref this.scrollDownEnabledImage);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.scrollDownDisabledImage);
+                result = Ox2C5.Ox608(stream, ref this.scrollDownDisabledImage);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.scrollDownActiveImage);
+                result = Ox2C5.Ox608(stream, ref this.scrollDownActiveImage);
                 if (result == false) {
                     return false;
                 }
@@ -430,27 +364,27 @@ namespace Norsarex.PanelBar
                 this.loaderFile = "loader.js";
                 this.snippetsFile = "snippets.txt";
             } else {
-                result = Utils.ReadString(stream, ref this.localImagePath);
+                result = Ox2C5.Ox608(stream, ref this.localImagePath);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.serverImagePath);
+                result = Ox2C5.Ox608(stream, ref this.serverImagePath);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.localCompilePath);
+                result = Ox2C5.Ox608(stream, ref this.localCompilePath);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.serverIncludePath);
+                result = Ox2C5.Ox608(stream, ref this.serverIncludePath);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.loaderFile);
+                result = Ox2C5.Ox608(stream, ref this.loaderFile);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.snippetsFile);
+                result = Ox2C5.Ox608(stream, ref this.snippetsFile);
                 if (result == false) {
                     return false;
                 }
@@ -460,21 +394,21 @@ namespace Norsarex.PanelBar
                 // block shifts the stream position.
                 if (buildNo < 83) {
                     string dummy = "";
-                    result = Utils.ReadString(stream, ref dummy);
+                    result = Ox2C5.Ox608(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
                 }
                 if (buildNo < 97) {
                     string dummy = "";
-                    result = Utils.ReadString(stream, ref dummy);
+                    result = Ox2C5.Ox608(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
                 }
                 if (buildNo < 101) {
                     string dummy = "";
-                    result = Utils.ReadString(stream, ref dummy);
+                    result = Ox2C5.Ox608(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
@@ -482,19 +416,19 @@ namespace Norsarex.PanelBar
                 // Streams before build 98 have two strings to discard at this point.
                 if (buildNo < 98) {
                     string dummy = "";
-                    result = Utils.ReadString(stream, ref dummy);
+                    result = Ox2C5.Ox608(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
                     string dummy2 = "";
-                    result = Utils.ReadString(stream, ref dummy2);
+                    result = Ox2C5.Ox608(stream, ref dummy2);
                     if (result == false) {
                         return false;
                     }
                 }
                 if (buildNo < 106) {
                     string dummy = "";
-                    result = Utils.ReadString(stream, ref dummy);
+                    result = Ox2C5.Ox608(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
@@ -504,7 +438,7 @@ namespace Norsarex.PanelBar
                 this.behaviorFlags = BehaviorConstants.None;
             } else {
                 int flags = 0;
-                result = Utils.ReadInt(stream, ref flags);
+                result = Ox2C5.OxDC3(stream, ref flags);
                 if (result == false) {
                     return false;
                 }
@@ -515,7 +449,7 @@ namespace Norsarex.PanelBar
             // A string stored only by builds 58 to 105 is discarded here.
             if (buildNo >= 58 && buildNo < 106) {
                 string dummy = "";
-                result = Utils.ReadString(stream, ref dummy);
+                result = Ox2C5.Ox608(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
@@ -524,7 +458,7 @@ namespace Norsarex.PanelBar
                 this.includeScript = false;
                 this.serverEvents = ServerEventsConstants.Automatic;
             } else {
-                result = Utils.ReadBool(stream, ref this.includeScript);
+                result = Ox2C5.Ox9C7(stream, ref this.includeScript);
                 if (result == false) {
                     return false;
                 }
@@ -532,13 +466,13 @@ namespace Norsarex.PanelBar
                 // which is dropped.
                 if (buildNo < 85) {
                     bool dummy = false;
-                    result = Utils.ReadBool(stream, ref dummy);
+                    result = Ox2C5.Ox9C7(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
                 }
                 int events = 0;
-                result = Utils.ReadInt(stream, ref events);
+                result = Ox2C5.OxDC3(stream, ref events);
                 if (result == false) {
                     return false;
                 }
@@ -548,7 +482,7 @@ namespace Norsarex.PanelBar
             if (buildNo < 65) {
                 this.generatedPrefix = "cspb";
             } else {
-                result = Utils.ReadString(stream, ref this.generatedPrefix);
+                result = Ox2C5.Ox608(stream, ref this.generatedPrefix);
                 if (result == false) {
                     return false;
                 }
@@ -557,7 +491,7 @@ namespace Norsarex.PanelBar
                 this.expandMode = ExpandModeConstants.SingleGroupCalculatedHeight;
             } else {
                 int mode = 0;
-                result = Utils.ReadInt(stream, ref mode);
+                result = Ox2C5.OxDC3(stream, ref mode);
                 if (result == false) {
                     return false;
                 }
@@ -566,7 +500,7 @@ namespace Norsarex.PanelBar
             if (buildNo < 70) {
                 this.localURLPath = null;
             } else {
-                result = Utils.ReadString(stream, ref this.localURLPath);
+                result = Ox2C5.Ox608(stream, ref this.localURLPath);
                 if (result == false) {
                     return false;
                 }
@@ -580,37 +514,37 @@ namespace Norsarex.PanelBar
                 this.selectedButtonBackgroundImage = null;
                 // Older streams have no hover font, so it starts as a copy of the button font and
                 // buttons look the same on hover.
-                this.buttonHoverFont.CopyFrom(this.buttonFont);
+                this.buttonHoverFont.Copy(this.buttonFont);
             } else {
                 int effect = 0;
-                result = Utils.ReadInt(stream, ref effect);
+                result = Ox2C5.OxDC3(stream, ref effect);
                 if (result == false) {
                     return false;
                 }
                 this.effect = (EffectConstants)effect;
                 int position = 0;
-                result = Utils.ReadInt(stream, ref position);
+                result = Ox2C5.OxDC3(stream, ref position);
                 if (result == false) {
                     return false;
                 }
                 this.iconPosition = (IconPositionConstants)position;
-                result = Utils.ReadBool(stream, ref this.followYScroll);
+                result = Ox2C5.Ox9C7(stream, ref this.followYScroll);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadInt(stream, ref this.groupSpacing);
+                result = Ox2C5.OxDC3(stream, ref this.groupSpacing);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.groupSpacingColor);
+                result = Ox2C5.Ox608(stream, ref this.groupSpacingColor);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.selectedButtonBackgroundImage);
+                result = Ox2C5.Ox608(stream, ref this.selectedButtonBackgroundImage);
                 if (result == false) {
                     return false;
                 }
-                result = this.buttonHoverFont.ReadBinary(stream);
+                result = this.buttonHoverFont.LoadBinary(stream);
                 if (result == false) {
                     return false;
                 }
@@ -619,7 +553,7 @@ namespace Norsarex.PanelBar
                 this.scrollMode = ScrollModeConstants.CustomImagesOnClick;
             } else {
                 int mode = 0;
-                result = Utils.ReadInt(stream, ref mode);
+                result = Ox2C5.OxDC3(stream, ref mode);
                 if (result == false) {
                     return false;
                 }
@@ -629,7 +563,7 @@ namespace Norsarex.PanelBar
                 this.docType = DocTypeConstants.None;
             } else {
                 int type = 0;
-                result = Utils.ReadInt(stream, ref type);
+                result = Ox2C5.OxDC3(stream, ref type);
                 if (result == false) {
                     return false;
                 }
@@ -638,12 +572,12 @@ namespace Norsarex.PanelBar
             // Builds 85 to 105 stored two strings here, which are skipped.
             if (buildNo >= 85 && buildNo < 106) {
                 string dummy = "";
-                result = Utils.ReadString(stream, ref dummy);
+                result = Ox2C5.Ox608(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
                 string dummy2 = "";
-                result = Utils.ReadString(stream, ref dummy2);
+                result = Ox2C5.Ox608(stream, ref dummy2);
                 if (result == false) {
                     return false;
                 }
@@ -653,33 +587,33 @@ namespace Norsarex.PanelBar
                 // WriteXml and WriteBinary both treat it as a string.
                 this.dataSourceID = "";
             } else {
-                result = Utils.ReadString(stream, ref this.dataSourceID);
+                result = Ox2C5.Ox608(stream, ref this.dataSourceID);
                 if (result == false) {
                     return false;
                 }
             }
             if (buildNo >= 91 && buildNo < 106) {
                 string dummy = "";
-                result = Utils.ReadString(stream, ref dummy);
+                result = Ox2C5.Ox608(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
                 string dummy2 = "";
-                result = Utils.ReadString(stream, ref dummy2);
+                result = Ox2C5.Ox608(stream, ref dummy2);
                 if (result == false) {
                     return false;
                 }
             }
             if (buildNo >= 94 && buildNo < 106) {
                 string dummy = "";
-                result = Utils.ReadString(stream, ref dummy);
+                result = Ox2C5.Ox608(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
             }
             if (buildNo >= 97 && buildNo < 106) {
                 string dummy = "";
-                result = Utils.ReadString(stream, ref dummy);
+                result = Ox2C5.Ox608(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
@@ -687,14 +621,14 @@ namespace Norsarex.PanelBar
             if (buildNo < 100) {
                 this.name = "PanelBar1";
             } else {
-                result = Utils.ReadString(stream, ref this.name);
+                result = Ox2C5.Ox608(stream, ref this.name);
                 if (result == false) {
                     return false;
                 }
                 // Builds 100 to 105 wrote an extra string after the name.
                 if (buildNo < 106) {
                     string dummy = "";
-                    result = Utils.ReadString(stream, ref dummy);
+                    result = Ox2C5.Ox608(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
@@ -702,7 +636,7 @@ namespace Norsarex.PanelBar
             }
             if (buildNo >= 101 && buildNo < 106) {
                 string dummy = "";
-                result = Utils.ReadString(stream, ref dummy);
+                result = Ox2C5.Ox608(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
@@ -715,19 +649,19 @@ namespace Norsarex.PanelBar
                 this.coreLibraryFile = "panelbar.js";
                 this.instanceScript = false;
             } else {
-                result = Utils.ReadString(stream, ref this.basicHTMLFile);
+                result = Ox2C5.Ox608(stream, ref this.basicHTMLFile);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.modernDHTMLFile);
+                result = Ox2C5.Ox608(stream, ref this.modernDHTMLFile);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadString(stream, ref this.coreLibraryFile);
+                result = Ox2C5.Ox608(stream, ref this.coreLibraryFile);
                 if (result == false) {
                     return false;
                 }
-                result = Utils.ReadBool(stream, ref this.instanceScript);
+                result = Ox2C5.Ox9C7(stream, ref this.instanceScript);
                 if (result == false) {
                     return false;
                 }
@@ -742,120 +676,120 @@ namespace Norsarex.PanelBar
         private bool WriteBinary(Stream stream)
         {
             // The id written here must be one that ReadBinary accepts.
-            bool result = Utils.WriteHeader(stream, 315657292u, 7, 0);
+            bool result = Ox2C5.Ox143(stream, 315657292u, 7, 0);
             if (result == false) {
                 return false;
             }
             // Serialize ButtonFont object #1
-            result = this.buttonFont.WriteBinary(stream);
+            result = this.buttonFont.SaveBinary(stream);
             if (result == false) {
                 return false;
             }
             // Serialize ItemFont object #1
-            result = this.itemFont.WriteBinary(stream);
+            result = this.itemFont.SaveBinary(stream);
             if (result == false) {
                 return false;
             }
             // Serialize ItemHoverFont object #1
-            result = this.itemHoverFont.WriteBinary(stream);
+            result = this.itemHoverFont.SaveBinary(stream);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, this.left);
+            result = Ox2C5.Ox0F8(stream, this.left);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, this.top);
+            result = Ox2C5.Ox0F8(stream, this.top);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, this.zIndex);
+            result = Ox2C5.Ox0F8(stream, this.zIndex);
             if (result == false) {
                 return false;
             }
             // Width and Height are truncated to int pixels whatever their unit, so a percentage
             // width is saved as its bare number.
-            result = Utils.WriteInt(stream, (int)this.Width.Value);
+            result = Ox2C5.Ox0F8(stream, (int)this.Width.Value);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, this.sectionHeight);
+            result = Ox2C5.Ox0F8(stream, this.sectionHeight);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, this.itemSpacing);
+            result = Ox2C5.Ox0F8(stream, this.itemSpacing);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, this.iconWidth);
+            result = Ox2C5.Ox0F8(stream, this.iconWidth);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, this.iconHeight);
+            result = Ox2C5.Ox0F8(stream, this.iconHeight);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.position);
+            result = Ox2C5.Ox748(stream, this.position);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.groupSelected);
+            result = Ox2C5.Ox748(stream, this.groupSelected);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.outerHighlightColor);
+            result = Ox2C5.Ox748(stream, this.outerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.outerShadowColor);
+            result = Ox2C5.Ox748(stream, this.outerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.innerHighlightColor);
+            result = Ox2C5.Ox748(stream, this.innerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.innerShadowColor);
+            result = Ox2C5.Ox748(stream, this.innerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.backgroundColor);
+            result = Ox2C5.Ox748(stream, this.backgroundColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.backgroundImage);
+            result = Ox2C5.Ox748(stream, this.backgroundImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.buttonBackgroundImage);
+            result = Ox2C5.Ox748(stream, this.buttonBackgroundImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.buttonOuterHighlightColor);
+            result = Ox2C5.Ox748(stream, this.buttonOuterHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.buttonOuterShadowColor);
+            result = Ox2C5.Ox748(stream, this.buttonOuterShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.buttonInnerHighlightColor);
+            result = Ox2C5.Ox748(stream, this.buttonInnerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.buttonInnerShadowColor);
+            result = Ox2C5.Ox748(stream, this.buttonInnerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.buttonColor);
+            result = Ox2C5.Ox748(stream, this.buttonColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.clearPixelImage);
+            result = Ox2C5.Ox748(stream, this.clearPixelImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.loadingText);
+            result = Ox2C5.Ox748(stream, this.loadingText);
             if (result == false) {
                 return false;
             }
@@ -863,17 +797,17 @@ namespace Norsarex.PanelBar
             int count = this.groups.Count;
             // A trailing group marked internal is left out, so the notice groups added by
             // CheckLicense or RenderContent are never saved. Only the last group is checked.
-            if (count > 0 && this.groups[count - 1].IsInternal()) {
+            if (count > 0 && this.groups[count - 1].HasChanges()) {
                 count--;
             }
-            result = Utils.WriteInt(stream, count);
+            result = Ox2C5.Ox0F8(stream, count);
             if (result == false) {
                 return false;
             }
             for (int i = 0; i < count; i++) {
                 Group group = this.groups[i];
                 // Serialize Group object #1
-                result = group.WriteBinary(stream);
+                result = group.writeToStream(stream);
                 if (result == false) {
                     return false;
                 }
@@ -881,169 +815,169 @@ namespace Norsarex.PanelBar
                 // Item objects
                 Items items = group.Items;
                 count2 = items.Count;
-                result = Utils.WriteInt(stream, count2);
+                result = Ox2C5.Ox0F8(stream, count2);
                 if (result == false) {
                     return false;
                 }
                 for (int j = 0; j < count2; j++) {
                     Item item = items[j];
                     // Serialize Item object #1
-                    result = item.WriteBinary(stream);
+                    result = item.writeToStream(stream);
                     if (result == false) {
                         return false;
                     }
                 }
             }
-            result = Utils.WriteInt(stream, this.borderSize);
+            result = Ox2C5.Ox0F8(stream, this.borderSize);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, this.buttonBorderSize);
+            result = Ox2C5.Ox0F8(stream, this.buttonBorderSize);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteBool(stream, this.autoSizeToFrame);
+            result = Ox2C5.OxB1E(stream, this.autoSizeToFrame);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, (int)this.Height.Value);
+            result = Ox2C5.Ox0F8(stream, (int)this.Height.Value);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, this.buttonHeight);
+            result = Ox2C5.Ox0F8(stream, this.buttonHeight);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.scrollUpEnabledImage);
+            result = Ox2C5.Ox748(stream, this.scrollUpEnabledImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.scrollUpDisabledImage);
+            result = Ox2C5.Ox748(stream, this.scrollUpDisabledImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.scrollUpActiveImage);
+            result = Ox2C5.Ox748(stream, this.scrollUpActiveImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.scrollDownEnabledImage);
+            result = Ox2C5.Ox748(stream, this.scrollDownEnabledImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.scrollDownDisabledImage);
+            result = Ox2C5.Ox748(stream, this.scrollDownDisabledImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.scrollDownActiveImage);
+            result = Ox2C5.Ox748(stream, this.scrollDownActiveImage);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.localImagePath);
+            result = Ox2C5.Ox748(stream, this.localImagePath);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.serverImagePath);
+            result = Ox2C5.Ox748(stream, this.serverImagePath);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.localCompilePath);
+            result = Ox2C5.Ox748(stream, this.localCompilePath);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.serverIncludePath);
+            result = Ox2C5.Ox748(stream, this.serverIncludePath);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.loaderFile);
+            result = Ox2C5.Ox748(stream, this.loaderFile);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.snippetsFile);
+            result = Ox2C5.Ox748(stream, this.snippetsFile);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, (int)this.behaviorFlags);
+            result = Ox2C5.Ox0F8(stream, (int)this.behaviorFlags);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteBool(stream, this.includeScript);
+            result = Ox2C5.OxB1E(stream, this.includeScript);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, (int)this.serverEvents);
+            result = Ox2C5.Ox0F8(stream, (int)this.serverEvents);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.generatedPrefix);
+            result = Ox2C5.Ox748(stream, this.generatedPrefix);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, (int)this.expandMode);
+            result = Ox2C5.Ox0F8(stream, (int)this.expandMode);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.localURLPath);
+            result = Ox2C5.Ox748(stream, this.localURLPath);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, (int)this.effect);
+            result = Ox2C5.Ox0F8(stream, (int)this.effect);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, (int)this.iconPosition);
+            result = Ox2C5.Ox0F8(stream, (int)this.iconPosition);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteBool(stream, this.followYScroll);
+            result = Ox2C5.OxB1E(stream, this.followYScroll);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, this.groupSpacing);
+            result = Ox2C5.Ox0F8(stream, this.groupSpacing);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.groupSpacingColor);
+            result = Ox2C5.Ox748(stream, this.groupSpacingColor);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.selectedButtonBackgroundImage);
+            result = Ox2C5.Ox748(stream, this.selectedButtonBackgroundImage);
             if (result == false) {
                 return false;
             }
             // Serialize ButtonHoverFont object #1
-            result = this.buttonHoverFont.WriteBinary(stream);
+            result = this.buttonHoverFont.SaveBinary(stream);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, (int)this.scrollMode);
+            result = Ox2C5.Ox0F8(stream, (int)this.scrollMode);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteInt(stream, (int)this.docType);
+            result = Ox2C5.Ox0F8(stream, (int)this.docType);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.dataSourceID);
+            result = Ox2C5.Ox748(stream, this.dataSourceID);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.name);
+            result = Ox2C5.Ox748(stream, this.name);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.basicHTMLFile);
+            result = Ox2C5.Ox748(stream, this.basicHTMLFile);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.modernDHTMLFile);
+            result = Ox2C5.Ox748(stream, this.modernDHTMLFile);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteString(stream, this.coreLibraryFile);
+            result = Ox2C5.Ox748(stream, this.coreLibraryFile);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteBool(stream, this.instanceScript);
+            result = Ox2C5.OxB1E(stream, this.instanceScript);
             if (result == false) {
                 return false;
             }
@@ -1265,7 +1199,7 @@ namespace Norsarex.PanelBar
                     }
                     while (reader.MoveToNextAttribute()) {
                         try {
-                            item.SetProperty(reader.Name, reader.Value);
+                            item.setProperty(reader.Name, reader.Value);
                         } catch {
                             continue;
                         }
@@ -1273,7 +1207,7 @@ namespace Norsarex.PanelBar
                 }
                 // This is the only stop condition. Without a closing Group tag, reading runs to
                 // the end of the document and picks up later Items as well.
-                if (Utils.IsEndElement(reader, "Group")) {
+                if (Ox2C5.Ox6ED(reader, "Group")) {
                     break;
                 }
             }
@@ -1299,7 +1233,7 @@ namespace Norsarex.PanelBar
                     }
                     while (reader.MoveToNextAttribute()) {
                         try {
-                            group.SetProperty(reader.Name, reader.Value);
+                            group.setProperty(reader.Name, reader.Value);
                         } catch {
                             continue;
                         }
@@ -1311,7 +1245,7 @@ namespace Norsarex.PanelBar
                         }
                     }
                 }
-                if (Utils.IsEndElement(reader, "PanelBar")) {
+                if (Ox2C5.Ox6ED(reader, "PanelBar")) {
                     break;
                 }
             }
@@ -1334,13 +1268,13 @@ namespace Norsarex.PanelBar
                             // their font objects. The substring lengths are the lengths of the
                             // prefixes, for example 11 for "ButtonFont-".
                             if (name.StartsWith("ButtonFont-")) {
-                                this.buttonFont.SetProperty(name.Substring(11), reader.Value);
+                                this.buttonFont.SetAttribute(name.Substring(11), reader.Value);
                             } else if (name.StartsWith("ButtonHoverFont-")) {
-                                this.buttonHoverFont.SetProperty(name.Substring(16), reader.Value);
+                                this.buttonHoverFont.SetAttribute(name.Substring(16), reader.Value);
                             } else if (name.StartsWith("ItemFont-")) {
-                                this.itemFont.SetProperty(name.Substring(9), reader.Value);
+                                this.itemFont.SetAttribute(name.Substring(9), reader.Value);
                             } else if (name.StartsWith("ItemHoverFont-")) {
-                                this.itemHoverFont.SetProperty(name.Substring(14), reader.Value);
+                                this.itemHoverFont.SetAttribute(name.Substring(14), reader.Value);
                             } else {
                                 this.SetProperty(name, reader.Value);
                             }
@@ -1357,7 +1291,7 @@ namespace Norsarex.PanelBar
                         return false;
                     }
                 }
-                if (Utils.IsEndElement(reader, "PanelBar")) {
+                if (Ox2C5.Ox6ED(reader, "PanelBar")) {
                     break;
                 }
             }
@@ -1374,279 +1308,279 @@ namespace Norsarex.PanelBar
             writer.Formatting = System.Xml.Formatting.Indented;
             writer.WriteStartDocument();
             writer.WriteStartElement("PanelBar");
-            bool result = Utils.WriteBoolAttribute(writer, this.autoSizeToFrame, "AutoSizeToFrame", false);
+            bool result = Ox2C5.OxD40(writer, this.autoSizeToFrame, "AutoSizeToFrame", false);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.backgroundColor, "BackgroundColor", "#808080");
+            result = Ox2C5.Ox44A(writer, this.backgroundColor, "BackgroundColor", "#808080");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.backgroundImage, "BackgroundImage", "");
+            result = Ox2C5.Ox44A(writer, this.backgroundImage, "BackgroundImage", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.basicHTMLFile, "BasicHTMLFile", "basic.js");
+            result = Ox2C5.Ox44A(writer, this.basicHTMLFile, "BasicHTMLFile", "basic.js");
             if (result == false) {
                 return false;
             }
             // Enum values are written by name so that Enum.Parse in SetProperty can read them
             // back.
-            result = Utils.WriteStringAttribute(writer, this.behaviorFlags.ToString(), "BehaviorFlags", "None");
+            result = Ox2C5.Ox44A(writer, this.behaviorFlags.ToString(), "BehaviorFlags", "None");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.borderSize, "BorderSize", 2);
+            result = Ox2C5.Ox124(writer, this.borderSize, "BorderSize", 2);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.buttonBackgroundImage, "ButtonBackgroundImage", "");
+            result = Ox2C5.Ox44A(writer, this.buttonBackgroundImage, "ButtonBackgroundImage", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.buttonBorderSize, "ButtonBorderSize", 2);
+            result = Ox2C5.Ox124(writer, this.buttonBorderSize, "ButtonBorderSize", 2);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.buttonColor, "ButtonColor", "#d4d0c8");
+            result = Ox2C5.Ox44A(writer, this.buttonColor, "ButtonColor", "#d4d0c8");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.buttonHeight, "ButtonHeight", 0);
+            result = Ox2C5.Ox124(writer, this.buttonHeight, "ButtonHeight", 0);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.buttonInnerHighlightColor, "ButtonInnerHighlightColor", "#ffffff");
+            result = Ox2C5.Ox44A(writer, this.buttonInnerHighlightColor, "ButtonInnerHighlightColor", "#ffffff");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.buttonInnerShadowColor, "ButtonInnerShadowColor", "#808080");
+            result = Ox2C5.Ox44A(writer, this.buttonInnerShadowColor, "ButtonInnerShadowColor", "#808080");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.buttonOuterHighlightColor, "ButtonOuterHighlightColor", "#d4d0c8");
+            result = Ox2C5.Ox44A(writer, this.buttonOuterHighlightColor, "ButtonOuterHighlightColor", "#d4d0c8");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.buttonOuterShadowColor, "ButtonOuterShadowColor", "#404040");
+            result = Ox2C5.Ox44A(writer, this.buttonOuterShadowColor, "ButtonOuterShadowColor", "#404040");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.coreLibraryFile, "CoreLibraryFile", "panelbar.js");
+            result = Ox2C5.Ox44A(writer, this.coreLibraryFile, "CoreLibraryFile", "panelbar.js");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.dataSourceID, "DataSourceID", "");
+            result = Ox2C5.Ox44A(writer, this.dataSourceID, "DataSourceID", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.docType.ToString(), "DocType", "None");
+            result = Ox2C5.Ox44A(writer, this.docType.ToString(), "DocType", "None");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.effect.ToString(), "Effect", "Slide");
+            result = Ox2C5.Ox44A(writer, this.effect.ToString(), "Effect", "Slide");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.expandMode.ToString(), "ExpandMode", "SingleGroupCalculatedHeight");
+            result = Ox2C5.Ox44A(writer, this.expandMode.ToString(), "ExpandMode", "SingleGroupCalculatedHeight");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteBoolAttribute(writer, this.followYScroll, "FollowYScroll", false);
+            result = Ox2C5.OxD40(writer, this.followYScroll, "FollowYScroll", false);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.generatedPrefix, "GeneratedPrefix", "cspb");
+            result = Ox2C5.Ox44A(writer, this.generatedPrefix, "GeneratedPrefix", "cspb");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.groupSelected, "GroupSelected", "0");
+            result = Ox2C5.Ox44A(writer, this.groupSelected, "GroupSelected", "0");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.groupSpacing, "GroupSpacing", 0);
+            result = Ox2C5.Ox124(writer, this.groupSpacing, "GroupSpacing", 0);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.groupSpacingColor, "GroupSpacingColor", "");
+            result = Ox2C5.Ox44A(writer, this.groupSpacingColor, "GroupSpacingColor", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, (int)this.Height.Value, "Height", 300);
+            result = Ox2C5.Ox124(writer, (int)this.Height.Value, "Height", 300);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.iconHeight, "IconHeight", 32);
+            result = Ox2C5.Ox124(writer, this.iconHeight, "IconHeight", 32);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.iconPosition.ToString(), "IconPosition", "Above");
+            result = Ox2C5.Ox44A(writer, this.iconPosition.ToString(), "IconPosition", "Above");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.iconWidth, "IconWidth", 32);
+            result = Ox2C5.Ox124(writer, this.iconWidth, "IconWidth", 32);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteBoolAttribute(writer, this.includeScript, "IncludeScript", false);
+            result = Ox2C5.OxD40(writer, this.includeScript, "IncludeScript", false);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.innerHighlightColor, "InnerHighlightColor", "#d4d0c8");
+            result = Ox2C5.Ox44A(writer, this.innerHighlightColor, "InnerHighlightColor", "#d4d0c8");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.innerShadowColor, "InnerShadowColor", "#404040");
+            result = Ox2C5.Ox44A(writer, this.innerShadowColor, "InnerShadowColor", "#404040");
             if (result == false) {
                 return false;
             }
             // InsertHandlers is written here but never saved in the binary format, so a binary
             // round trip loses it.
-            result = Utils.WriteBoolAttribute(writer, this.insertHandlers, "InsertHandlers", true);
+            result = Ox2C5.OxD40(writer, this.insertHandlers, "InsertHandlers", true);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteBoolAttribute(writer, this.instanceScript, "InstanceScript", false);
+            result = Ox2C5.OxD40(writer, this.instanceScript, "InstanceScript", false);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.itemSpacing, "ItemSpacing", 10);
+            result = Ox2C5.Ox124(writer, this.itemSpacing, "ItemSpacing", 10);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.left, "Left", 0);
+            result = Ox2C5.Ox124(writer, this.left, "Left", 0);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.loaderFile, "LoaderFile", "loader.js");
+            result = Ox2C5.Ox44A(writer, this.loaderFile, "LoaderFile", "loader.js");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.loadingText, "LoadingText", "Loading PanelBar...");
+            result = Ox2C5.Ox44A(writer, this.loadingText, "LoadingText", "Loading PanelBar...");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.localCompilePath, "LocalCompilePath", "");
+            result = Ox2C5.Ox44A(writer, this.localCompilePath, "LocalCompilePath", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.localImagePath, "LocalImagePath", "");
+            result = Ox2C5.Ox44A(writer, this.localImagePath, "LocalImagePath", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.localURLPath, "LocalURLPath", "");
+            result = Ox2C5.Ox44A(writer, this.localURLPath, "LocalURLPath", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.modernDHTMLFile, "ModernDHTMLFile", "modern.js");
+            result = Ox2C5.Ox44A(writer, this.modernDHTMLFile, "ModernDHTMLFile", "modern.js");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.name, "Name", "PanelBar1");
+            result = Ox2C5.Ox44A(writer, this.name, "Name", "PanelBar1");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.outerHighlightColor, "OuterHighlightColor", "#ffffff");
+            result = Ox2C5.Ox44A(writer, this.outerHighlightColor, "OuterHighlightColor", "#ffffff");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.outerShadowColor, "OuterShadowColor", "#808080");
+            result = Ox2C5.Ox44A(writer, this.outerShadowColor, "OuterShadowColor", "#808080");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.position, "Position", "relative");
+            result = Ox2C5.Ox44A(writer, this.position, "Position", "relative");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.scrollDownActiveImage, "ScrollDownActiveImage", "");
+            result = Ox2C5.Ox44A(writer, this.scrollDownActiveImage, "ScrollDownActiveImage", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.scrollDownDisabledImage, "ScrollDownDisabledImage", "");
+            result = Ox2C5.Ox44A(writer, this.scrollDownDisabledImage, "ScrollDownDisabledImage", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.scrollDownEnabledImage, "ScrollDownEnabledImage", "");
+            result = Ox2C5.Ox44A(writer, this.scrollDownEnabledImage, "ScrollDownEnabledImage", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.scrollMode.ToString(), "ScrollMode", "CustomImagesOnClick");
+            result = Ox2C5.Ox44A(writer, this.scrollMode.ToString(), "ScrollMode", "CustomImagesOnClick");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.scrollUpActiveImage, "ScrollUpActiveImage", "");
+            result = Ox2C5.Ox44A(writer, this.scrollUpActiveImage, "ScrollUpActiveImage", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.scrollUpDisabledImage, "ScrollUpDisabledImage", "");
+            result = Ox2C5.Ox44A(writer, this.scrollUpDisabledImage, "ScrollUpDisabledImage", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.scrollUpEnabledImage, "ScrollUpEnabledImage", "");
+            result = Ox2C5.Ox44A(writer, this.scrollUpEnabledImage, "ScrollUpEnabledImage", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.sectionHeight, "SectionHeight", 32);
+            result = Ox2C5.Ox124(writer, this.sectionHeight, "SectionHeight", 32);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.selectedButtonBackgroundImage, "SelectedButtonBackgroundImage", "");
+            result = Ox2C5.Ox44A(writer, this.selectedButtonBackgroundImage, "SelectedButtonBackgroundImage", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.serverEvents.ToString(), "ServerEvents", "Automatic");
+            result = Ox2C5.Ox44A(writer, this.serverEvents.ToString(), "ServerEvents", "Automatic");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.serverImagePath, "ServerImagePath", "");
+            result = Ox2C5.Ox44A(writer, this.serverImagePath, "ServerImagePath", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.serverIncludePath, "ServerIncludePath", "");
+            result = Ox2C5.Ox44A(writer, this.serverIncludePath, "ServerIncludePath", "");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteStringAttribute(writer, this.snippetsFile, "SnippetsFile", "snippets.txt");
+            result = Ox2C5.Ox44A(writer, this.snippetsFile, "SnippetsFile", "snippets.txt");
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.top, "Top", 0);
+            result = Ox2C5.Ox124(writer, this.top, "Top", 0);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, (int)this.Width.Value, "Width", 125);
+            result = Ox2C5.Ox124(writer, (int)this.Width.Value, "Width", 125);
             if (result == false) {
                 return false;
             }
-            result = Utils.WriteIntAttribute(writer, this.zIndex, "ZIndex", 0);
+            result = Ox2C5.Ox124(writer, this.zIndex, "ZIndex", 0);
             if (result == false) {
                 return false;
             }
-            result = buttonFont.WriteXml(writer);
+            result = buttonFont.SaveSlif(writer);
             if (result == false) {
                 return false;
             }
-            result = buttonHoverFont.WriteXml(writer);
+            result = buttonHoverFont.SaveSlif(writer);
             if (result == false) {
                 return false;
             }
-            result = itemFont.WriteXml(writer);
+            result = itemFont.SaveSlif(writer);
             if (result == false) {
                 return false;
             }
-            result = itemHoverFont.WriteXml(writer);
+            result = itemHoverFont.SaveSlif(writer);
             if (result == false) {
                 return false;
             }
             int count = this.groups.Count;
             // As in WriteBinary, a trailing internal group is left out.
-            if (count > 0 && this.groups[count - 1].IsInternal()) {
+            if (count > 0 && this.groups[count - 1].HasChanges()) {
                 count--;
             }
             for (int i = 0; i < count; i++) {
                 writer.WriteStartElement("Group");
                 Group group = this.groups[i];
-                result = group.WriteXml(writer, null);
+                result = group.writeToXml(writer, null);
                 if (result == false) {
                     return false;
                 }
@@ -1655,7 +1589,7 @@ namespace Norsarex.PanelBar
                 for (int j = 0, p = items.Count; j < p; j++) {
                     writer.WriteStartElement("Item");
                     Item item = items[j];
-                    result = item.WriteXml(writer, null);
+                    result = item.writeToXml(writer, null);
                     if (result == false) {
                         return false;
                     }
@@ -1670,7 +1604,7 @@ namespace Norsarex.PanelBar
 
         /// <summary>
         /// Adds the licence notice groups and items according to initialized, status and
-        /// Utils.LicenseState. Everything it adds is marked internal, so serialization skips it and
+        /// Ox2C5.OxB13. Everything it adds is marked internal, so serialization skips it and
         /// it raises no server events. It runs on every render and generate call, so the guard on
         /// the last group's internal flag keeps notices from piling up.
         /// </summary>
@@ -1678,65 +1612,65 @@ namespace Norsarex.PanelBar
         {
             // A control that was already licensed falls back to the strictest state when the
             // shared licence state reads zero.
-            if (initialized == true && Utils.LicenseState == 0) {
+            if (initialized == true && Ox2C5.OxB13 == 0) {
                 initialized = false;
                 status = 60;
             }
             if (initialized == false) {
                 // At status 60 or above, the user's groups are cleared and replaced by a single
-                // notice group. Which notice appears depends on Utils.LicenseState.
+                // notice group. Which notice appears depends on Ox2C5.OxB13.
                 if (status >= 60) {
-                    if (Utils.LicenseState == 0) {
+                    if (Ox2C5.OxB13 == 0) {
                         this.groups.Clear();
                         Group group = this.groups.Add();
-                        group.MarkInternal();
-                        group.Caption = Utils.Decode("Fyqjsfe!Fwbmvbujpo");
+                        group.MarkChanges();
+                        group.Caption = Ox2C5.Ox6B4("Fyqjsfe!Fwbmvbujpo");
                         Item item1 = group.Items.Add();
-                        item1.MarkInternal();
-                        item1.Caption = Utils.Decode("Uif!fwbmvbujpo!qfsjpe!ibt!foefe-!qmfbtf!wjtju;");
+                        item1.MarkChanges();
+                        item1.Caption = Ox2C5.Ox6B4("Uif!fwbmvbujpo!qfsjpe!ibt!foefe-!qmfbtf!wjtju;");
                         Item item2 = group.Items.Add();
-                        item2.MarkInternal();
-                        item2.Caption = Utils.Decode("xxx/dpbmftzt/dpn");
-                        item2.URL = Utils.Decode("iuuq;00xxx/dpbmftzt/dpn");
+                        item2.MarkChanges();
+                        item2.Caption = Ox2C5.Ox6B4("xxx/dpbmftzt/dpn");
+                        item2.URL = Ox2C5.Ox6B4("iuuq;00xxx/dpbmftzt/dpn");
                         Item item3 = group.Items.Add();
-                        item3.MarkInternal();
-                        item3.Caption = Utils.Decode("QbofmCbs!ibt!tupqqfe!gvodujpojoh/");
+                        item3.MarkChanges();
+                        item3.Caption = Ox2C5.Ox6B4("QbofmCbs!ibt!tupqqfe!gvodujpojoh/");
                         return;
                     }
                     this.groups.Clear();
                     Group noticeGroup = this.groups.Add();
-                    noticeGroup.MarkInternal();
-                    noticeGroup.Caption = Utils.Decode("Op!Mjdfotf");
+                    noticeGroup.MarkChanges();
+                    noticeGroup.Caption = Ox2C5.Ox6B4("Op!Mjdfotf");
                     Item noticeItem = noticeGroup.Items.Add();
-                    noticeItem.MarkInternal();
-                    noticeItem.Caption = Utils.Decode("Qmfbtf!tff!zpvs!sfhjtusbujpo!f.nbjm/");
+                    noticeItem.MarkChanges();
+                    noticeItem.Caption = Ox2C5.Ox6B4("Qmfbtf!tff!zpvs!sfhjtusbujpo!f.nbjm/");
                     return;
                 }
                 // From 30 to 59, a notice group is appended after the user's groups without
                 // clearing them.
                 if (status >= 30) {
-                    if (this.groups.Count == 0 || this.groups[this.groups.Count - 1].IsInternal() == false) {
+                    if (this.groups.Count == 0 || this.groups[this.groups.Count - 1].HasChanges() == false) {
                         Group group = this.groups.Add();
-                        group.MarkInternal();
-                        group.Caption = Utils.Decode("Fyqjsfe!Fwbmvbujpo");
+                        group.MarkChanges();
+                        group.Caption = Ox2C5.Ox6B4("Fyqjsfe!Fwbmvbujpo");
                         Item item1 = group.Items.Add();
-                        item1.MarkInternal();
-                        item1.Caption = Utils.Decode("Uif!fwbmvbujpo!qfsjpe!ibt!foefe-!qmfbtf!wjtju;");
+                        item1.MarkChanges();
+                        item1.Caption = Ox2C5.Ox6B4("Uif!fwbmvbujpo!qfsjpe!ibt!foefe-!qmfbtf!wjtju;");
                         Item item2 = group.Items.Add();
-                        item2.MarkInternal();
-                        item2.Caption = Utils.Decode("xxx/dpbmftzt/dpn");
-                        item2.URL = Utils.Decode("iuuq;00xxx/dpbmftzt/dpn");
+                        item2.MarkChanges();
+                        item2.Caption = Ox2C5.Ox6B4("xxx/dpbmftzt/dpn");
+                        item2.URL = Ox2C5.Ox6B4("iuuq;00xxx/dpbmftzt/dpn");
                         return;
                     }
                 } else if (status == -1) {
-                    if (this.groups.Count == 0 || this.groups[this.groups.Count - 1].IsInternal() == false) {
+                    if (this.groups.Count == 0 || this.groups[this.groups.Count - 1].HasChanges() == false) {
                         Group group = this.groups.Add();
-                        group.MarkInternal();
-                        group.Caption = Utils.Decode("Fwbmvbujpo!Wfstjpo");
+                        group.MarkChanges();
+                        group.Caption = Ox2C5.Ox6B4("Fwbmvbujpo!Wfstjpo");
                         Item item1 = group.Items.Add();
-                        item1.MarkInternal();
-                        item1.Caption = Utils.Decode("xxx/dpbmftzt/dpn");
-                        item1.URL = Utils.Decode("iuuq;00xxx/dpbmftzt/dpn");
+                        item1.MarkChanges();
+                        item1.Caption = Ox2C5.Ox6B4("xxx/dpbmftzt/dpn");
+                        item1.URL = Ox2C5.Ox6B4("iuuq;00xxx/dpbmftzt/dpn");
                     }
                 }
             }
@@ -1750,7 +1684,7 @@ namespace Norsarex.PanelBar
         {
             // Check for user data handling
             if (userData is string) {
-                string expectedStr = Utils.Decode("IjefCsboejoh");
+                string expectedStr = Ox2C5.Ox6B4("IjefCsboejoh");
                 if (userData.ToString() == expectedStr) {
                     detected = true;
                 }
@@ -1766,18 +1700,18 @@ namespace Norsarex.PanelBar
         {
             // Clears any script left from an earlier pass so that switching ServerEvents off takes
             // effect.
-            group.SetClickScript(null);
+            group.SubscribeEvent(null);
             // Group automatic events
-            if (serverGroupClick == true && group.IsInternal() == false) {
-                group.SetClickScript(this.Page.GetPostBackEventReference(this, "G" + identifier.ToString()));
+            if (serverGroupClick == true && group.HasChanges() == false) {
+                group.SubscribeEvent(this.Page.GetPostBackEventReference(this, "G" + identifier.ToString()));
             }
             identifier = identifier + 1;
             // Item automatic events
             for (int i = 0, count = group.Items.Count; i < count; i++) {
                 Item item = group.Items[i];
-                item.SetClickScript(null);
-                if (serverItemClick == true && item.IsInternal() == false) {
-                    item.SetClickScript(this.Page.GetPostBackEventReference(this, "I" + identifier.ToString()));
+                item.SubscribeEvent(null);
+                if (serverItemClick == true && item.HasChanges() == false) {
+                    item.SubscribeEvent(this.Page.GetPostBackEventReference(this, "I" + identifier.ToString()));
                 }
                 identifier = identifier + 1;
             }
@@ -1798,10 +1732,10 @@ namespace Norsarex.PanelBar
             bool serverGroupClick = false;
             bool serverItemClick = false;
             if (serverEvents == ServerEventsConstants.Automatic) {
-                if (Events[Utils.ServerGroupClickKey] as EventHandler != null) {
+                if (Events[Ox2C5.Ox1A5] as EventHandler != null) {
                     serverGroupClick = true;
                 }
-                if (Events[Utils.ServerItemClickKey] as EventHandler != null) {
+                if (Events[Ox2C5.Ox6B6] as EventHandler != null) {
                     serverItemClick = true;
                 }
             } else if (serverEvents == ServerEventsConstants.Enabled) {
@@ -1866,14 +1800,14 @@ namespace Norsarex.PanelBar
         {
             // Check parameters
             string textValue = null;
-            if (Utils.IsNullOrEmpty(styleAttr) == true) {
+            if (Ox2C5.Ox949(styleAttr) == true) {
                 return textValue;
             }
             if (this.Attributes.Count == 0) {
                 return textValue;
             }
             string styleValue = this.Attributes["style"];
-            if (Utils.IsNullOrEmpty(styleValue) == true) {
+            if (Ox2C5.Ox949(styleValue) == true) {
                 return textValue;
             }
             styleValue = styleValue.ToLower();
@@ -1905,12 +1839,12 @@ namespace Norsarex.PanelBar
         private void DetectBrowser(ref GenerateConstants generateType)
         {
             // Check parameters
-            if (Utils.IsNullOrEmpty(this.userAgent) == true) {
+            if (Ox2C5.Ox949(this.userAgent) == true) {
                 if (this.Page == null) {
                     return;
                 }
                 this.userAgent = this.Page.Request.UserAgent;
-                if (Utils.IsNullOrEmpty(this.userAgent) == true) {
+                if (Ox2C5.Ox949(this.userAgent) == true) {
                     return;
                 }
             }
@@ -1948,22 +1882,22 @@ namespace Norsarex.PanelBar
         private void WriteScriptContent(GenerateConstants generateType, bool instanceScript, ScriptWriter ecmaScript)
         {
             // Append style sheet
-            ecmaScript.Append("document.write(\"<style type=\\\"text/css\\\">");
+            ecmaScript.Write("document.write(\"<style type=\\\"text/css\\\">");
             ecmaScript.SetEscaping(true);
-            ScriptGenerator.WriteStyleSheet(this, ecmaScript);
+            PanelBarRenderer.GenerateStyleSheet(this, ecmaScript);
             ecmaScript.SetEscaping(false);
-            ecmaScript.Append("</style>\");\r\n");
+            ecmaScript.Write("</style>\");\r\n");
             // Append include script
             if (instanceScript == false) {
                 // The include script is left out when instance-only output is requested.
-                ScriptGenerator.WriteIncludeScript(this, generateType, ecmaScript);
+                PanelBarRenderer.GenerateScript(this, generateType, ecmaScript);
             }
             // Append content
-            ecmaScript.Append("\r\ndocument.write(\"");
+            ecmaScript.Write("\r\ndocument.write(\"");
             ecmaScript.SetEscaping(true);
-            ScriptGenerator.WriteContent(this, generateType, ecmaScript);
+            PanelBarRenderer.GenerateHtml(this, generateType, ecmaScript);
             ecmaScript.SetEscaping(false);
-            ecmaScript.Append("\");\r\n");
+            ecmaScript.Write("\");\r\n");
         }
 
         /// <summary>
@@ -1979,7 +1913,7 @@ namespace Norsarex.PanelBar
             if (groups.Count == 0) {
                 // Adding a new group
                 Group group = groups.Add();
-                group.MarkInternal();
+                group.MarkChanges();
                 // Adjust colors
                 buttonColor = backgroundColor;
                 buttonInnerHighlightColor = backgroundColor;
@@ -2003,11 +1937,11 @@ namespace Norsarex.PanelBar
                 return;
             }
             // Append style sheet
-            ecmaScript.Append("\r\n<style type=\"text/css\">");
-            ScriptGenerator.WriteStyleSheet(this, ecmaScript);
-            ecmaScript.Append("</style>");
+            ecmaScript.Write("\r\n<style type=\"text/css\">");
+            PanelBarRenderer.GenerateStyleSheet(this, ecmaScript);
+            ecmaScript.Write("</style>");
             // Append content
-            ScriptGenerator.WriteContent(this, generateType, ecmaScript);
+            PanelBarRenderer.GenerateHtml(this, generateType, ecmaScript);
         }
 
         private Item FindItemInGroup(Group Group, string ItemID)
@@ -2111,7 +2045,7 @@ namespace Norsarex.PanelBar
         /// </summary>
         internal int GetSelectedGroupIndex()
         {
-            int selectedGroup = groups.FindIndex(groupSelected);
+            int selectedGroup = groups.FindGroup(groupSelected);
             if (selectedGroup == -1) {
                 selectedGroup = 0;
             }
@@ -2425,40 +2359,40 @@ namespace Norsarex.PanelBar
                 return;
             }
             // Determine evaluation or registered version
-            string config = Utils.Decode("Tpguxbsf]Dpbmftzt]DTQbofmCbs/OFU");
-            UtilsResult jsResult = new UtilsResult(ComputeHash5);
-            bool result = Utils.CheckRegistration(config, 7, userData, jsResult);
+            string config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]DTQbofmCbs/OFU");
+            LookupCallback jsResult = new LookupCallback(ComputeHash5);
+            bool result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             if (result == false) {
-                config = Utils.Decode("Tpguxbsf]Dpbmftzt]DTObwjhbujpoVJ/OFU");
-                jsResult = new UtilsResult(ComputeHash4);
-                result = Utils.CheckRegistration(config, 7, userData, jsResult);
+                config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]DTObwjhbujpoVJ/OFU");
+                jsResult = new LookupCallback(ComputeHash4);
+                result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             }
             if (result == false) {
-                config = Utils.Decode("Tpguxbsf]Dpbmftzt]DTFouTvjuf");
-                jsResult = new UtilsResult(ComputeHash3);
-                result = Utils.CheckRegistration(config, 7, userData, jsResult);
+                config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]DTFouTvjuf");
+                jsResult = new LookupCallback(ComputeHash3);
+                result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             }
             if (result == false) {
-                config = Utils.Decode("Tpguxbsf]Dpbmftzt]VJFohjoft/BTQ/OFU");
-                jsResult = new UtilsResult(ComputeHash2);
-                result = Utils.CheckRegistration(config, 7, userData, jsResult);
+                config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]VJFohjoft/BTQ/OFU");
+                jsResult = new LookupCallback(ComputeHash2);
+                result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             }
             if (result == false) {
-                config = Utils.Decode("Tpguxbsf]Dpbmftzt]VJFohjoft/Dpnqmfuf");
-                jsResult = new UtilsResult(ComputeHash1);
-                result = Utils.CheckRegistration(config, 7, userData, jsResult);
+                config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]VJFohjoft/Dpnqmfuf");
+                jsResult = new LookupCallback(ComputeHash1);
+                result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             }
             if (result == false) {
-                config = Utils.Decode("Tpguxbsf]Dpbmftzt]QCDpnqmfuf");
-                jsResult = new UtilsResult(ComputeHash6);
-                result = Utils.CheckRegistration(config, 7, userData, jsResult);
+                config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]QCDpnqmfuf");
+                jsResult = new LookupCallback(ComputeHash6);
+                result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             }
             if (result == false) {
                 if (status == 0) {
                     return;
                 }
-                string registryVal = Utils.Decode("Mjdfotft]G513466D.BB1G.2366.27BE.E:F2BEEEFD2E");
-                status = Utils.GetEvaluationStatus(registryVal, 1000 / 4 + 3);
+                string registryVal = Ox2C5.Ox6B4("Mjdfotft]G513466D.BB1G.2366.27BE.E:F2BEEEFD2E");
+                status = Norsarex.WebDrillDown.Assistant.GetTrialDays(registryVal, 1000 / 4 + 3);
                 return;
             }
             initialized = true;
@@ -2473,7 +2407,7 @@ namespace Norsarex.PanelBar
         {
             // Check XML data
             int count = groups.Count;
-            if (count > 0 && groups[count - 1].IsInternal()) {
+            if (count > 0 && groups[count - 1].HasChanges()) {
                 count--;
             }
             if (count == 0) {
@@ -2481,17 +2415,17 @@ namespace Norsarex.PanelBar
             }
             // Prefix data
             string groupName = "Group";
-            if (Utils.IsNullOrEmpty(prefix) == false) {
+            if (Ox2C5.Ox949(prefix) == false) {
                 groupName = prefix + groupName;
             }
             string itemName = "Item";
-            if (Utils.IsNullOrEmpty(prefix) == false) {
+            if (Ox2C5.Ox949(prefix) == false) {
                 itemName = prefix + itemName;
             }
             for (int i = 0; i < count; i++) {
                 writer.WriteStartElement(groupName);
                 Group group = this.groups[i];
-                bool result = group.WriteXml(writer, prefix);
+                bool result = group.writeToXml(writer, prefix);
                 if (result == false) {
                     return false;
                 }
@@ -2499,7 +2433,7 @@ namespace Norsarex.PanelBar
                 for (int j = 0, pCount = items.Count; j < pCount; j++) {
                     writer.WriteStartElement(itemName);
                     Item item = items[j];
-                    result = item.WriteXml(writer, prefix);
+                    result = item.writeToXml(writer, prefix);
                     if (result == false) {
                         return false;
                     }
@@ -2518,7 +2452,7 @@ namespace Norsarex.PanelBar
         public virtual void RaisePostBackEvent(string eventArgument)
         {
             // Check parameters
-            if (Utils.IsNullOrEmpty(eventArgument) == true) {
+            if (Ox2C5.Ox949(eventArgument) == true) {
                 return;
             }
             // Check event identifier
@@ -2560,10 +2494,10 @@ namespace Norsarex.PanelBar
         public virtual event System.EventHandler ServerGroupClick
         {
             add {
-                Events.AddHandler(Utils.ServerGroupClickKey, value);
+                Events.AddHandler(Ox2C5.Ox1A5, value);
             }
             remove {
-                Events.RemoveHandler(Utils.ServerGroupClickKey, value);
+                Events.RemoveHandler(Ox2C5.Ox1A5, value);
             }
         }
 
@@ -2572,10 +2506,10 @@ namespace Norsarex.PanelBar
         public virtual event System.EventHandler ServerItemClick
         {
             add {
-                Events.AddHandler(Utils.ServerItemClickKey, value);
+                Events.AddHandler(Ox2C5.Ox6B6, value);
             }
             remove {
-                Events.RemoveHandler(Utils.ServerItemClickKey, value);
+                Events.RemoveHandler(Ox2C5.Ox6B6, value);
             }
         }
 
@@ -2882,7 +2816,7 @@ namespace Norsarex.PanelBar
             bool active = IsDesignMode();
             if (active == true) {
                 // Render content
-                Utils.RenderDesignTime(this, writer);
+                Ox2C5.Ox0E2(this, writer);
                 return;
             }
             // Write embedded ECMAScript
@@ -2893,7 +2827,7 @@ namespace Norsarex.PanelBar
         [System.ComponentModel.DescriptionAttribute("Raises the ServerGroupClick event.")]
         protected virtual void OnServerGroupClick(ServerGroupClickEventArgs eventArgs)
         {
-            EventHandler eventHandler = Events[Utils.ServerGroupClickKey] as EventHandler;
+            EventHandler eventHandler = Events[Ox2C5.Ox1A5] as EventHandler;
             if (eventHandler == null) {
                 return;
             }
@@ -2903,7 +2837,7 @@ namespace Norsarex.PanelBar
         [System.ComponentModel.DescriptionAttribute("Raises the ServerItemClick event.")]
         protected virtual void OnServerItemClick(ServerItemClickEventArgs eventArgs)
         {
-            EventHandler eventHandler = Events[Utils.ServerItemClickKey] as EventHandler;
+            EventHandler eventHandler = Events[Ox2C5.Ox6B6] as EventHandler;
             if (eventHandler == null) {
                 return;
             }
@@ -2944,18 +2878,18 @@ namespace Norsarex.PanelBar
                 // when this property is read.
                 if (this.initialized == false) {
                     if (this.status == 0) {
-                        versionType = Utils.Decode("Fwbmvbujpo");
+                        versionType = Ox2C5.Ox6B4("Fwbmvbujpo");
                     } else if (this.status == -1) {
-                        versionType = Utils.Decode("Usjbm");
+                        versionType = Ox2C5.Ox6B4("Usjbm");
                     } else {
-                        if (Utils.LicenseState == 0) {
-                            versionType = Utils.Decode("Fyqjsfe");
+                        if (Ox2C5.OxB13 == 0) {
+                            versionType = Ox2C5.Ox6B4("Fyqjsfe");
                         } else {
-                            versionType = Utils.Decode("Op!Mjdfotf");
+                            versionType = Ox2C5.Ox6B4("Op!Mjdfotf");
                         }
                     }
                 } else {
-                    versionType = Utils.Decode("Mjdfotfe");
+                    versionType = Ox2C5.Ox6B4("Mjdfotfe");
                 }
                 string vXDesc = "1.x";
                 string vBitDesc = "32";
@@ -3124,7 +3058,7 @@ namespace Norsarex.PanelBar
                 return position;
             }
             set {
-                position = Utils.Normalize(value);
+                position = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3137,7 +3071,7 @@ namespace Norsarex.PanelBar
                 return groupSelected;
             }
             set {
-                groupSelected = Utils.Normalize(value);
+                groupSelected = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3150,7 +3084,7 @@ namespace Norsarex.PanelBar
                 return outerHighlightColor;
             }
             set {
-                outerHighlightColor = Utils.Normalize(value);
+                outerHighlightColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3163,7 +3097,7 @@ namespace Norsarex.PanelBar
                 return outerShadowColor;
             }
             set {
-                outerShadowColor = Utils.Normalize(value);
+                outerShadowColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3176,7 +3110,7 @@ namespace Norsarex.PanelBar
                 return innerHighlightColor;
             }
             set {
-                innerHighlightColor = Utils.Normalize(value);
+                innerHighlightColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3189,7 +3123,7 @@ namespace Norsarex.PanelBar
                 return innerShadowColor;
             }
             set {
-                innerShadowColor = Utils.Normalize(value);
+                innerShadowColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3202,7 +3136,7 @@ namespace Norsarex.PanelBar
                 return backgroundColor;
             }
             set {
-                backgroundColor = Utils.Normalize(value);
+                backgroundColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3215,7 +3149,7 @@ namespace Norsarex.PanelBar
                 return backgroundImage;
             }
             set {
-                backgroundImage = Utils.Normalize(value);
+                backgroundImage = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3228,7 +3162,7 @@ namespace Norsarex.PanelBar
                 return buttonBackgroundImage;
             }
             set {
-                buttonBackgroundImage = Utils.Normalize(value);
+                buttonBackgroundImage = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3241,7 +3175,7 @@ namespace Norsarex.PanelBar
                 return buttonOuterHighlightColor;
             }
             set {
-                buttonOuterHighlightColor = Utils.Normalize(value);
+                buttonOuterHighlightColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3254,7 +3188,7 @@ namespace Norsarex.PanelBar
                 return buttonOuterShadowColor;
             }
             set {
-                buttonOuterShadowColor = Utils.Normalize(value);
+                buttonOuterShadowColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3267,7 +3201,7 @@ namespace Norsarex.PanelBar
                 return buttonInnerHighlightColor;
             }
             set {
-                buttonInnerHighlightColor = Utils.Normalize(value);
+                buttonInnerHighlightColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3280,7 +3214,7 @@ namespace Norsarex.PanelBar
                 return buttonInnerShadowColor;
             }
             set {
-                buttonInnerShadowColor = Utils.Normalize(value);
+                buttonInnerShadowColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3293,7 +3227,7 @@ namespace Norsarex.PanelBar
                 return buttonColor;
             }
             set {
-                buttonColor = Utils.Normalize(value);
+                buttonColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3305,7 +3239,7 @@ namespace Norsarex.PanelBar
                 return clearPixelImage;
             }
             set {
-                clearPixelImage = Utils.Normalize(value);
+                clearPixelImage = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3318,7 +3252,7 @@ namespace Norsarex.PanelBar
                 return loadingText;
             }
             set {
-                loadingText = Utils.Normalize(value);
+                loadingText = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3339,7 +3273,7 @@ namespace Norsarex.PanelBar
             }
             DetectBrowser(ref type);
             ScriptWriter ecmaScript = new ScriptWriter(null, generatedPrefix);
-            ScriptGenerator.WriteContent(this, type, ecmaScript);
+            PanelBarRenderer.GenerateHtml(this, type, ecmaScript);
             return ecmaScript.GetText();
         }
 
@@ -3349,7 +3283,7 @@ namespace Norsarex.PanelBar
             // Check registration and evaluation:
             CheckLicense();
             ScriptWriter ecmaScript = new ScriptWriter(null, generatedPrefix);
-            ScriptGenerator.WriteStyleSheet(this, ecmaScript);
+            PanelBarRenderer.GenerateStyleSheet(this, ecmaScript);
             return ecmaScript.GetText();
         }
 
@@ -3364,7 +3298,7 @@ namespace Norsarex.PanelBar
             }
             DetectBrowser(ref type);
             ScriptWriter ecmaScript = new ScriptWriter(null, generatedPrefix);
-            ScriptGenerator.WriteIncludeScript(this, type, ecmaScript);
+            PanelBarRenderer.GenerateScript(this, type, ecmaScript);
             return ecmaScript.GetText();
         }
 
@@ -3373,7 +3307,7 @@ namespace Norsarex.PanelBar
         {
             // Check registration and evaluation:
             CheckLicense();
-            return ScriptGenerator.GetOnLoadEvent(this);
+            return PanelBarRenderer.GetShowSectionScript(this);
         }
 
         [System.ComponentModel.DescriptionAttribute("Generates on-resize event source code.")]
@@ -3381,7 +3315,7 @@ namespace Norsarex.PanelBar
         {
             // Check registration and evaluation:
             CheckLicense();
-            return ScriptGenerator.GetOnResizeEvent(this);
+            return PanelBarRenderer.GetRefreshScript(this);
         }
 
         [System.ComponentModel.DescriptionAttribute("Loads the panelbar state from the specified file.")]
@@ -3392,7 +3326,7 @@ namespace Norsarex.PanelBar
             using (FileStream iFileStream = new FileStream(file, FileMode.Open, FileAccess.Read,
                 FileShare.ReadWrite)) {
                 int id = 0;
-                bool result = Utils.ReadInt(iFileStream, ref id);
+                bool result = Ox2C5.OxDC3(iFileStream, ref id);
                 // This is the same 32-bit value that SaveState writes as an unsigned number, here
                 // seen as a signed int.
                 if (result == true && id == -1789118871) {
@@ -3410,7 +3344,7 @@ namespace Norsarex.PanelBar
         public virtual void LoadState(Stream stream)
         {
             int id = 0;
-            bool result = Utils.ReadInt(stream, ref id);
+            bool result = Ox2C5.OxDC3(stream, ref id);
             if (result == true && id == -1789118871) {
                 result = ReadBinary(stream);
             } else {
@@ -3427,7 +3361,7 @@ namespace Norsarex.PanelBar
             using (FileStream oFileStream = new FileStream(file, FileMode.Create, FileAccess.Write,
                 FileShare.ReadWrite)) {
                 uint id = 2505848425u;
-                bool result = Utils.WriteInt(oFileStream, (int)id);
+                bool result = Ox2C5.Ox0F8(oFileStream, (int)id);
                 if (result == true) {
                     result = WriteBinary(oFileStream);
                 }
@@ -3441,7 +3375,7 @@ namespace Norsarex.PanelBar
         public virtual void SaveState(System.IO.Stream stream)
         {
             uint id = 2505848425u;
-            bool result = Utils.WriteInt(stream, (int)id);
+            bool result = Ox2C5.Ox0F8(stream, (int)id);
             if (result == true) {
                 result = WriteBinary(stream);
             }
@@ -3580,7 +3514,7 @@ namespace Norsarex.PanelBar
                 return userAgent;
             }
             set {
-                userAgent = Utils.Normalize(value);
+                userAgent = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3652,7 +3586,7 @@ namespace Norsarex.PanelBar
                 return scrollUpEnabledImage;
             }
             set {
-                scrollUpEnabledImage = Utils.Normalize(value);
+                scrollUpEnabledImage = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3665,7 +3599,7 @@ namespace Norsarex.PanelBar
                 return scrollUpDisabledImage;
             }
             set {
-                scrollUpDisabledImage = Utils.Normalize(value);
+                scrollUpDisabledImage = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3678,7 +3612,7 @@ namespace Norsarex.PanelBar
                 return scrollUpActiveImage;
             }
             set {
-                scrollUpActiveImage = Utils.Normalize(value);
+                scrollUpActiveImage = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3691,7 +3625,7 @@ namespace Norsarex.PanelBar
                 return scrollDownEnabledImage;
             }
             set {
-                scrollDownEnabledImage = Utils.Normalize(value);
+                scrollDownEnabledImage = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3704,7 +3638,7 @@ namespace Norsarex.PanelBar
                 return scrollDownDisabledImage;
             }
             set {
-                scrollDownDisabledImage = Utils.Normalize(value);
+                scrollDownDisabledImage = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3717,7 +3651,7 @@ namespace Norsarex.PanelBar
                 return scrollDownActiveImage;
             }
             set {
-                scrollDownActiveImage = Utils.Normalize(value);
+                scrollDownActiveImage = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3787,7 +3721,7 @@ namespace Norsarex.PanelBar
                         throw new Exception("Invalid property value");
                     }
                 }
-                generatedPrefix = Utils.Normalize(value);
+                generatedPrefix = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3801,7 +3735,7 @@ namespace Norsarex.PanelBar
             }
             set {
                 if ((int)value < (int)ExpandModeConstants.SingleGroupCalculatedHeight ||
-                    (int)value > (int)ExpandModeConstants.MultiGroupFixedHeight) {
+                    (int)value > (int)ExpandModeConstants.MultiGroupContentHeight) {
                     throw new Exception("Invalid property value");
                 }
                 expandMode = value;
@@ -3817,8 +3751,8 @@ namespace Norsarex.PanelBar
                 return effect;
             }
             set {
-                if ((int)value < (int)EffectConstants.Slide ||
-                    (int)value > (int)EffectConstants.Move) {
+                if ((int)value < (int)EffectConstants.None ||
+                    (int)value > (int)EffectConstants.Slide) {
                     throw new Exception("Invalid property value");
                 }
                 effect = value;
@@ -3835,7 +3769,7 @@ namespace Norsarex.PanelBar
             }
             set {
                 if ((int)value < (int)IconPositionConstants.Above ||
-                    (int)value > (int)IconPositionConstants.Below) {
+                    (int)value > (int)IconPositionConstants.Right) {
                     throw new Exception("Invalid property value");
                 }
                 iconPosition = value;
@@ -3877,7 +3811,7 @@ namespace Norsarex.PanelBar
                 return groupSpacingColor;
             }
             set {
-                groupSpacingColor = Utils.Normalize(value);
+                groupSpacingColor = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3890,7 +3824,7 @@ namespace Norsarex.PanelBar
                 return selectedButtonBackgroundImage;
             }
             set {
-                selectedButtonBackgroundImage = Utils.Normalize(value);
+                selectedButtonBackgroundImage = Ox2C5.OxBD8(value);
             }
         }
 
@@ -3948,8 +3882,8 @@ namespace Norsarex.PanelBar
                 return scrollMode;
             }
             set {
-                if ((int)value < (int)ScrollModeConstants.CustomImagesOnHover ||
-                    (int)value > (int)ScrollModeConstants.Ticker) {
+                if ((int)value < (int)ScrollModeConstants.CustomImagesOnClick ||
+                    (int)value > (int)ScrollModeConstants.BrowserScrollBar) {
                     throw new Exception("Invalid property value");
                 }
                 scrollMode = value;
@@ -3965,7 +3899,7 @@ namespace Norsarex.PanelBar
             }
             set {
                 if ((int)value < (int)DocTypeConstants.None ||
-                    (int)value > (int)DocTypeConstants.XHTML5) {
+                    (int)value > (int)DocTypeConstants.HTML5) {
                     throw new Exception("Invalid property value");
                 }
                 docType = value;
@@ -4003,7 +3937,7 @@ namespace Norsarex.PanelBar
                         throw new Exception("Invalid property value");
                     }
                 }
-                name = Utils.Normalize(value);
+                name = Ox2C5.OxBD8(value);
             }
         }
 
@@ -4060,7 +3994,7 @@ namespace Norsarex.PanelBar
             }
             set {
                 if ((int)value < (int)ServerEventsConstants.Automatic ||
-                    (int)value > (int)ServerEventsConstants.Enabled) {
+                    (int)value > (int)ServerEventsConstants.Disabled) {
                     throw new Exception("Invalid property value");
                 }
                 serverEvents = value;
@@ -4076,7 +4010,7 @@ namespace Norsarex.PanelBar
                 return localImagePath;
             }
             set {
-                localImagePath = Utils.Normalize(value);
+                localImagePath = Ox2C5.OxBD8(value);
             }
         }
 
@@ -4089,7 +4023,7 @@ namespace Norsarex.PanelBar
                 return serverImagePath;
             }
             set {
-                serverImagePath = Utils.Normalize(value);
+                serverImagePath = Ox2C5.OxBD8(value);
             }
         }
 
@@ -4102,7 +4036,7 @@ namespace Norsarex.PanelBar
                 return localURLPath;
             }
             set {
-                localURLPath = Utils.Normalize(value);
+                localURLPath = Ox2C5.OxBD8(value);
             }
         }
 
@@ -4115,7 +4049,7 @@ namespace Norsarex.PanelBar
                 return localCompilePath;
             }
             set {
-                localCompilePath = Utils.Normalize(value);
+                localCompilePath = Ox2C5.OxBD8(value);
             }
         }
 
@@ -4128,7 +4062,7 @@ namespace Norsarex.PanelBar
                 return serverIncludePath;
             }
             set {
-                serverIncludePath = Utils.Normalize(value);
+                serverIncludePath = Ox2C5.OxBD8(value);
             }
         }
 
@@ -4141,7 +4075,7 @@ namespace Norsarex.PanelBar
                 return loaderFile;
             }
             set {
-                loaderFile = Utils.Normalize(value);
+                loaderFile = Ox2C5.OxBD8(value);
             }
         }
 
@@ -4154,7 +4088,7 @@ namespace Norsarex.PanelBar
                 return snippetsFile;
             }
             set {
-                snippetsFile = Utils.Normalize(value);
+                snippetsFile = Ox2C5.OxBD8(value);
             }
         }
 
@@ -4167,7 +4101,7 @@ namespace Norsarex.PanelBar
                 return basicHTMLFile;
             }
             set {
-                basicHTMLFile = Utils.Normalize(value);
+                basicHTMLFile = Ox2C5.OxBD8(value);
             }
         }
 
@@ -4180,7 +4114,7 @@ namespace Norsarex.PanelBar
                 return modernDHTMLFile;
             }
             set {
-                modernDHTMLFile = Utils.Normalize(value);
+                modernDHTMLFile = Ox2C5.OxBD8(value);
             }
         }
 
@@ -4193,7 +4127,7 @@ namespace Norsarex.PanelBar
                 return coreLibraryFile;
             }
             set {
-                coreLibraryFile = Utils.Normalize(value);
+                coreLibraryFile = Ox2C5.OxBD8(value);
             }
         }
 

@@ -15,7 +15,7 @@ namespace Norsarex.PanelBar
 		/// Generates all cascading style sheet classes for the server controls on a page,
 		/// and writes these style sheets to the provided, initialized text writer.
 		/// </summary>
-		internal static void GenerateStyleSheet (PanelBar control, OutputWriter writer)
+		internal static void GenerateStyleSheet (PanelBar control, ScriptWriter writer)
 		{
 			//precalculate values
 			string GeneratedPrefix = control.GeneratedPrefix;
@@ -65,16 +65,16 @@ namespace Norsarex.PanelBar
 			// Inside the designer, apart from Studio, images come from LocalImagePath; in every
 			// other case they come from ServerImagePath. ImagePath stays null when the chosen path
 			// is empty, and image names are then written with no path in front.
-			if ((control.IsDesignMode () == true) && (control.IsStudio () == false))
+			if ((control.IsDesignMode () == true) && (control.IsReservedFlag1 () == false))
 			{
-				if (TextHelper.IsEmpty (LocalImagePath) == false)
+				if (Ox2C5.Ox949 (LocalImagePath) == false)
 				{
 					ImagePath = LocalImagePath;
 				}
 			}
 			else
 			{
-				if (TextHelper.IsEmpty (ServerImagePath) == false)
+				if (Ox2C5.Ox949 (ServerImagePath) == false)
 				{
 					ImagePath = ServerImagePath;
 				}
@@ -145,12 +145,12 @@ namespace Norsarex.PanelBar
 			
 			//Generate CSS header comment
 			writer.Write ("\r\n");
-			if (control.SuppressComments () == false)
+			if (control.IsBrandingHidden () == false)
 			{
-				if (control.IsStudio () == true)
+				if (control.IsReservedFlag1 () == true)
 				{
 					writer.Write ("/* Norsarex PanelBar Studio - Build ");
-					writer.WriteInteger (120);
+					writer.WriteInt (120);
 					writer.Write (" - CSS Definitions */\r\n");
 				}
 				else
@@ -158,7 +158,7 @@ namespace Norsarex.PanelBar
 					writer.Write ("/* Norsarex PanelBar for ");
 					writer.Write ("ASP.NET");
 					writer.Write (" - Build ");
-					writer.WriteInteger (120);
+					writer.WriteInt (120);
 					writer.Write (" - CSS Definitions */\r\n");
 				}
 			}
@@ -179,13 +179,13 @@ namespace Norsarex.PanelBar
 				writer.Write ("display:inline-block;");
 			}
 			writer.Write ("font-size:0px;left:");
-			writer.WriteInteger (Left);
+			writer.WriteInt (Left);
 			writer.Write ("px;-moz-user-select:none;-ms-user-select:none;-webkit-user-select:none;position:");
 			writer.Write (Position);
 			writer.Write (";top:");
-			writer.WriteInteger (Top);
+			writer.WriteInt (Top);
 			writer.Write ("px;z-index:");
-			writer.WriteInteger (ZIndex);
+			writer.WriteInt (ZIndex);
 			writer.Write (";}");
 			
 			//Generate CSS (PanelBarLoading)
@@ -212,7 +212,7 @@ namespace Norsarex.PanelBar
 			if (AutoSizeToFrame == false)
 			{
 				writer.Write ("width:");
-				writer.WriteInteger (ButtonWidth);
+				writer.WriteInt (ButtonWidth);
 				writer.Write ("px;");
 			}
 			writer.Write ("}");
@@ -319,7 +319,7 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				writer.WriteInteger (ControlButtonWidth);
+				writer.WriteInt (ControlButtonWidth);
 				writer.Write ("px");
 			}
 			writer.Write (";}");
@@ -327,7 +327,7 @@ namespace Norsarex.PanelBar
 			//Generate CSS (PanelBarButton)
 			writer.Write (".");
 			writer.WritePrefixed ("Button{background-image:");
-			writer.WriteImageUrl (ImagePath, ButtonBackgroundImage);
+			writer.WriteUrl (ImagePath, ButtonBackgroundImage);
 			writer.Write (";color:");
 			writer.WriteColor (ButtonFontColor);
 			writer.Write (";font-family:");
@@ -342,13 +342,13 @@ namespace Norsarex.PanelBar
 			if (ButtonHeight > 0)
 			{
 				writer.Write ("height:");
-				writer.WriteInteger (ButtonHeight);
+				writer.WriteInt (ButtonHeight);
 				writer.Write ("px;");
 			}
 			writer.Write ("padding-right:");
-			writer.WriteInteger (ButtonFontPaddingRight);
+			writer.WriteInt (ButtonFontPaddingRight);
 			writer.Write ("px;padding-left:");
-			writer.WriteInteger (ButtonFontPaddingLeft);
+			writer.WriteInt (ButtonFontPaddingLeft);
 			writer.Write ("px;text-align:");
 			writer.Write (ButtonFontAlignment);
 			writer.Write (";text-decoration:");
@@ -358,7 +358,7 @@ namespace Norsarex.PanelBar
 			//Generate CSS (PanelBarButtonHover)
 			writer.Write (".");
 			writer.WritePrefixed ("Button:hover{background-image:");
-			writer.WriteImageUrl (ImagePath, ButtonBackgroundImage);
+			writer.WriteUrl (ImagePath, ButtonBackgroundImage);
 			writer.Write (";color:");
 			writer.WriteColor (ButtonHoverFontColor);
 			writer.Write (";font-family:");
@@ -373,7 +373,7 @@ namespace Norsarex.PanelBar
 			if (ButtonHeight > 0)
 			{
 				writer.Write ("height:");
-				writer.WriteInteger (ButtonHeight);
+				writer.WriteInt (ButtonHeight);
 				writer.Write ("px;");
 			}
 			writer.Write ("text-decoration:");
@@ -383,13 +383,13 @@ namespace Norsarex.PanelBar
 			//Generate CSS (PanelBarSelectedButton)
 			writer.Write (".");
 			writer.WritePrefixed ("SelectedButton{background-image:");
-			if (TextHelper.IsEmpty (SelectedButtonBackgroundImage) == false)
+			if (Ox2C5.Ox949 (SelectedButtonBackgroundImage) == false)
 			{
-				writer.WriteImageUrl (ImagePath, SelectedButtonBackgroundImage);
+				writer.WriteUrl (ImagePath, SelectedButtonBackgroundImage);
 			}
 			else
 			{
-				writer.WriteImageUrl (ImagePath, ButtonBackgroundImage);
+				writer.WriteUrl (ImagePath, ButtonBackgroundImage);
 			}
 			writer.Write (";color:");
 			writer.WriteColor (ButtonFontColor);
@@ -405,13 +405,13 @@ namespace Norsarex.PanelBar
 			if (ButtonHeight > 0)
 			{
 				writer.Write ("height:");
-				writer.WriteInteger (ButtonHeight);
+				writer.WriteInt (ButtonHeight);
 				writer.Write ("px;");
 			}
 			writer.Write ("padding-right:");
-			writer.WriteInteger (ButtonFontPaddingRight);
+			writer.WriteInt (ButtonFontPaddingRight);
 			writer.Write ("px;padding-left:");
-			writer.WriteInteger (ButtonFontPaddingLeft);
+			writer.WriteInt (ButtonFontPaddingLeft);
 			writer.Write ("px;text-align:");
 			writer.Write (ButtonFontAlignment);
 			writer.Write (";text-decoration:");
@@ -421,13 +421,13 @@ namespace Norsarex.PanelBar
 			//Generate CSS (PanelBarSelectedButtonHover)
 			writer.Write (".");
 			writer.WritePrefixed ("SelectedButton:hover{background-image:");
-			if (TextHelper.IsEmpty (SelectedButtonBackgroundImage) == false)
+			if (Ox2C5.Ox949 (SelectedButtonBackgroundImage) == false)
 			{
-				writer.WriteImageUrl (ImagePath, SelectedButtonBackgroundImage);
+				writer.WriteUrl (ImagePath, SelectedButtonBackgroundImage);
 			}
 			else
 			{
-				writer.WriteImageUrl (ImagePath, ButtonBackgroundImage);
+				writer.WriteUrl (ImagePath, ButtonBackgroundImage);
 			}
 			writer.Write (";color:");
 			writer.WriteColor (ButtonHoverFontColor);
@@ -443,7 +443,7 @@ namespace Norsarex.PanelBar
 			if (ButtonHeight > 0)
 			{
 				writer.Write ("height:");
-				writer.WriteInteger (ButtonHeight);
+				writer.WriteInt (ButtonHeight);
 				writer.Write ("px;");
 			}
 			writer.Write ("text-decoration:");
@@ -455,12 +455,12 @@ namespace Norsarex.PanelBar
 			writer.WritePrefixed("Group{background-color:");
 			writer.WriteColor(BackgroundColor);
 			writer.Write(";background-image:");
-			writer.WriteImageUrl(ImagePath, BackgroundImage);
+			writer.WriteUrl(ImagePath, BackgroundImage);
 			writer.Write(";display:none;overflow:hidden;");
 			if (AutoSizeToFrame == false)
 			{
 				writer.Write ("width:");
-				writer.WriteInteger (ControlGroupWidth);
+				writer.WriteInt (ControlGroupWidth);
 				writer.Write ("px;");
 			}
 			writer.Write ("}");
@@ -473,7 +473,7 @@ namespace Norsarex.PanelBar
 				writer.Write ("background-color:");
 				writer.WriteColor (GroupSpacingColor);
 				writer.Write (";font-size:0px;height:");
-				writer.WriteInteger (GroupSpacing);
+				writer.WriteInt (GroupSpacing);
 				writer.Write ("px;");
 			}
 			else
@@ -514,9 +514,9 @@ namespace Norsarex.PanelBar
 			writer.Write(";font-weight:");
 			writer.Write(ItemFontWeight);
 			writer.Write(";padding-right:");
-			writer.WriteInteger(ItemFontPaddingRight);
+			writer.WriteInt(ItemFontPaddingRight);
 			writer.Write("px;padding-left:");
-			writer.WriteInteger(ItemFontPaddingLeft);
+			writer.WriteInt(ItemFontPaddingLeft);
 			writer.Write("px;text-align:");
 			writer.Write(ItemFontAlignment);
 			writer.Write(";}");
@@ -527,7 +527,7 @@ namespace Norsarex.PanelBar
 			if (ItemSpacing > 0)
 			{
 				writer.Write ("font-size:0px;height:");
-				writer.WriteInteger (ItemSpacing);
+				writer.WriteInt (ItemSpacing);
 				writer.Write ("px;");
 			}
 			else
@@ -563,7 +563,7 @@ namespace Norsarex.PanelBar
 			//Generate CSS (PanelBarItemIcon)
 			writer.Write (".");
 			writer.WritePrefixed ("ItemIcon{border:0px;height:");
-			writer.WriteInteger (IconHeight);
+			writer.WriteInt (IconHeight);
 			writer.Write ("px;");
 			if (IconPosition == IconPositionConstants.Right)
 			{
@@ -574,7 +574,7 @@ namespace Norsarex.PanelBar
 				writer.Write ("margin-right:5px;vertical-align:middle;");
 			}
 			writer.Write ("width:");
-			writer.WriteInteger (IconWidth);
+			writer.WriteInt (IconWidth);
 			writer.Write ("px;}");
 			
 			//Generate CSS (PanelBarCollapse)
@@ -593,16 +593,16 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (TextHelper.IsEmpty(ScrollDownActiveImage) == false)
+				if (Ox2C5.Ox949(ScrollDownActiveImage) == false)
 				{
-					writer.WriteImageUrl(ImagePath, ScrollDownActiveImage);
+					writer.WriteUrl(ImagePath, ScrollDownActiveImage);
 				}
 				else
 				{
 					// When no image is set, a built-in inline image is used. The path argument
 					// holds the data URL scheme, so the string is written as an inline URL and not
 					// as a file under ImagePath.
-					writer.WriteImageUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAAAAAICAgNTQyAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAEKjDISasUOGt9t8fdt4ViRpbCWZJA6wJmsL1w7LmjfHuq2H8/ng4FshgnEQA7");
+					writer.WriteUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAAAAAICAgNTQyAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAEKjDISasUOGt9t8fdt4ViRpbCWZJA6wJmsL1w7LmjfHuq2H8/ng4FshgnEQA7");
 				}
 			}
 			writer.Write (";display:none;height:16px;position:absolute;width:16px;}");
@@ -616,13 +616,13 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (TextHelper.IsEmpty (ScrollDownDisabledImage) == false)
+				if (Ox2C5.Ox949 (ScrollDownDisabledImage) == false)
 				{
-					writer.WriteImageUrl (ImagePath, ScrollDownDisabledImage);
+					writer.WriteUrl (ImagePath, ScrollDownDisabledImage);
 				}
 				else
 				{
-					writer.WriteImageUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAEBAQICAgNTQyP///wAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAEN1DISSsQI+utwx1VKHiYWJGgOaHq+klBLAduCc8Z/K5xrtsr3y9FIQ5bRyRLeZk5nYCodEqNRgAAOw==");
+					writer.WriteUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAEBAQICAgNTQyP///wAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAEN1DISSsQI+utwx1VKHiYWJGgOaHq+klBLAduCc8Z/K5xrtsr3y9FIQ5bRyRLeZk5nYCodEqNRgAAOw==");
 				}
 			}
 			writer.Write (";display:none;height:16px;position:absolute;width:16px;}");
@@ -636,13 +636,13 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (TextHelper.IsEmpty (ScrollDownEnabledImage) == false)
+				if (Ox2C5.Ox949 (ScrollDownEnabledImage) == false)
 				{
-					writer.WriteImageUrl(ImagePath, ScrollDownEnabledImage);
+					writer.WriteUrl(ImagePath, ScrollDownEnabledImage);
 				}
 				else
 				{
-					writer.WriteImageUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAAAAAEBAQICAgNTQyP///wAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAENnDISWsYJOutxSVVOHiYWJGgOaHq+klALANuCc8UO8nnS9E9W0s39BWFKpJgyWw2A9CodAqNAAA7");
+					writer.WriteUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAAAAAEBAQICAgNTQyP///wAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAENnDISWsYJOutxSVVOHiYWJGgOaHq+klALANuCc8UO8nnS9E9W0s39BWFKpJgyWw2A9CodAqNAAA7");
 				}
 			}
 			writer.Write (";display:none;height:16px;position:absolute;width:16px;}");
@@ -656,13 +656,13 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (TextHelper.IsEmpty (ScrollUpActiveImage) == false)
+				if (Ox2C5.Ox949 (ScrollUpActiveImage) == false)
 				{
-					writer.WriteImageUrl(ImagePath, ScrollUpActiveImage);
+					writer.WriteUrl(ImagePath, ScrollUpActiveImage);
 				}
 				else
 				{
-					writer.WriteImageUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAAAAAICAgNTQyAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAEKzDISasUOGt9t8fdt4ViRpbCWaoC4KlAPAZbbHN0Zu9mjoK+H+szfFmOkwgAOw==");
+					writer.WriteUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAAAAAICAgNTQyAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAEKzDISasUOGt9t8fdt4ViRpbCWaoC4KlAPAZbbHN0Zu9mjoK+H+szfFmOkwgAOw==");
 				}
 			}
 			writer.Write (";display:none;height:16px;position:absolute;width:16px;}");
@@ -676,13 +676,13 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (TextHelper.IsEmpty (ScrollUpDisabledImage) == false)
+				if (Ox2C5.Ox949 (ScrollUpDisabledImage) == false)
 				{
-					writer.WriteImageUrl(ImagePath, ScrollUpDisabledImage);
+					writer.WriteUrl(ImagePath, ScrollUpDisabledImage);
 				}
 				else
 				{
-					writer.WriteImageUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAEBAQICAgNTQyP///wAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAENVDISSsQI+utwx1VKHiYWJGgOaHq+p0huwbB+Up0Tsl575YSTgZ3a8mMRRWpx2QCntCo9BkBADs=");
+					writer.WriteUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAEBAQICAgNTQyP///wAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAENVDISSsQI+utwx1VKHiYWJGgOaHq+p0huwbB+Up0Tsl575YSTgZ3a8mMRRWpx2QCntCo9BkBADs=");
 				}
 			}
 			writer.Write (";display:none;height:16px;position:absolute;width:16px;}");
@@ -696,19 +696,19 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (TextHelper.IsEmpty (ScrollUpEnabledImage) == false)
+				if (Ox2C5.Ox949 (ScrollUpEnabledImage) == false)
 				{
-					writer.WriteImageUrl(ImagePath, ScrollUpEnabledImage);
+					writer.WriteUrl(ImagePath, ScrollUpEnabledImage);
 				}
 				else
 				{
-					writer.WriteImageUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAAAAAEBAQICAgNTQyP///wAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAENnDISWsYJOutxSVVOHiYWJGgOaHq+lVAyE5Afb5SrVOz7rul1gjXmhWJKpJgyWw2A9CodAqNAAA7");
+					writer.WriteUrl("data:image/gif;base64,", "R0lGODlhEAAQALMAAAAAAEBAQICAgNTQyP///wAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAACwAAAAAEAAQAAAENnDISWsYJOutxSVVOHiYWJGgOaHq+lVAyE5Afb5SrVOz7rul1gjXmhWJKpJgyWw2A9CodAqNAAA7");
 				}
 			}
 			writer.Write (";display:none;height:16px;position:absolute;width:16px;}\r\n");
 			
 			//Generate CSS footer comment
-			if (control.SuppressComments () == false)
+			if (control.IsBrandingHidden () == false)
 			{
 				writer.Write ("/* End PanelBar */\r\n");
 			}
@@ -719,7 +719,7 @@ namespace Norsarex.PanelBar
 		/// Generates all JavaScript scripts for the server controls on a page,
 		/// and writes these scripts to the provided, initialized text writer.
 		/// </summary>
-		internal static void GenerateScript (PanelBar control, GenerateConstants generateMode, OutputWriter writer)
+		internal static void GenerateScript (PanelBar control, GenerateConstants generateMode, ScriptWriter writer)
 		{
 			//DHTML
 			
@@ -735,13 +735,13 @@ namespace Norsarex.PanelBar
 				
 				case GenerateConstants.ModernDHTML : 
 					//generate Modern DHTML script header comment
-					if ((control.SuppressComments () == false) && (control.IsStudio () == false))
+					if ((control.IsBrandingHidden () == false) && (control.IsReservedFlag1 () == false))
 					{
 						writer.Write ("// Norsarex PanelBar for ");
 						writer.Write ("ASP.NET");
 						writer.Write (" - Modern DHTML Script\r\n");
 						writer.Write ("// Build ");
-						writer.WriteInteger (120);
+						writer.WriteInt (120);
 						writer.Write (" - Copyright (c) 2000-2020 Norsarex, Inc.\r\n");
 					}
 					
@@ -786,7 +786,7 @@ namespace Norsarex.PanelBar
 					
 					
 					//write Modern DHTML footer comment
-					if ((control.SuppressComments () == false) && (control.IsStudio () == false))
+					if ((control.IsBrandingHidden () == false) && (control.IsReservedFlag1 () == false))
 					{
 						writer.Write ("// End PanelBar\r\n");
 					}
@@ -799,12 +799,12 @@ namespace Norsarex.PanelBar
 		/// <summary>
 		/// Generates HTML for the server control and writes it to the provided, open HTML text writer.
 		/// </summary>
-		internal static void GenerateHtml (PanelBar control, GenerateConstants generateMode, OutputWriter writer)
+		internal static void GenerateHtml (PanelBar control, GenerateConstants generateMode, ScriptWriter writer)
 		{
 			//precalculate values
 			string GeneratedPrefix = control.GeneratedPrefix;
 			bool Licensed = control.IsLicensed ();
-			int InitialSectionIndex = control.GetInitialSectionIndex ();
+			int InitialSectionIndex = control.GetSelectedGroupIndex ();
 			bool AutoSizeToFrame = control.AutoSizeToFrame;
 			string BackgroundColor = control.BackgroundColor;
 			string ButtonBackgroundImage = control.ButtonBackgroundImage;
@@ -839,16 +839,16 @@ namespace Norsarex.PanelBar
 			string ImagePath = null;
 			// This picks the image path the same way as the style sheet does, so markup and CSS
 			// point to the same files.
-			if ((control.IsDesignMode () == true) && (control.IsStudio () == false))
+			if ((control.IsDesignMode () == true) && (control.IsReservedFlag1 () == false))
 			{
-				if (TextHelper.IsEmpty (LocalImagePath) == false)
+				if (Ox2C5.Ox949 (LocalImagePath) == false)
 				{
 					ImagePath = LocalImagePath;
 				}
 			}
 			else
 			{
-				if (TextHelper.IsEmpty (ServerImagePath) == false)
+				if (Ox2C5.Ox949 (ServerImagePath) == false)
 				{
 					ImagePath = ServerImagePath;
 				}
@@ -868,12 +868,12 @@ namespace Norsarex.PanelBar
 			
 			//Generate HTML header comment
 			writer.Write("\r\n");
-			if (control.SuppressComments () == false)
+			if (control.IsBrandingHidden () == false)
 			{
-				if (control.IsStudio () == true)
+				if (control.IsReservedFlag1 () == true)
 				{
 					writer.Write ("<!-- Norsarex PanelBar Studio - Build ");
-					writer.WriteInteger (120);
+					writer.WriteInt (120);
 					writer.Write (" - HTML Structure -->\r\n");
 				}
 				else
@@ -881,7 +881,7 @@ namespace Norsarex.PanelBar
 					writer.Write ("<!-- Norsarex PanelBar for ");
 					writer.Write ("ASP.NET");
 					writer.Write (" - Build ");
-					writer.WriteInteger (120);
+					writer.WriteInt (120);
 					writer.Write (" - HTML Structure -->\r\n");
 				}
 				
@@ -895,12 +895,12 @@ namespace Norsarex.PanelBar
 				
 				// Basic browsers get a plain table: one full-width row per group button, then one
 				// row per item with a 10px indent cell. Nothing collapses in this layout.
-				case GenerateConstants.ClassicDHTML :
+				case GenerateConstants.BasicHTML :
 					//write classic DHTML
 					writer.Write ("<table bgcolor=\"");
 					writer.WriteColor (BackgroundColor);
 					writer.Write ("\" width=\"");
-					writer.WriteInteger (Width);
+					writer.WriteInt (Width);
 					writer.Write ("\" border=\"0\" cellpadding=\"4\" cellspacing=\"0\">");
 					
 					for (int groupCount = Groups.Count, groupIndex = 0; groupIndex < groupCount; groupIndex++)
@@ -909,23 +909,23 @@ namespace Norsarex.PanelBar
 						string ButtonImage = Group.ButtonImage;
 						string Caption = Group.Caption;
 						string CaptionCssClass = Group.CaptionCssClass;
-						string OnClientClick = Group.GetOnClientClick ();
+						string OnClientClick = Group.getInvocation ();
 						
 						writer.Write ("<tr><td colspan=\"2\" align=\"left\" bgcolor=\"");
 						writer.WriteColor (ButtonColor);
 						writer.Write ("\" width=\"");
-						writer.WriteInteger (Width);
+						writer.WriteInt (Width);
 						writer.Write ("\">");
-						if (TextHelper.IsEmpty (OnClientClick) == false)
+						if (Ox2C5.Ox949 (OnClientClick) == false)
 						{
 							writer.Write ("<a href=\"#\" onclick=\"");
-							writer.WriteClientScript (OnClientClick);
+							writer.WriteStatement (OnClientClick);
 							writer.Write ("\">");
 						}
 						writer.Write ("<font color=\"");
 						writer.WriteColor (ButtonFontColor);
 						writer.Write ("\" face=\"sans-serif\" size=\"2\">");
-						if (TextHelper.IsEmpty (ButtonImage) == false)
+						if (Ox2C5.Ox949 (ButtonImage) == false)
 						{
 							writer.Write ("<img alt=\"\" border=\"0\" src=\"");
 							writer.Write (ImagePath);
@@ -935,21 +935,21 @@ namespace Norsarex.PanelBar
 						else
 						{
 							writer.Write ("<b>");
-							if (TextHelper.IsEmpty (CaptionCssClass) == false)
+							if (Ox2C5.Ox949 (CaptionCssClass) == false)
 							{
 								writer.Write ("<span class=\"");
 								writer.Write (CaptionCssClass);
 								writer.Write ("\">");
 							}
 							writer.Write (Caption);
-							if (TextHelper.IsEmpty (CaptionCssClass) == false)
+							if (Ox2C5.Ox949 (CaptionCssClass) == false)
 							{
 								writer.Write ("</span>");
 							}
 							writer.Write ("</b>");
 						}
 						writer.Write ("</font>");
-						if (TextHelper.IsEmpty (OnClientClick) == false)
+						if (Ox2C5.Ox949 (OnClientClick) == false)
 						{
 							writer.Write ("</a>");
 						}
@@ -961,7 +961,7 @@ namespace Norsarex.PanelBar
 							Item Item = Items[itemIndex];
 							string ItemCaption = Item.Caption;
 							string ItemCaptionCssClass = Item.CaptionCssClass;
-							string ItemOnClientClick = Item.GetOnClientClick ();
+							string ItemOnClientClick = Item.getInvocation ();
 							string ItemTarget = Item.Target;
 							string ItemURL;
 							// In the designer every link points to "#", and onclick and target are
@@ -980,10 +980,10 @@ namespace Norsarex.PanelBar
 							writer.Write ("\"></td><td align=\"left\" bgcolor=\"");
 							writer.WriteColor (BackgroundColor);
 							writer.Write ("\">");
-							if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+							if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 							{
 								writer.Write ("<a href=\"");
-								if (TextHelper.IsEmpty (ItemURL) == false)
+								if (Ox2C5.Ox949 (ItemURL) == false)
 								{
 									writer.Write (ItemURL);
 								}
@@ -993,13 +993,13 @@ namespace Norsarex.PanelBar
 								}
 								writer.Write ("\"");
 								
-								if ((TextHelper.IsEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+								if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 								{
 									writer.Write (" onclick=\"");
 									writer.Write (ItemOnClientClick);
 									writer.Write ("\"");
 								}
-								if ((TextHelper.IsEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
+								if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
 								{
 									writer.Write (" target=\"");
 									writer.Write (ItemTarget);
@@ -1007,25 +1007,25 @@ namespace Norsarex.PanelBar
 								}
 								writer.Write (">");
 							}
-							if (TextHelper.IsEmpty (ItemCaption) == false)
+							if (Ox2C5.Ox949 (ItemCaption) == false)
 							{
 								writer.Write ("<font color=\"");
 								writer.WriteColor (ItemFontColor);
 								writer.Write ("\" face=\"sans-serif\" size=\"2\">");
-								if (TextHelper.IsEmpty (ItemCaptionCssClass) == false)
+								if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
 								{
 									writer.Write ("<span class=\"");
 									writer.Write (ItemCaptionCssClass);
 									writer.Write ("\">");
 								}
 								writer.Write (ItemCaption);
-								if (TextHelper.IsEmpty (ItemCaptionCssClass) == false)
+								if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
 								{
 									writer.Write ("</span>");
 								}
 								writer.Write ("</font>");
 							}
-							if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+							if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 							{
 								writer.Write ("</a>");
 							}
@@ -1082,7 +1082,7 @@ namespace Norsarex.PanelBar
 						string CaptionCssClass = Group.CaptionCssClass;
 						string HtmlAboveItems = Group.HtmlAboveItems;
 						string HtmlBelowItems = Group.HtmlBelowItems;
-						string OnClientClick = Group.GetOnClientClick ();
+						string OnClientClick = Group.getInvocation ();
 						
 						// A spacer goes only between groups, never before the first one. Two
 						// groups give one spacer.
@@ -1127,25 +1127,25 @@ namespace Norsarex.PanelBar
 						// The id ends in the group index. The script finds the button by prefix,
 						// "RH" and index to switch it between the Button and SelectedButton
 						// classes.
-						writer.WriteInteger (groupIndex);
+						writer.WriteInt (groupIndex);
 						writer.Write ("\"");
 						
 						writer.Write (" ");
 						writer.Write ("onclick=\"");
 						// The group's own click script runs before the expand call. It is left out
 						// in the designer, but the expand call is still written.
-						if ((TextHelper.IsEmpty (OnClientClick) == false) && (control.IsDesignMode () == false))
+						if ((Ox2C5.Ox949 (OnClientClick) == false) && (control.IsDesignMode () == false))
 						{
-							writer.WriteClientScript (OnClientClick);
+							writer.WriteStatement (OnClientClick);
 						}
 						writer.Write ("ispbVI(");
 						writer.WritePrefixed ("FF,");
-						writer.WriteInteger (groupIndex);
+						writer.WriteInt (groupIndex);
 						writer.Write (");");
 						writer.Write ("\"");
 						
 						writer.Write (">");
-						if (TextHelper.IsEmpty (ButtonImage) == false)
+						if (Ox2C5.Ox949 (ButtonImage) == false)
 						{
 							writer.Write ("<div class=\"");
 							writer.WritePrefixed ("Collapse");
@@ -1159,7 +1159,7 @@ namespace Norsarex.PanelBar
 						}
 						else
 						{
-							if (TextHelper.IsEmpty (CaptionCssClass) == false)
+							if (Ox2C5.Ox949 (CaptionCssClass) == false)
 							{
 								writer.Write ("<span class=\"");
 								writer.Write (CaptionCssClass);
@@ -1167,7 +1167,7 @@ namespace Norsarex.PanelBar
 								writer.Write (">");
 							}
 							writer.Write (Caption);
-							if (TextHelper.IsEmpty(CaptionCssClass) == false)
+							if (Ox2C5.Ox949(CaptionCssClass) == false)
 							{
 								writer.Write ("</span>");
 							}
@@ -1187,7 +1187,7 @@ namespace Norsarex.PanelBar
 						// element inside it holds the items and is the part that gets clipped and
 						// scrolled.
 						writer.WritePrefixed ("MC");
-						writer.WriteInteger (groupIndex);
+						writer.WriteInt (groupIndex);
 						writer.Write ("\"");
 						writer.Write (">");
 						
@@ -1197,11 +1197,11 @@ namespace Norsarex.PanelBar
 						writer.Write (" ");
 						writer.Write ("id=\"");
 						writer.WritePrefixed ("BF");
-						writer.WriteInteger (groupIndex);
+						writer.WriteInt (groupIndex);
 						writer.Write ("\"");
 						writer.Write (">");
 						
-						if (TextHelper.IsEmpty (HtmlAboveItems) == false)
+						if (Ox2C5.Ox949 (HtmlAboveItems) == false)
 						{
 							writer.Write ("<div>");
 							writer.Write (HtmlAboveItems);
@@ -1218,7 +1218,7 @@ namespace Norsarex.PanelBar
 							string ItemCaptionCssClass = Item.CaptionCssClass;
 							string ItemIconALT = Item.IconALT;
 							string ItemIconImage = Item.IconImage;
-							string ItemOnClientClick = Item.GetOnClientClick ();
+							string ItemOnClientClick = Item.getInvocation ();
 							string ItemTarget = Item.Target;
 							string ItemURL;
 							if (control.IsDesignMode () == false)
@@ -1254,7 +1254,7 @@ namespace Norsarex.PanelBar
 								
 								case IconPositionConstants.Above :
 									//write icon (above)
-									if (TextHelper.IsEmpty (ItemIconImage) == false)
+									if (Ox2C5.Ox949 (ItemIconImage) == false)
 									{
 										writer.Write ("<div class=\"");
 										writer.WritePrefixed ("Collapse");
@@ -1262,7 +1262,7 @@ namespace Norsarex.PanelBar
 										writer.Write (">");
 										
 										//begin write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("Collapse");
@@ -1270,7 +1270,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (TextHelper.IsEmpty(ItemURL) == false)
+											if (Ox2C5.Ox949(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1283,7 +1283,7 @@ namespace Norsarex.PanelBar
 											// "\">" closes whichever attribute came last. The
 											// onclick value gets a ";" after the item script. Keep
 											// this pattern when adding attributes.
-											if ((TextHelper.IsEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1292,7 +1292,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((TextHelper.IsEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1316,7 +1316,7 @@ namespace Norsarex.PanelBar
 										
 										writer.Write (" ");
 										writer.Write ("alt=\"");
-										if (TextHelper.IsEmpty (ItemIconALT) == false)
+										if (Ox2C5.Ox949 (ItemIconALT) == false)
 										{
 											writer.Write (ItemIconALT);
 										}
@@ -1324,7 +1324,7 @@ namespace Norsarex.PanelBar
 										writer.Write ("/>");
 										
 										//begin write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
@@ -1333,10 +1333,10 @@ namespace Norsarex.PanelBar
 										writer.Write ("</div>");
 									}
 									//write caption (above)
-									if (TextHelper.IsEmpty (ItemCaption) == false)
+									if (Ox2C5.Ox949 (ItemCaption) == false)
 									{
 										//write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("ItemText");
@@ -1344,7 +1344,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (TextHelper.IsEmpty(ItemURL) == false)
+											if (Ox2C5.Ox949(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1352,7 +1352,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((TextHelper.IsEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1361,7 +1361,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((TextHelper.IsEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1372,7 +1372,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write ("\">");
 										}
-										if (TextHelper.IsEmpty (ItemCaptionCssClass) == false)
+										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("<span class=\"");
 											writer.Write (ItemCaptionCssClass);
@@ -1380,12 +1380,12 @@ namespace Norsarex.PanelBar
 											writer.Write (">");
 										}
 										writer.Write (ItemCaption);
-										if (TextHelper.IsEmpty (ItemCaptionCssClass) == false)
+										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("</span>");
 										}
 										//write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
@@ -1394,10 +1394,10 @@ namespace Norsarex.PanelBar
 								
 								case IconPositionConstants.Right :
 									//write caption (left)
-									if (TextHelper.IsEmpty (ItemCaption) == false)
+									if (Ox2C5.Ox949 (ItemCaption) == false)
 									{
 										//write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("ItemText");
@@ -1405,7 +1405,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (TextHelper.IsEmpty(ItemURL) == false)
+											if (Ox2C5.Ox949(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1413,7 +1413,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((TextHelper.IsEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1422,7 +1422,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((TextHelper.IsEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1433,7 +1433,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write ("\">");
 										}
-										if (TextHelper.IsEmpty (ItemCaptionCssClass) == false)
+										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("<span class=\"");
 											writer.Write (ItemCaptionCssClass);
@@ -1441,21 +1441,21 @@ namespace Norsarex.PanelBar
 											writer.Write (">");
 										}
 										writer.Write (ItemCaption);
-										if (TextHelper.IsEmpty (ItemCaptionCssClass) == false)
+										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("</span>");
 										}
 										//write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
 									}
 									//write icon (right)
-									if (TextHelper.IsEmpty (ItemIconImage) == false)
+									if (Ox2C5.Ox949 (ItemIconImage) == false)
 									{
 										//write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("Collapse");
@@ -1463,7 +1463,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (TextHelper.IsEmpty(ItemURL) == false)
+											if (Ox2C5.Ox949(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1471,7 +1471,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((TextHelper.IsEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1480,7 +1480,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((TextHelper.IsEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1503,7 +1503,7 @@ namespace Norsarex.PanelBar
 										
 										writer.Write (" ");
 										writer.Write ("alt=\"");
-										if (TextHelper.IsEmpty (ItemIconALT) == false)
+										if (Ox2C5.Ox949 (ItemIconALT) == false)
 										{
 											writer.Write (ItemIconALT);
 										}
@@ -1511,7 +1511,7 @@ namespace Norsarex.PanelBar
 										writer.Write ("/>");
 										
 										//write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
@@ -1520,10 +1520,10 @@ namespace Norsarex.PanelBar
 								
 								case IconPositionConstants.Below :
 									//write caption (below)
-									if (TextHelper.IsEmpty (ItemCaption) == false)
+									if (Ox2C5.Ox949 (ItemCaption) == false)
 									{
 										//write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("ItemText");
@@ -1531,7 +1531,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (TextHelper.IsEmpty(ItemURL) == false)
+											if (Ox2C5.Ox949(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1539,7 +1539,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((TextHelper.IsEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1548,7 +1548,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((TextHelper.IsEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1559,7 +1559,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write ("\">");
 										}
-										if (TextHelper.IsEmpty (ItemCaptionCssClass) == false)
+										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("<span class=\"");
 											writer.Write (ItemCaptionCssClass);
@@ -1567,18 +1567,18 @@ namespace Norsarex.PanelBar
 											writer.Write (">");
 										}
 										writer.Write (ItemCaption);
-										if (TextHelper.IsEmpty (ItemCaptionCssClass) == false)
+										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("</span>");
 										}
 										//write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
 									}
 									//write icon (below)
-									if (TextHelper.IsEmpty (ItemIconImage) == false)
+									if (Ox2C5.Ox949 (ItemIconImage) == false)
 									{
 										writer.Write ("<div class=\"");
 										writer.WritePrefixed ("Collapse");
@@ -1586,7 +1586,7 @@ namespace Norsarex.PanelBar
 										writer.Write (">");
 										
 										//write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("Collapse");
@@ -1594,7 +1594,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (TextHelper.IsEmpty(ItemURL) == false)
+											if (Ox2C5.Ox949(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1602,7 +1602,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((TextHelper.IsEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1611,7 +1611,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((TextHelper.IsEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1634,7 +1634,7 @@ namespace Norsarex.PanelBar
 										
 										writer.Write (" ");
 										writer.Write ("alt=\"");
-										if (TextHelper.IsEmpty (ItemIconALT) == false)
+										if (Ox2C5.Ox949 (ItemIconALT) == false)
 										{
 											writer.Write (ItemIconALT);
 										}
@@ -1642,7 +1642,7 @@ namespace Norsarex.PanelBar
 										writer.Write ("/>");
 										
 										//write client scripting
-										if ((TextHelper.IsEmpty (ItemURL) == false) || (TextHelper.IsEmpty (ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
@@ -1653,10 +1653,10 @@ namespace Norsarex.PanelBar
 								
 								case IconPositionConstants.Left :
 									//write icon (left)
-									if (TextHelper.IsEmpty (ItemIconImage) == false)
+									if (Ox2C5.Ox949 (ItemIconImage) == false)
 									{
 										//write client scripting
-										if ((TextHelper.IsEmpty(ItemURL) == false) || (TextHelper.IsEmpty(ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949(ItemURL) == false) || (Ox2C5.Ox949(ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("Collapse");
@@ -1664,7 +1664,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (TextHelper.IsEmpty(ItemURL) == false)
+											if (Ox2C5.Ox949(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1672,7 +1672,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((TextHelper.IsEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1681,7 +1681,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((TextHelper.IsEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1704,7 +1704,7 @@ namespace Norsarex.PanelBar
 										
 										writer.Write (" ");
 										writer.Write ("alt=\"");
-										if (TextHelper.IsEmpty (ItemIconALT) == false)
+										if (Ox2C5.Ox949 (ItemIconALT) == false)
 										{
 											writer.Write (ItemIconALT);
 										}
@@ -1712,16 +1712,16 @@ namespace Norsarex.PanelBar
 										writer.Write ("/>");
 										
 										//write client scripting
-										if ((TextHelper.IsEmpty(ItemURL) == false) || (TextHelper.IsEmpty(ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949(ItemURL) == false) || (Ox2C5.Ox949(ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
 									}
 									//write caption (right)
-									if (TextHelper.IsEmpty (ItemCaption) == false)
+									if (Ox2C5.Ox949 (ItemCaption) == false)
 									{
 										//write client scripting
-										if ((TextHelper.IsEmpty(ItemURL) == false) || (TextHelper.IsEmpty(ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949(ItemURL) == false) || (Ox2C5.Ox949(ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("ItemText");
@@ -1729,7 +1729,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (TextHelper.IsEmpty(ItemURL) == false)
+											if (Ox2C5.Ox949(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1737,7 +1737,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((TextHelper.IsEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1746,7 +1746,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((TextHelper.IsEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1757,7 +1757,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write ("\">");
 										}
-										if (TextHelper.IsEmpty (ItemCaptionCssClass) == false)
+										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("<span class=\"");
 											writer.Write (ItemCaptionCssClass);
@@ -1765,12 +1765,12 @@ namespace Norsarex.PanelBar
 											writer.Write (">");
 										}
 										writer.Write (ItemCaption);
-										if (TextHelper.IsEmpty (ItemCaptionCssClass) == false)
+										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("</span>");
 										}
 										//write client scripting
-										if ((TextHelper.IsEmpty(ItemURL) == false) || (TextHelper.IsEmpty(ItemOnClientClick) == false))
+										if ((Ox2C5.Ox949(ItemURL) == false) || (Ox2C5.Ox949(ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
@@ -1789,7 +1789,7 @@ namespace Norsarex.PanelBar
 							isFirstItem = false;
 						}
 						
-						if (TextHelper.IsEmpty (HtmlBelowItems) == false)
+						if (Ox2C5.Ox949 (HtmlBelowItems) == false)
 						{
 							writer.Write ("<div>");
 							writer.Write (HtmlBelowItems);
@@ -1943,14 +1943,14 @@ namespace Norsarex.PanelBar
 					// Only values that differ from the script's defaults are written. Each skip
 					// condition below must match the fallback the script applies.
 					writer.Write (">{&quot;ispbDT&quot;:");
-					writer.WriteInteger ((int) DocType);
+					writer.WriteInt ((int) DocType);
 					
 					//write AutoSizeToFrame property
 					if (AutoSizeToFrame == true)
 					{
 						writer.Write (",");
 						writer.Write ("&quot;ispbBX&quot;:");
-						writer.WriteBoolean (AutoSizeToFrame);
+						writer.WriteBool (AutoSizeToFrame);
 					}
 					
 					if (GroupCount > 0)
@@ -1974,9 +1974,9 @@ namespace Norsarex.PanelBar
 								writer.Write (",");
 							}
 							writer.Write ("&quot;");
-							// Captions are escaped because they end up inside JSON strings. The
+							// Captions are encoded for JSON inside the HTML attribute. The
 							// script uses them to find a section by its caption, ignoring case.
-							writer.WriteEscaped (Caption);
+							writer.WriteEncoded (Caption);
 							writer.Write ("&quot;");
 						}
 						writer.Write ("]");
@@ -1987,7 +1987,7 @@ namespace Norsarex.PanelBar
 						//write Effect property
 						writer.Write (",");
 						writer.Write ("&quot;ispbZY&quot;:");
-						writer.WriteInteger ((int) Effect);
+						writer.WriteInt ((int) Effect);
 					}
 					
 					// precalculate ExpandMode == MultiGroupContentHeight
@@ -2014,7 +2014,7 @@ namespace Norsarex.PanelBar
 								{
 									writer.Write (",");
 								}
-								writer.WriteInteger (index);
+								writer.WriteInt (index);
 							}
 						}
 						writer.Write ("]");
@@ -2025,7 +2025,7 @@ namespace Norsarex.PanelBar
 						//write ExpandMode property
 						writer.Write (",");
 						writer.Write ("&quot;ispbYY&quot;:");
-						writer.WriteInteger ((int) ExpandMode);
+						writer.WriteInt ((int) ExpandMode);
 					}
 					
 					if (FollowYScroll == true)
@@ -2033,7 +2033,7 @@ namespace Norsarex.PanelBar
 						//write FollowYScroll property
 						writer.Write (",");
 						writer.Write ("&quot;ispbHP&quot;:");
-						writer.WriteBoolean (FollowYScroll);
+						writer.WriteBool (FollowYScroll);
 					}
 					
 					if (InitialSectionIndex != 0)
@@ -2041,7 +2041,7 @@ namespace Norsarex.PanelBar
 						//write initial section index
 						writer.Write (",");
 						writer.Write ("&quot;ispbIY&quot;:");
-						writer.WriteInteger (InitialSectionIndex);
+						writer.WriteInt (InitialSectionIndex);
 					}
 					
 					// 300 and 32 in the checks below are the script's own defaults for height and
@@ -2051,7 +2051,7 @@ namespace Norsarex.PanelBar
 						//write Height property
 						writer.Write (",");
 						writer.Write ("&quot;ispbVK&quot;:");
-						writer.WriteInteger (Height);
+						writer.WriteInt (Height);
 					}
 					
 					if (InsertHandlers == true)
@@ -2059,7 +2059,7 @@ namespace Norsarex.PanelBar
 						//write InsertHandlers property
 						writer.Write (",");
 						writer.Write ("&quot;ispbNM&quot;:");
-						writer.WriteBoolean (InsertHandlers);
+						writer.WriteBool (InsertHandlers);
 					}
 					
 					if (SectionHeight != 32)
@@ -2067,7 +2067,7 @@ namespace Norsarex.PanelBar
 						//write SectionHeight property
 						writer.Write (",");
 						writer.Write ("&quot;ispbVQ&quot;:");
-						writer.WriteInteger (SectionHeight);
+						writer.WriteInt (SectionHeight);
 					}
 					
 					if (Top != 0)
@@ -2075,7 +2075,7 @@ namespace Norsarex.PanelBar
 						//write Top property
 						writer.Write (",");
 						writer.Write ("&quot;ispbWC&quot;:");
-						writer.WriteInteger (Top);
+						writer.WriteInt (Top);
 					}
 					
 					if (ScrollMode != ScrollModeConstants.CustomImagesOnClick)
@@ -2083,7 +2083,7 @@ namespace Norsarex.PanelBar
 						//write ScrollMode property
 						writer.Write (",");
 						writer.Write ("&quot;ispbAB&quot;:");
-						writer.WriteInteger ((int) ScrollMode);
+						writer.WriteInt ((int) ScrollMode);
 					}
 					
 					writer.Write ("}</div>");
@@ -2096,7 +2096,7 @@ namespace Norsarex.PanelBar
 			writer.Write ("<script type=\"text/javascript\">");
 			switch (generateMode) {
 				
-				case GenerateConstants.ClassicDHTML :
+				case GenerateConstants.BasicHTML :
 					// Page script can read DetectedBrowser to tell which layout was sent.
 					writer.Write ("var ");
 					writer.WritePrefixed ("DetectedBrowser=\"BasicHTML\";");
@@ -2127,7 +2127,7 @@ namespace Norsarex.PanelBar
 					// defined. Otherwise the window handlers never see this instance.
 					writer.Write ("if(typeof ispbAX!=\"undefined\"){ispbAX.push(");
 					writer.WritePrefixed ("FF);");
-					if (control.IsStudio () == true)
+					if (control.IsReservedFlag1 () == true)
 					{
 						// In Studio the load and resize handlers are not registered.
 						writer.Write ("ispbDR=false;");
@@ -2167,7 +2167,7 @@ namespace Norsarex.PanelBar
 			writer.Write ("</script>\r\n");
 			
 			//generate HTML footer comment
-			if (control.SuppressComments () == false)
+			if (control.IsBrandingHidden () == false)
 			{
 				writer.Write ("<!-- End PanelBar -->\r\n");
 			}
@@ -2182,7 +2182,7 @@ namespace Norsarex.PanelBar
 			string OpeningScriptTag = "";
 			
 			string GeneratedPrefix = control.GeneratedPrefix;
-			int InitialSectionIndex = control.GetInitialSectionIndex ();
+			int InitialSectionIndex = control.GetSelectedGroupIndex ();
 			ExpandModeConstants ExpandMode = ExpandModeConstants.SingleGroupCalculatedHeight;
 			ExpandMode = control.ExpandMode;
 			

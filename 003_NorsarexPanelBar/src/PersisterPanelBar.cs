@@ -41,7 +41,9 @@ namespace Norsarex.PanelBar
         /// </summary>
         SingleGroupCalculatedHeight = 0,
         SingleGroupContentHeight = 1,
-        MultiGroupContentHeight = 2
+        MultiGroupContentHeight = 2,
+        ExpandSingle = SingleGroupContentHeight,
+        ExpandMultiple = MultiGroupContentHeight
     }
 
     public enum GenerateConstants
@@ -53,6 +55,7 @@ namespace Norsarex.PanelBar
     public enum IconPositionConstants
     {
         Above = 0,
+        Center = Above,
         Below = 1,
         Left = 2,
         Right = 3,
@@ -65,7 +68,9 @@ namespace Norsarex.PanelBar
         /// </summary>
         CustomImagesOnClick = 0,
         CustomImagesOnMouseOver = 1,
-        BrowserScrollBar = 2
+        BrowserScrollBar = 2,
+        BuiltIn = BrowserScrollBar,
+        ScrollControls = CustomImagesOnMouseOver
     }
 
     public enum ServerEventsConstants
