@@ -8,6 +8,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
 using Microsoft.Win32;
+using Norsarex.WebDrillDown;
 
 
 
@@ -60,7 +61,7 @@ CheckRegistryLicense
  (
     string keyPath,
     ushort version,
-    LookupCallback validator
+    LicenseValidator validator
  )
 {
    if (keyPath == null || validator == null)
@@ -98,7 +99,7 @@ bool
 CheckLicenseString
  (
     object license,
-    LookupCallback validator
+    LicenseValidator validator
  )
 {
    if (license == null || validator == null)
@@ -772,7 +773,7 @@ OxEA9
     string keyPath,
     ushort version,
     object license,
-    LookupCallback validator
+    LicenseValidator validator
  )
 {
 

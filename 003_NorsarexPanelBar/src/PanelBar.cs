@@ -6,6 +6,7 @@ using System.Text;
 using System.Drawing;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Norsarex.WebDrillDown;
 
 namespace Norsarex.PanelBar
 {
@@ -2360,31 +2361,31 @@ namespace Norsarex.PanelBar
             }
             // Determine evaluation or registered version
             string config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]DTQbofmCbs/OFU");
-            LookupCallback jsResult = new LookupCallback(ComputeHash5);
+            LicenseValidator jsResult = new LicenseValidator(ComputeHash5);
             bool result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             if (result == false) {
                 config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]DTObwjhbujpoVJ/OFU");
-                jsResult = new LookupCallback(ComputeHash4);
+                jsResult = new LicenseValidator(ComputeHash4);
                 result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             }
             if (result == false) {
                 config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]DTFouTvjuf");
-                jsResult = new LookupCallback(ComputeHash3);
+                jsResult = new LicenseValidator(ComputeHash3);
                 result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             }
             if (result == false) {
                 config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]VJFohjoft/BTQ/OFU");
-                jsResult = new LookupCallback(ComputeHash2);
+                jsResult = new LicenseValidator(ComputeHash2);
                 result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             }
             if (result == false) {
                 config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]VJFohjoft/Dpnqmfuf");
-                jsResult = new LookupCallback(ComputeHash1);
+                jsResult = new LicenseValidator(ComputeHash1);
                 result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             }
             if (result == false) {
                 config = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]QCDpnqmfuf");
-                jsResult = new LookupCallback(ComputeHash6);
+                jsResult = new LicenseValidator(ComputeHash6);
                 result = Ox2C5.OxEA9(config, 7, userData, jsResult);
             }
             if (result == false) {
@@ -2392,7 +2393,7 @@ namespace Norsarex.PanelBar
                     return;
                 }
                 string registryVal = Ox2C5.Ox6B4("Mjdfotft]G513466D.BB1G.2366.27BE.E:F2BEEEFD2E");
-                status = Norsarex.WebDrillDown.Assistant.GetTrialDays(registryVal, 1000 / 4 + 3);
+                status = Assistant.GetTrialDays(registryVal, 1000 / 4 + 3);
                 return;
             }
             initialized = true;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Web.UI;
 using System.Xml;
+using Norsarex.PanelBar;
 
 namespace Norsarex.WebMenu
 {
@@ -497,7 +498,7 @@ namespace Norsarex.WebMenu
         {
             if (obj is Item)
             {
-                items.OxD56(obj as Item);
+                items.Add(obj as Item);
             }
         }
 

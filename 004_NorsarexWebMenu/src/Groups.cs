@@ -4,6 +4,7 @@ using System.Collections;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Drawing.Design;
+using Norsarex.PanelBar;
 
 namespace Norsarex.WebMenu
 {

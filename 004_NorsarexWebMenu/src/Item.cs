@@ -4,6 +4,7 @@ namespace Norsarex.WebMenu
 	using System.Xml;
 	using System.Web.UI;
 	using System.ComponentModel;
+	using Norsarex.PanelBar;
 
 	/// <summary>
 	/// One menu entry. The entry owns at most one nested Group, and that group holds the child
@@ -122,7 +123,7 @@ namespace Norsarex.WebMenu
 
 			groupItems = newGroup.Items;
 
-			result = newGroup.Ox632(stream);
+			result = newGroup.ReadFromStream(stream);
 			
 			if(!result)
 				return false;
@@ -383,7 +384,7 @@ namespace Norsarex.WebMenu
 
 		if(hasGroup)
 		{
-			result = this.group.OxF22(stream);
+			result = this.group.WriteToStream(stream);
 
 			if(!result)
 				return false;
@@ -715,7 +716,7 @@ namespace Norsarex.WebMenu
 				{
 					try
 					{
-						newGroup.OxE67(reader.Name, reader.Value);
+						newGroup.SetProperty(reader.Name, reader.Value);
 					}
 					catch
 					{
@@ -921,7 +922,7 @@ namespace Norsarex.WebMenu
 			// items. Each child item gets its own element, which the recursive call fills.
 			writer.WriteStartElement(groupTag);
 
-			result = group.OxE60(writer, tagPrefix);
+			result = group.WriteAttributes(writer, tagPrefix);
 
 			if(!result)
 				return false;

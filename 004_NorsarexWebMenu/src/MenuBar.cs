@@ -3,6 +3,7 @@ namespace Norsarex.WebMenu
 	using System;
 	using System.Web;
 	using System.Drawing.Design;
+	using Norsarex.PanelBar;
 	
 	[System.ComponentModel.TypeConverter(typeof(Converter))]
 	public class MenuBar

@@ -8,6 +8,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.ComponentModel.Design;
+using Norsarex.PanelBar;
+using Norsarex.WebDrillDown;
 namespace Norsarex.WebMenu
 {
 [
@@ -85,6 +87,7 @@ private bool licensed;
 private int licenseMode;
 private bool hiddenMode;
 private bool forceDesignMode;
+private bool itemsWithdrawn;
 private bool ReadState(System.IO.Stream stream)
 {
 uint formatId = 0;
@@ -110,7 +113,7 @@ break;
 default:
 return false;
 }
-success = itemFont.Ox632(stream);
+success = itemFont.Load(stream);
 if (!success) {
 return false;
 }
@@ -215,7 +218,7 @@ if (group == null) {
 return false;
 }
 Items items = group.Items;
-success = group.Ox632(stream);
+success = group.ReadFromStream(stream);
 if (!success) {
 return false;
 }
@@ -229,7 +232,7 @@ Item item = items.Add();
 if (item == null) {
 return false;
 }
-success = item.Ox632(stream);
+success = item.ReadBinary(stream);
 if (!success) {
 return false;
 }
@@ -430,11 +433,11 @@ success = Ox2C5.Ox9C7(stream, ref overlayIEObjects);
 if (!success) {
 return false;
 }
-success = buttonFont.Ox632(stream);
+success = buttonFont.Load(stream);
 if (!success) {
 return false;
 }
-success = menuBar.Ox632(stream);
+success = menuBar.ReadFromStream(stream);
 if (!success) {
 return false;
 }
@@ -673,11 +676,14 @@ private bool WriteState(System.IO.Stream stream)
 {
 // WriteState always writes the current layout with version 7.0. The third version part passes to
 // Ox143 as 0, and ReadState reads fields in this same order.
+if (itemsWithdrawn) {
+return false;
+}
 bool success = Ox2C5.Ox143(stream, 315853902U, 7, 0);
 if (!success) {
 return false;
 }
-success = itemFont.OxF22(stream);
+success = itemFont.Save(stream);
 if (!success) {
 return false;
 }
@@ -748,7 +754,7 @@ return false;
 }
 for (int groupIndex = 0; groupIndex < groupCount; groupIndex++) {
 Group group = groups[groupIndex];
-success = group.OxF22(stream);
+success = group.WriteToStream(stream);
 if (!success) {
 return false;
 }
@@ -757,7 +763,7 @@ int itemCount = items.Count;
 // Trailing items for which OxA35 is true are trimmed from the count before it is written. As a
 // result, the marker items that ApplyLicenseState appends at the end of a group are not saved.
 // Example: 5 items whose last 2 match write a count of 3.
-for (; itemCount > 0 && items[itemCount - 1].OxA35(); itemCount--) {
+for (; itemCount > 0 && items[itemCount - 1].IsMarked(); itemCount--) {
 }
 success = Ox2C5.Ox0F8(stream, itemCount);
 if (!success) {
@@ -765,7 +771,7 @@ return false;
 }
 for (int itemIndex = 0; itemIndex < itemCount; itemIndex++) {
 Item item = items[itemIndex];
-success = item.OxF22(stream);
+success = item.WriteBinary(stream);
 if (!success) {
 return false;
 }
@@ -855,11 +861,11 @@ success = Ox2C5.OxB1E(stream, overlayIEObjects);
 if (!success) {
 return false;
 }
-success = buttonFont.OxF22(stream);
+success = buttonFont.Save(stream);
 if (!success) {
 return false;
 }
-success = menuBar.OxF22(stream);
+success = menuBar.WriteToStream(stream);
 if (!success) {
 return false;
 }
@@ -1259,14 +1265,14 @@ return false;
 // item from loading.
 while (reader.MoveToNextAttribute()) {
 try {
-item.OxE67(reader.Name, reader.Value);
+item.SetAttribute(reader.Name, reader.Value);
 }
 catch {
 }
 }
 // A self-closing Item has no content, so reading its children would move past its siblings.
 if (!isEmpty) {
-bool success = item.Ox97B(reader);
+bool success = item.ReadXml(reader);
 if (!success) {
 return false;
 }
@@ -1291,7 +1297,7 @@ return false;
 }
 while (reader.MoveToNextAttribute()) {
 try {
-group.OxE67(reader.Name, reader.Value);
+group.SetProperty(reader.Name, reader.Value);
 }
 catch {
 }
@@ -1325,13 +1331,13 @@ while (reader.MoveToNextAttribute()) {
 try {
 string attributeName = reader.Name;
 if (attributeName.StartsWith("MenuBar-")) {
-menuBar.OxE67(attributeName.Substring(8), reader.Value);
+menuBar.AssignFromAttribute(attributeName.Substring(8), reader.Value);
 }
 else if (attributeName.StartsWith("ButtonFont-")) {
-buttonFont.OxE67(attributeName.Substring(11), reader.Value);
+buttonFont.SetProperty(attributeName.Substring(11), reader.Value);
 }
 else if (attributeName.StartsWith("ItemFont-")) {
-itemFont.OxE67(attributeName.Substring(9), reader.Value);
+itemFont.SetProperty(attributeName.Substring(9), reader.Value);
 }
 else if (attributeName == "Groups-Counter") {
 counter = Convert.ToInt32(reader.Value);
@@ -1604,15 +1610,15 @@ success = Ox2C5.Ox124(writer, zIndex, "ZIndex", 999);
 if (!success) {
 return false;
 }
-success = menuBar.OxE60(writer);
+success = menuBar.WriteXml(writer);
 if (!success) {
 return false;
 }
-success = buttonFont.OxE60(writer);
+success = buttonFont.WriteXml(writer);
 if (!success) {
 return false;
 }
-success = itemFont.OxE60(writer);
+success = itemFont.WriteXml(writer);
 if (!success) {
 return false;
 }
@@ -1624,7 +1630,7 @@ return false;
 for (int groupCount = groups.Count, groupIndex = 0; groupIndex < groupCount; groupIndex++) {
 writer.WriteStartElement("Group");
 Group group = groups[groupIndex];
-success = group.OxE60(writer, null);
+success = group.WriteAttributes(writer, null);
 if (!success) {
 return false;
 }
@@ -1632,12 +1638,12 @@ Items items = group.Items;
 int itemCount = items.Count;
 // The same trailing-item trim as in WriteState, so the XML and binary saves keep the same item
 // lists.
-for (; itemCount > 0 && items[itemCount - 1].OxA35(); itemCount--) {
+for (; itemCount > 0 && items[itemCount - 1].IsMarked(); itemCount--) {
 }
 for (int itemIndex = 0; itemIndex < itemCount; itemIndex++) {
 writer.WriteStartElement("Item");
 Item item = items[itemIndex];
-success = item.OxE60(writer, null);
+success = item.WriteXml(writer, null);
 if (!success) {
 return false;
 }
@@ -1663,21 +1669,22 @@ licenseMode = 60;
 }
 if (!licensed) {
 // With mode 60 or above, every group is emptied and filled with marker items. The message chosen
-// depends on OxB13.
+// depends on OxB13. The user's items are gone from then on, so WriteState refuses to save.
 if (licenseMode >= 60) {
+itemsWithdrawn = true;
 if (Ox2C5.OxB13 == 0) {
 for (int groupIndex = 0; groupIndex < groups.Count; groupIndex++) {
 Group group = groups[groupIndex];
 group.Items.Clear();
 Item item = group.Items.Add();
-item.Ox859();
+item.Mark();
 item.Caption = Ox2C5.Ox6B4("Uif!fwbmvbujpo!qfsjpe=cs?ibt!foefe-!qmfbtf!wjtju;");
 item = group.Items.Add();
-item.Ox859();
+item.Mark();
 item.Caption = Ox2C5.Ox6B4("xxx/dpbmftzt/dpn");
 item.URL = Ox2C5.Ox6B4("iuuq;00xxx/dpbmftzt/dpn");
 item = group.Items.Add();
-item.Ox859();
+item.Mark();
 item.Caption = Ox2C5.Ox6B4("XfcNfov!ibt!tupqqfe=cs?gvodujpojoh/");
 }
 }
@@ -1686,23 +1693,23 @@ for (int groupIndex = 0; groupIndex < groups.Count; groupIndex++) {
 Group group = groups[groupIndex];
 group.Items.Clear();
 Item item = group.Items.Add();
-item.Ox859();
+item.Mark();
 item.Caption = Ox2C5.Ox6B4("Op!Mjdfotf");
 item = group.Items.Add();
-item.Ox859();
+item.Mark();
 item.Caption = Ox2C5.Ox6B4("Qmfbtf!tff!zpvs=cs!0?sfhjtusbujpo!f.nbjm/");
 }
 }
 }
 else if (licenseMode >= 30) {
 for (int groupIndex = 0; groupIndex < groups.Count; groupIndex++) {
-if (groups[groupIndex].Items.Count == 0 || !groups[groupIndex].Items[groups[groupIndex].Items.Count - 1].OxA35()) {
+if (groups[groupIndex].Items.Count == 0 || !groups[groupIndex].Items[groups[groupIndex].Items.Count - 1].IsMarked()) {
 Group group = groups[groupIndex];
 Item item = group.Items.Add();
-item.Ox859();
+item.Mark();
 item.Caption = Ox2C5.Ox6B4("Uif!fwbmvbujpo!qfsjpe=cs?ibt!foefe-!qmfbtf!wjtju;");
 item = group.Items.Add();
-item.Ox859();
+item.Mark();
 item.Caption = Ox2C5.Ox6B4("xxx/dpbmftzt/dpn");
 item.URL = Ox2C5.Ox6B4("iuuq;00xxx/dpbmftzt/dpn");
 }
@@ -1710,13 +1717,13 @@ item.URL = Ox2C5.Ox6B4("iuuq;00xxx/dpbmftzt/dpn");
 }
 else if (licenseMode == -1) {
 for (int groupIndex = 0; groupIndex < groups.Count; groupIndex++) {
-if (groups[groupIndex].Items.Count == 0 || !groups[groupIndex].Items[groups[groupIndex].Items.Count - 1].OxA35()) {
+if (groups[groupIndex].Items.Count == 0 || !groups[groupIndex].Items[groups[groupIndex].Items.Count - 1].IsMarked()) {
 Group group = groups[groupIndex];
 Item item = group.Items.Add();
-item.Ox859();
+item.Mark();
 item.Caption = Ox2C5.Ox6B4("Fwbmvbujpo!Wfstjpo");
 item = group.Items.Add();
-item.Ox859();
+item.Mark();
 item.Caption = Ox2C5.Ox6B4("xxx/dpbmftzt/dpn");
 item.URL = Ox2C5.Ox6B4("iuuq;00xxx/dpbmftzt/dpn");
 }
@@ -1745,12 +1752,12 @@ for (int itemCount = group.Items.Count, index = 0; index < itemCount; index++) {
 Item item = group.Items[index];
 // The handler of every item is cleared first, so that turning server events off removes postback
 // handlers set by an earlier call.
-item.Ox41B(null);
-if (item.Style == StyleConstants.Item) {
-if (insertPostBack && !item.OxA35()) {
-item.Ox41B(Page.GetPostBackEventReference(this, "I" + itemIndex.ToString()));
+item.SetClickScriptSuffix(null);
+if (item.Style == StyleConstants.Normal) {
+if (insertPostBack && !item.IsMarked()) {
+item.SetClickScriptSuffix(Page.GetPostBackEventReference(this, "I" + itemIndex.ToString()));
 }
-if (!item.OxA35()) {
+if (!item.IsMarked()) {
 itemIndex++;
 }
 Group subGroup = item.Group;
@@ -1791,14 +1798,14 @@ private bool SearchItemIndex(int targetIndex, Group group, ref Item foundItem, r
 {
 for (int itemCount = group.Items.Count, index = 0; index < itemCount; index++) {
 Item item = group.Items[index];
-if (item.Style == StyleConstants.Item) {
+if (item.Style == StyleConstants.Normal) {
 // The number is compared before it is incremented, which matches the way AssignItemHandlers uses
-// the number before incrementing it.
-if (targetIndex == itemIndex) {
+// the number before incrementing it. Marked items carry no number, so they never match.
+if (targetIndex == itemIndex && !item.IsMarked()) {
 foundItem = item;
 return true;
 }
-if (!item.OxA35()) {
+if (!item.IsMarked()) {
 itemIndex++;
 }
 Group subGroup = item.Group;
@@ -1910,23 +1917,23 @@ type = GenerateConstants.BasicHTML;
 /// Wraps the style sheet and the menu markup in document.write calls. The instance form leaves out
 /// the library script.
 /// </summary>
-private void WriteScript(GenerateConstants type, bool instance, OxA29 writer)
+private void WriteScript(GenerateConstants type, bool instance, ScriptWriter writer)
 {
-writer.OxFCC("document.write(\"<style type=\\\"text/css\\\">");
-writer.Ox90E(true);
-Ox97A.Ox026(this, writer);
-writer.Ox90E(false);
-writer.OxFCC("</style>\");\r\n");
+writer.Write("document.write(\"<style type=\\\"text/css\\\">");
+writer.SetEscaping(true);
+MenuRenderer.WriteStyles(this, writer);
+writer.SetEscaping(false);
+writer.Write("</style>\");\r\n");
 if (!instance) {
-Ox97A.OxEB0(this, type, writer);
+MenuRenderer.WriteScript(this, type, writer);
 }
-writer.OxFCC("\r\ndocument.write(\"");
-writer.Ox90E(true);
-Ox97A.OxDA5(this, type, writer);
-writer.Ox90E(false);
-writer.OxFCC("\");\r\n");
+writer.Write("\r\ndocument.write(\"");
+writer.SetEscaping(true);
+MenuRenderer.WriteHtml(this, type, writer);
+writer.SetEscaping(false);
+writer.Write("\");\r\n");
 }
-private void RenderMenu(OxA29 writer)
+private void RenderMenu(ScriptWriter writer)
 {
 GenerateConstants type = GenerateConstants.BasicHTML;
 // The browser must be detected and the license state applied before AssignHandlers, because
@@ -1944,10 +1951,10 @@ WriteScript(type, false, writer);
 }
 else {
 /* Inline */
-writer.OxFCC("\r\n<style type=\"text/css\">");
-Ox97A.Ox026(this, writer);
-writer.OxFCC("</style>");
-Ox97A.OxDA5(this, type, writer);
+writer.Write("\r\n<style type=\"text/css\">");
+MenuRenderer.WriteStyles(this, writer);
+writer.Write("</style>");
+MenuRenderer.WriteHtml(this, type, writer);
 }
 }
 private Group FindGroupIn(Group group, string identifier)
@@ -2371,41 +2378,41 @@ if (licensed) {
 return;
 }
 string productKey = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]DTXfcNfov/OFU");
-OxDB6 hashMethod = new OxDB6(ComputeLicenseHash5);
+LicenseValidator hashMethod = new LicenseValidator(ComputeLicenseHash5);
 bool success = Ox2C5.OxEA9(productKey, 7, userData, hashMethod);
 if (!success) {
 productKey = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]DTObwjhbujpoVJ/OFU");
-hashMethod = new OxDB6(ComputeLicenseHash4);
+hashMethod = new LicenseValidator(ComputeLicenseHash4);
 success = Ox2C5.OxEA9(productKey, 7, userData, hashMethod);
 }
 if (!success) {
 productKey = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]DTFouTvjuf");
-hashMethod = new OxDB6(ComputeLicenseHash3);
+hashMethod = new LicenseValidator(ComputeLicenseHash3);
 success = Ox2C5.OxEA9(productKey, 7, userData, hashMethod);
 }
 if (!success) {
 productKey = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]VJFohjoft/BTQ/OFU");
-hashMethod = new OxDB6(ComputeLicenseHash2);
+hashMethod = new LicenseValidator(ComputeLicenseHash2);
 success = Ox2C5.OxEA9(productKey, 7, userData, hashMethod);
 }
 if (!success) {
 productKey = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]VJFohjoft/Dpnqmfuf");
-hashMethod = new OxDB6(ComputeLicenseHash1);
+hashMethod = new LicenseValidator(ComputeLicenseHash1);
 success = Ox2C5.OxEA9(productKey, 7, userData, hashMethod);
 }
 if (!success) {
 productKey = Ox2C5.Ox6B4("Tpguxbsf]Dpbmftzt]XNDpnqmfuf");
-hashMethod = new OxDB6(ComputeLicenseHash6);
+hashMethod = new LicenseValidator(ComputeLicenseHash6);
 success = Ox2C5.OxEA9(productKey, 7, userData, hashMethod);
 }
 if (!success) {
 // A licenseMode of 0 is kept after a failed check. Any other mode is replaced by the value that
-// Ox3FD returns.
+// Assistant.GetTrialDays returns.
 if (licenseMode == 0) {
 return;
 }
 string licenseKey = Ox2C5.Ox6B4("Mjdfotft]3G5388FD.D324.5886.9DGF.C14DGG7CEBGE");
-licenseMode = Ox2C5.Ox3FD(licenseKey, 237);
+licenseMode = Assistant.GetTrialDays(licenseKey, 237);
 return;
 }
 licensed = true;
@@ -2432,18 +2439,18 @@ itemElement = prefix + itemElement;
 for (int groupIndex = 0; groupIndex < groupCount; groupIndex++) {
 writer.WriteStartElement(groupElement);
 Group group = groups[groupIndex];
-bool success = group.OxE60(writer, prefix);
+bool success = group.WriteAttributes(writer, prefix);
 if (!success) {
 return false;
 }
 Items items = group.Items;
 int itemCount = items.Count;
-for (; itemCount > 0 && items[itemCount - 1].OxA35(); itemCount--) {
+for (; itemCount > 0 && items[itemCount - 1].IsMarked(); itemCount--) {
 }
 for (int itemIndex = 0; itemIndex < itemCount; itemIndex++) {
 writer.WriteStartElement(itemElement);
 Item item = items[itemIndex];
-success = item.OxE60(writer, prefix);
+success = item.WriteXml(writer, prefix);
 if (!success) {
 return false;
 }
@@ -3055,9 +3062,9 @@ if ((int) type < 0 || (int) type > 1) {
 throw new System.Exception("Invalid parameter value");
 }
 DetectBrowser(ref type);
-OxA29 output = new OxA29(null, generatedPrefix);
-Ox97A.OxDA5(this, type, output);
-return output.Ox158();
+ScriptWriter output = new ScriptWriter(null, generatedPrefix);
+MenuRenderer.WriteHtml(this, type, output);
+return output.GetText();
 }
 /// <summary>
 /// Generates style sheet source code.
@@ -3068,9 +3075,9 @@ Description("Generates style sheet source code.")
 public virtual string GenerateStyleSheet()
 {
 ApplyLicenseState();
-OxA29 output = new OxA29(null, generatedPrefix);
-Ox97A.Ox026(this, output);
-return output.Ox158();
+ScriptWriter output = new ScriptWriter(null, generatedPrefix);
+MenuRenderer.WriteStyles(this, output);
+return output.GetText();
 }
 /// <summary>
 /// Generates java script source code.
@@ -3085,9 +3092,9 @@ if ((int) type < 0 || (int) type > 1) {
 throw new System.Exception("Invalid parameter value");
 }
 DetectBrowser(ref type);
-OxA29 output = new OxA29(null, generatedPrefix);
-Ox97A.OxEB0(this, type, output);
-return output.Ox158();
+ScriptWriter output = new ScriptWriter(null, generatedPrefix);
+MenuRenderer.WriteScript(this, type, output);
+return output.GetText();
 }
 /// <summary>
 /// Generates on-resize event source code.
@@ -3098,7 +3105,7 @@ Description("Generates on-resize event source code.")
 public virtual string GenerateOnResizeEvent()
 {
 ApplyLicenseState();
-return Ox97A.Ox645(this);
+return MenuRenderer.GetRefreshCall(this);
 }
 /// <summary>
 /// Loads the webmenu state from the specified file.
@@ -3378,7 +3385,7 @@ protected override void AddParsedSubObject(object obj)
 {
 if (obj is Group) {
 // Only Group children parsed from markup are kept. Any other child content is dropped.
-groups.Ox557(obj as Group);
+groups.AddGroup(obj as Group);
 }
 }
 /// <summary>
@@ -3434,7 +3441,7 @@ if (designMode) {
 Ox2C5.Ox0E2(this, writer);
 return;
 }
-OxA29 output = new OxA29(writer, generatedPrefix);
+ScriptWriter output = new ScriptWriter(writer, generatedPrefix);
 RenderMenu(output);
 }
 /// <summary>
@@ -3456,7 +3463,7 @@ public WebMenu()
 /* Set-Up */
 Reset();
 // licenseMode starts at 30, so an unlicensed control gets the appended marker items until
-// CheckLicense or Ox3FD sets another mode.
+// CheckLicense or Assistant.GetTrialDays sets another mode.
 licensed = false;
 licenseMode = 30;
 hiddenMode = false;
@@ -3652,9 +3659,9 @@ if ((int) type < 0 || (int) type > 1) {
 throw new System.Exception("Invalid parameter value");
 }
 DetectBrowser(ref type);
-OxA29 output = new OxA29(null, generatedPrefix);
+ScriptWriter output = new ScriptWriter(null, generatedPrefix);
 WriteScript(type, false, output);
-return output.Ox158();
+return output.GetText();
 }
 /// <summary>
 /// Returns the detected web browser.
@@ -3753,7 +3760,7 @@ Description("Generates on-load event source code.")
 public virtual string GenerateOnLoadEvent()
 {
 ApplyLicenseState();
-return Ox97A.OxC4F(this);
+return MenuRenderer.GetMenuBarInitCall(this);
 }
 /// <summary>
 /// Returns/sets the generated prefix for the webmenu source code.
@@ -4149,9 +4156,9 @@ if ((int) type < 0 || (int) type > 1) {
 throw new System.Exception("Invalid parameter value");
 }
 DetectBrowser(ref type);
-OxA29 output = new OxA29(null, generatedPrefix);
+ScriptWriter output = new ScriptWriter(null, generatedPrefix);
 WriteScript(type, true, output);
-return output.Ox158();
+return output.GetText();
 }
 /// <summary>
 /// Returns/sets whether the webmenu renders include script source code.
