@@ -20,6 +20,7 @@ namespace Tests
 		public static readonly string ServerExe = Path.Combine(Root, "stubs", "NorsarexWebServer", "bin", "NorsarexWebServer.exe");
 		public readonly string BaseUrl;
 		public readonly CookieContainer Cookies = new CookieContainer();
+		public string ContentType;
 		readonly Process process;
 
 		public WebServer(string siteFolder, int port)
@@ -81,7 +82,10 @@ namespace Tests
 			}
 			using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
 			using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+			{
+				ContentType = response.ContentType;
 				return reader.ReadToEnd();
+			}
 		}
 
 		public void Dispose()

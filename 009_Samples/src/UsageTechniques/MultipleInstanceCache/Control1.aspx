@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Control1.ascx.cs" Inherits="Samples.UsageTechniques.MultipleInstanceCache.MyControl1" %><wm:WebMenu ID="WebMenu1" runat="server" />

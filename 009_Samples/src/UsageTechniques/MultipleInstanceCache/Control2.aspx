@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Control2.ascx.cs" Inherits="Samples.UsageTechniques.MultipleInstanceCache.MyControl2" %><wm:WebMenu ID="WebMenu2" runat="server" />

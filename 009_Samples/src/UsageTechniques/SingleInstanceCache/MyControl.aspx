@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MyControl.ascx.cs" Inherits="Samples.UsageTechniques.SingleInstanceCache.MyControl" %><wm:WebMenu ID="WebMenu1" runat="server" />
