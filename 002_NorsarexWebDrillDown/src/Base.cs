@@ -34,7 +34,7 @@ namespace Norsarex.WebDrillDown
 		/// </summary>
 		/// <param name="dict">the dictionary to update</param>
 		/// <param name="publish">whether or not to publish the data</param>
-		internal abstract void Write(OutputDictionary dict,bool publish);
+		internal abstract void Write(JsonWriter dict,bool publish);
 
 		#endregion
 
@@ -83,14 +83,14 @@ namespace Norsarex.WebDrillDown
 			{
 				// Color.Empty is the unset value and matches the empty-string DefaultValue
 				// attribute, so the designer does not persist an unset color.
-				return owner.GetProperty<Color>(name,"BorderColor",Color.Empty);
+				return owner.ViewStateGetT<Color>(name,"BorderColor",Color.Empty);
 			}
 
 			set
 			{
 				// The value is stored in the owner under the pair of this object's name and the
 				// property name, not in a field here.
-				owner.SetProperty<Color>(name,"BorderColor",value);
+				owner.ViewStateSet<Color>(name,"BorderColor",value);
 			}
 		}
 
@@ -109,12 +109,12 @@ namespace Norsarex.WebDrillDown
 			{
 				// NotSet must match the DefaultValue attribute above and the default that
 				// Button.Write passes, or unset styles get persisted.
-				return owner.GetProperty<BorderStyle>(name,"BorderStyle",BorderStyle.NotSet);
+				return owner.ViewStateGetT<BorderStyle>(name,"BorderStyle",BorderStyle.NotSet);
 			}
 
 			set
 			{
-				owner.SetProperty<BorderStyle>(name,"BorderStyle",value);
+				owner.ViewStateSet<BorderStyle>(name,"BorderStyle",value);
 			}
 		}
 
@@ -133,12 +133,12 @@ namespace Norsarex.WebDrillDown
 			{
 				// Unit.Empty stands for no width and matches the empty-string DefaultValue
 				// attribute.
-				return owner.GetProperty<Unit>(name,"BorderWidth",Unit.Empty);
+				return owner.ViewStateGetT<Unit>(name,"BorderWidth",Unit.Empty);
 			}
 
 			set
 			{
-				owner.SetProperty<Unit>(name,"BorderWidth",value);
+				owner.ViewStateSet<Unit>(name,"BorderWidth",value);
 			}
 		}
 
@@ -157,12 +157,12 @@ namespace Norsarex.WebDrillDown
 			get
 			{
 				// Like the other color properties, Color.Empty means not set.
-				return owner.GetProperty<Color>(name,"BackColor",Color.Empty);
+				return owner.ViewStateGetT<Color>(name,"BackColor",Color.Empty);
 			}
 
 			set
 			{
-				owner.SetProperty<Color>(name,"BackColor",value);
+				owner.ViewStateSet<Color>(name,"BackColor",value);
 			}
 		}
 
@@ -182,12 +182,12 @@ namespace Norsarex.WebDrillDown
 			{
 				// Color.Empty means not set; the fore color is then left to whatever styling
 				// applies.
-				return owner.GetProperty<Color>(name,"ForeColor",Color.Empty);
+				return owner.ViewStateGetT<Color>(name,"ForeColor",Color.Empty);
 			}
 
 			set
 			{
-				owner.SetProperty<Color>(name,"ForeColor",value);
+				owner.ViewStateSet<Color>(name,"ForeColor",value);
 			}
 		}
 
@@ -207,12 +207,12 @@ namespace Norsarex.WebDrillDown
 			{
 				// The selected colors are stored apart from the normal ones, so setting BackColor
 				// does not change SelectedBackColor.
-				return owner.GetProperty<Color>(name,"SelectedBackColor",Color.Empty);
+				return owner.ViewStateGetT<Color>(name,"SelectedBackColor",Color.Empty);
 			}
 
 			set
 			{
-				owner.SetProperty<Color>(name,"SelectedBackColor",value);
+				owner.ViewStateSet<Color>(name,"SelectedBackColor",value);
 			}
 		}
 
@@ -231,12 +231,12 @@ namespace Norsarex.WebDrillDown
 			get
 			{
 				// Color.Empty means not set, as for the other colors.
-				return owner.GetProperty<Color>(name,"SelectedForeColor",Color.Empty);
+				return owner.ViewStateGetT<Color>(name,"SelectedForeColor",Color.Empty);
 			}
 
 			set
 			{
-				owner.SetProperty<Color>(name,"SelectedForeColor",value);
+				owner.ViewStateSet<Color>(name,"SelectedForeColor",value);
 			}
 		}
 

@@ -43,12 +43,12 @@ namespace Norsarex.WebDrillDown
 		/// Loads any persistent data
 		/// </summary>
 		/// <param name="dict">the dictionary to load</param>
-		internal void Read(InputDictionary dict)
+		internal void Read(JsonObject dict)
 		{
 			// Only the child named Button is read; if it has no entries, every property keeps its
 			// current value.
-			InputDictionary buttonDict=dict.GetChild("Button");
-			if (buttonDict.HasEntries)
+			JsonObject buttonDict=dict.GetObject("Button");
+			if (buttonDict.Exists)
 			{
 				Unit unit;
 				BorderStyle bstyle;
@@ -108,38 +108,38 @@ namespace Norsarex.WebDrillDown
 		/// </summary>
 		/// <param name="dict">the dictionary to update</param>
 		/// <param name="publish">publish the data</param>
-		internal override void Write(OutputDictionary dict,bool publish)
+		internal override void Write(JsonWriter dict,bool publish)
 		{
 			// The child is built in full first and attached under this object's name only at the
 			// end of the method.
-			OutputDictionary buttonDict=dict.CreateChild();
+			JsonWriter buttonDict=dict.CreateChild();
 
-			buttonDict.SetColor("BackColor",BackColor);
-			buttonDict.SetColor("BorderColor",BorderColor);
+			buttonDict.WriteColor("BackColor",BackColor);
+			buttonDict.WriteColor("BorderColor",BorderColor);
 			// The style is stored as its enum name and skipped when it is NotSet, which TryGetEnum
 			// in Read turns back into the enum.
-			buttonDict.SetString("BorderStyle",BorderStyle.ToString(),"NotSet");
-			buttonDict.SetUnit("BorderWidth",BorderWidth);
+			buttonDict.WriteString("BorderStyle",BorderStyle.ToString(),"NotSet");
+			buttonDict.WriteUnit("BorderWidth",BorderWidth);
 			// The default argument tells the dictionary which value it may leave out; it must
 			// match the one given to TryGetString in Read.
-			buttonDict.SetString("DefaultText",DefaultText,"(select item)");
-			buttonDict.SetString("DropdownImageUrl",DropdownImageUrl,null);
-			buttonDict.SetColor("ForeColor",ForeColor);
+			buttonDict.WriteString("DefaultText",DefaultText,"(select item)");
+			buttonDict.WriteString("DropdownImageUrl",DropdownImageUrl,null);
+			buttonDict.WriteColor("ForeColor",ForeColor);
 			// The resolved URLs are written only when publishing. Read never takes them back, so
 			// they are output for the page and not settings.
 			if (publish)
 			{
 				// The URL is resolved through the owner so that relative paths work from the page
 				// that hosts the control.
-				buttonDict.SetString("ResolvedDropdownImageUrl",owner.ResolveImageUrl(DropdownImageUrl),null);
-				buttonDict.SetString("ResolvedSelectedDropdownImageUrl",owner.ResolveImageUrl(SelectedDropdownImageUrl),null);
+				buttonDict.WriteString("ResolvedDropdownImageUrl",owner.ResolveClientImageUrl(DropdownImageUrl),null);
+				buttonDict.WriteString("ResolvedSelectedDropdownImageUrl",owner.ResolveClientImageUrl(SelectedDropdownImageUrl),null);
 			}
-			buttonDict.SetColor("SelectedBackColor",SelectedBackColor);
-			buttonDict.SetString("SelectedDropdownImageUrl",SelectedDropdownImageUrl,null);
-			buttonDict.SetColor("SelectedForeColor",SelectedForeColor);
+			buttonDict.WriteColor("SelectedBackColor",SelectedBackColor);
+			buttonDict.WriteString("SelectedDropdownImageUrl",SelectedDropdownImageUrl,null);
+			buttonDict.WriteColor("SelectedForeColor",SelectedForeColor);
 			// If the owner reports the same name for two children, the later child may replace the
-			// earlier one, depending on how SetChild handles duplicates.
-			dict.SetChild(name,buttonDict);
+			// earlier one, depending on how WriteObject handles duplicates.
+			dict.WriteObject(name,buttonDict);
 		}
 
 		#endregion
@@ -165,12 +165,12 @@ namespace Norsarex.WebDrillDown
 			{
 				// This default must stay the same as the DefaultValue attribute and the defaults
 				// used in Read and Write.
-				return owner.GetProperty<string>(name,"DefaultText","(select item)");
+				return owner.ViewStateGetT<string>(name,"DefaultText","(select item)");
 			}
 
 			set
 			{
-				owner.SetProperty<string>(name,"DefaultText",value);
+				owner.ViewStateSet<string>(name,"DefaultText",value);
 			}
 		}
 
@@ -190,12 +190,12 @@ namespace Norsarex.WebDrillDown
 			{
 				// Unset returns an empty string, while Read and Write treat null as the default
 				// for this key.
-				return owner.GetProperty<string>(name,"DropdownImageUrl","");
+				return owner.ViewStateGetT<string>(name,"DropdownImageUrl","");
 			}
 
 			set
 			{
-				owner.SetProperty<string>(name,"DropdownImageUrl",value);
+				owner.ViewStateSet<string>(name,"DropdownImageUrl",value);
 			}
 		}
 
@@ -215,12 +215,12 @@ namespace Norsarex.WebDrillDown
 			{
 				// The selected image is stored under its own key and does not fall back to
 				// DropdownImageUrl.
-				return owner.GetProperty<string>(name,"SelectedDropdownImageUrl","");
+				return owner.ViewStateGetT<string>(name,"SelectedDropdownImageUrl","");
 			}
 
 			set
 			{
-				owner.SetProperty<string>(name,"SelectedDropdownImageUrl",value);
+				owner.ViewStateSet<string>(name,"SelectedDropdownImageUrl",value);
 			}
 		}
 

@@ -1,4 +1,12 @@
+// Item and its collection are compiled into each of the three hierarchical controls, in the
+// control's own namespace, since each control hands them out as its own public types.
+#if WEBOBJECTTREE
+namespace Norsarex.WebObjectTree
+#elif WEBTABSET
+namespace Norsarex.WebTabSet
+#else
 namespace Norsarex.WebDrillDown
+#endif
 {
 	using System;
 	using System.Collections.Generic;
@@ -423,4 +431,35 @@ namespace Norsarex.WebDrillDown
 	}
 
 	#endregion
+
+	/// <summary>
+	/// The properties that the items of one collection share: the next button's display name.
+	/// </summary>
+	internal class SharedProperties
+	{
+		/// <summary>the next button's display name</summary>
+		private string next;
+
+		internal SharedProperties()
+		{
+		}
+
+		internal SharedProperties(string next)
+		{
+			this.next=next;
+		}
+
+		internal string Next
+		{
+			get
+			{
+				return this.next;
+			}
+
+			set
+			{
+				this.next=value;
+			}
+		}
+	}
 }

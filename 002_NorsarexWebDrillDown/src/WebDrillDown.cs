@@ -12,6 +12,8 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.Design;
+using Norsarex.PanelBar;
+using Norsarex.WebObjectTree;
 
 #endregion
 
@@ -27,11 +29,11 @@ namespace Norsarex.WebDrillDown
 
         private NameValueCollection form;
 
-        private OxB78 licensing;
+        private LicenseInfo licensing;
         private Button button;
         private Popup popup;
 
-        private string form_FullPath;
+        private string form_FullPath = "";
         private int form_SelectedIndex;
 
         private string studioImagePath;
@@ -45,7 +47,7 @@ namespace Norsarex.WebDrillDown
 
         private string form_Name;
 
-        private Ox4AB items;
+        private ItemCollection items;
 
         private bool undesigned;
 
@@ -58,7 +60,7 @@ namespace Norsarex.WebDrillDown
         {
             get
             {
-                return licensing.Ox501(false);
+                return licensing.GetAboutText(false);
             }
         }
 
@@ -67,11 +69,11 @@ namespace Norsarex.WebDrillDown
         {
             get
             {
-                return licensing.Ox7C8();
+                return licensing.GetUserData();
             }
             set
             {
-                licensing.Ox5EF(value);
+                licensing.SetUserData(value);
                 if (value == "flatten")
                 {
                     // Only the exact value "flatten" sets this flag, and nothing here clears it
@@ -184,11 +186,11 @@ namespace Norsarex.WebDrillDown
         {
             get
             {
-                Ox9F2 writer = new Ox9F2(1);
+                JsonWriter writer = new JsonWriter(1);
                 // The settings text leaves out ControlData and client-only values but includes the
                 // resource file names.
                 WriteSettings(writer, false, false, true);
-                return writer.Ox116();
+                return writer.ToJson();
             }
         }
 
@@ -525,7 +527,7 @@ namespace Norsarex.WebDrillDown
             this.ID = id;
             this.form = form;
 
-            licensing = new OxB78();
+            licensing = new LicenseInfo();
             button = new Button(this);
             popup = new Popup(this);
 
@@ -542,9 +544,9 @@ namespace Norsarex.WebDrillDown
 
             form_Name = "WebDrillDown1";
 
-            items = new Ox4AB();
+            items = new ItemCollection();
 
-            licensing.Ox959();
+            licensing.Initialize();
 
             if (form != null)
             {
@@ -740,37 +742,37 @@ namespace Norsarex.WebDrillDown
             }
         }
 
-        private void RenderLicenseNotice(OxA29 writer)
+        private void RenderLicenseNotice(ScriptWriter writer)
         {
             string title = null;
             string message = null;
             // Both a title and a message must be set for the notice to render. It is never
             // rendered in design mode.
-            if (Ox2C5.OxB13 == 0)
+            if (Assistant.kVLicenseMode == 0)
             {
-                title = Ox2C5.Ox6B4("Fwbmvbujpo");
-                message = Ox2C5.Ox6B4("Nvtu!opu!cf!vtfe!jo!qspevdujpo/");
+                title = Assistant.Decode("Fwbmvbujpo");
+                message = Assistant.Decode("Nvtu!opu!cf!vtfe!jo!qspevdujpo/");
             }
-            else if (!licensing.Ox098())
+            else if (!licensing.IsLicensed())
             {
-                title = Ox2C5.Ox6B4("Op!Mjdfotf");
-                message = Ox2C5.Ox6B4("Qmfbtf!tff!zpvs!sfhjtusbujpo!f.nbjm/");
+                title = Assistant.Decode("Op!Mjdfotf");
+                message = Assistant.Decode("Qmfbtf!tff!zpvs!sfhjtusbujpo!f.nbjm/");
             }
             if (title != null && message != null)
             {
-                writer.OxFCC("<div style=\"font-weight:bold;\">");
-                writer.OxFCC(title);
-                writer.OxFCC("</div>");
-                writer.OxFCC("<div>");
-                writer.OxFCC(message);
-                writer.OxFCC("</div>");
+                writer.Write("<div style=\"font-weight:bold;\">");
+                writer.Write(title);
+                writer.Write("</div>");
+                writer.Write("<div>");
+                writer.Write(message);
+                writer.Write("</div>");
             }
         }
 
-        private void RestoreItemsCollection(Ox1D5 reader, IList<Item> targetItems)
+        private void RestoreItemsCollection(JsonObject reader, IList<Item> targetItems)
         {
             List<object> entries;
-            if (reader.OxCD7("Items", out entries))
+            if (reader.TryGetList("Items", out entries))
             {
                 Item item = null;
                 foreach (object entry in entries)
@@ -780,15 +782,15 @@ namespace Norsarex.WebDrillDown
                     {
                         Dictionary<string, object> dictionary =
                             (Dictionary<string, object>)entry;
-                        Ox1D5 itemReader = new Ox1D5(dictionary);
+                        JsonObject itemReader = new JsonObject(dictionary);
                         string text;
                         // An object entry without an "Item" key is dropped, together with its
                         // nested children.
-                        if (itemReader.OxD14("Item", out text, null))
+                        if (itemReader.TryGetString("Item", out text, null))
                         {
                             item.Text = text;
                             string hint;
-                            if (itemReader.OxD14("Hint", out hint, null))
+                            if (itemReader.TryGetString("Hint", out hint, null))
                             {
                                 item.Hint = hint;
                             }
@@ -806,7 +808,7 @@ namespace Norsarex.WebDrillDown
                 if (item != null)
                 {
                     string next;
-                    if (reader.OxD14("Next", out next, null))
+                    if (reader.TryGetString("Next", out next, null))
                     {
                         item.Next = next;
                     }
@@ -814,46 +816,46 @@ namespace Norsarex.WebDrillDown
             }
         }
 
-        private void LoadFont(Ox1D5 reader)
+        private void LoadFont(JsonObject reader)
         {
-            Ox1D5 fontReader = reader.OxFEF("Font");
-            if (fontReader.Ox210)
+            JsonObject fontReader = reader.GetObject("Font");
+            if (fontReader.Exists)
             {
                 FontUnit fontSize;
                 bool flag;
-                if (fontReader.OxE44("Bold", out flag, false))
+                if (fontReader.TryGetBool("Bold", out flag, false))
                 {
                     this.Font.Bold = flag;
                 }
-                if (fontReader.OxE44("Italic", out flag, false))
+                if (fontReader.TryGetBool("Italic", out flag, false))
                 {
                     this.Font.Italic = flag;
                 }
                 string[] names;
-                if (fontReader.Ox9D5("Names", out names))
+                if (fontReader.TryGetStringArray("Names", out names))
                 {
                     this.Font.Names = names;
                 }
-                if (fontReader.OxE44("Overline", out flag, false))
+                if (fontReader.TryGetBool("Overline", out flag, false))
                 {
                     this.Font.Overline = flag;
                 }
-                if (fontReader.OxCC9("Size", out fontSize))
+                if (fontReader.TryGetFontUnit("Size", out fontSize))
                 {
                     this.Font.Size = fontSize;
                 }
-                if (fontReader.OxE44("Strikeout", out flag, false))
+                if (fontReader.TryGetBool("Strikeout", out flag, false))
                 {
                     this.Font.Strikeout = flag;
                 }
-                if (fontReader.OxE44("Underline", out flag, false))
+                if (fontReader.TryGetBool("Underline", out flag, false))
                 {
                     this.Font.Underline = flag;
                 }
             }
         }
 
-        private void LoadSettings(Ox1D5 reader)
+        private void LoadSettings(JsonObject reader)
         {
             Unit unit;
             BorderStyle borderStyle;
@@ -863,136 +865,136 @@ namespace Norsarex.WebDrillDown
             short shortNumber;
             string text;
 
-            if (reader.OxD14("AccessKey", out text, null))
+            if (reader.TryGetString("AccessKey", out text, null))
             {
                 this.AccessKey = text;
             }
-            if (reader.Ox68A("BackColor", out color))
+            if (reader.TryGetColor("BackColor", out color))
             {
                 this.BackColor = color;
             }
-            if (reader.Ox68A("BorderColor", out color))
+            if (reader.TryGetColor("BorderColor", out color))
             {
                 this.BorderColor = color;
             }
-            if (reader.Ox82F<BorderStyle>("BorderStyle", out borderStyle, BorderStyle.NotSet))
+            if (reader.TryGetEnum<BorderStyle>("BorderStyle", out borderStyle, BorderStyle.NotSet))
             {
                 this.BorderStyle = borderStyle;
             }
-            if (reader.OxB65("BorderWidth", out unit))
+            if (reader.TryGetUnit("BorderWidth", out unit))
             {
                 this.BorderWidth = unit;
             }
-            button.Ox07D(reader);
-            if (reader.OxD14("ControlData", out text, null))
+            button.Read(reader);
+            if (reader.TryGetString("ControlData", out text, null))
             {
                 ControlData = text;
             }
-            if (reader.OxD14("CoreLibrary", out text, "webdrilldown.js"))
+            if (reader.TryGetString("CoreLibrary", out text, "webdrilldown.js"))
             {
                 CoreLibrary = text;
             }
-            if (reader.OxD14("CustomClassPrefix", out text, "cwdd"))
+            if (reader.TryGetString("CustomClassPrefix", out text, "cwdd"))
             {
                 CustomClassPrefix = text;
             }
-            if (reader.OxD14("DataRetrievalUrl", out text, null))
+            if (reader.TryGetString("DataRetrievalUrl", out text, null))
             {
                 DataRetrievalUrl = text;
             }
-            if (reader.OxE44("Enabled", out flag, true))
+            if (reader.TryGetBool("Enabled", out flag, true))
             {
                 this.Enabled = flag;
             }
-            if (reader.OxE44("EnableOutline", out flag, false))
+            if (reader.TryGetBool("EnableOutline", out flag, false))
             {
                 EnableOutline = flag;
             }
             LoadFont(reader);
-            if (reader.Ox68A("ForeColor", out color))
+            if (reader.TryGetColor("ForeColor", out color))
             {
                 this.ForeColor = color;
             }
-            if (reader.OxD14("FullPath", out text, null))
+            if (reader.TryGetString("FullPath", out text, null))
             {
                 FullPath = text;
             }
-            if (reader.OxB65("Height", out unit))
+            if (reader.TryGetUnit("Height", out unit))
             {
                 this.Height = unit;
             }
-            if (reader.OxD71("HideTimer", out number))
+            if (reader.TryGetInt("HideTimer", out number))
             {
                 HideTimer = number;
             }
-            Ox1D5 itemsReader = reader.OxFEF("ItemsCollection");
-            // Restored items are added to the existing collection, which is not cleared first.
-            // Loading twice duplicates them.
+            JsonObject itemsReader = reader.GetObject("ItemsCollection");
+            // The restored items replace the collection, so loading twice does not duplicate them.
+            items.Clear();
             RestoreItemsCollection(itemsReader, items);
-            if (reader.OxD14("LoaderFile", out text, "loader.js"))
+            if (reader.TryGetString("LoaderFile", out text, "loader.js"))
             {
                 LoaderFile = text;
             }
-            if (reader.OxD14("LoaderPrefix", out text, "WebDrillDown"))
+            if (reader.TryGetString("LoaderPrefix", out text, "WebDrillDown"))
             {
                 LoaderPrefix = text;
             }
-            if (reader.OxD14("Name", out text, "WebDrillDown1"))
+            if (reader.TryGetString("Name", out text, "WebDrillDown1"))
             {
                 Name = text;
             }
-            popup.Ox07D(reader);
-            if (reader.OxD71("RetentionPeriod", out number))
+            popup.Read(reader);
+            if (reader.TryGetInt("RetentionPeriod", out number))
             {
                 RetentionPeriod = number;
             }
-            if (reader.OxD14("SamplePage", out text, "sample.htm"))
+            if (reader.TryGetString("SamplePage", out text, "sample.htm"))
             {
                 SamplePage = text;
             }
-            if (reader.OxD71("SelectedIndex", out number))
+            if (reader.TryGetInt("SelectedIndex", out number))
             {
                 SelectedIndex = number;
             }
-            if (reader.OxD14("ServerImagePath", out text, null))
+            if (reader.TryGetString("ServerImagePath", out text, null))
             {
                 ServerImagePath = text;
             }
-            if (reader.OxD71("ShowTimer", out number))
+            if (reader.TryGetInt("ShowTimer", out number))
             {
                 ShowTimer = number;
             }
-            if (reader.OxD14("SnippetsFile", out text, "snippets.txt"))
+            if (reader.TryGetString("SnippetsFile", out text, "snippets.txt"))
             {
                 SnippetsFile = text;
             }
-            if (reader.OxD14("StudioImagePath", out text, null))
+            if (reader.TryGetString("StudioImagePath", out text, null))
             {
                 StudioImagePath = text;
             }
-            if (reader.OxD14("StyleDefinitions", out text, "webdrilldown.css"))
+            if (reader.TryGetString("StyleDefinitions", out text, "webdrilldown.css"))
             {
                 StyleDefinitions = text;
             }
-            if (reader.OxD6B("TabIndex", out shortNumber))
+            if (reader.TryGetShort("TabIndex", out shortNumber))
             {
                 this.TabIndex = shortNumber;
             }
-            if (reader.OxD14("ToolTip", out text, null))
+            if (reader.TryGetString("ToolTip", out text, null))
             {
                 this.ToolTip = text;
             }
-            if (reader.OxB65("Width", out unit))
+            if (reader.TryGetUnit("Width", out unit))
             {
                 this.Width = unit;
             }
         }
 
-        private void SaveItemsCollection(Ox9F2 writer, IList<Item> sourceItems)
+        private void SaveItemsCollection(JsonWriter writer, IList<Item> sourceItems)
         {
             string next = null;
             /* begin array object */
-            writer.Ox1C4("Items");
+            writer.BeginArray("Items");
             foreach (Item item in sourceItems)
             {
                 if (item != null)
@@ -1010,18 +1012,18 @@ namespace Norsarex.WebDrillDown
                     // nested "Items" array. RestoreItemsCollection accepts both forms.
                     if (hint != null || hasChildren)
                     {
-                        Ox9F2 itemWriter = writer.Ox690();
-                        itemWriter.Ox9E5("Item", text);
-                        itemWriter.Ox9E5("Hint", hint);
+                        JsonWriter itemWriter = writer.CreateChild();
+                        itemWriter.WriteString("Item", text);
+                        itemWriter.WriteString("Hint", hint);
                         if (hasChildren)
                         {
                             SaveItemsCollection(itemWriter, childItems);
                         }
-                        writer.Ox040(itemWriter);
+                        writer.AddArrayObject(itemWriter);
                     }
                     else
                     {
-                        writer.Ox024(text);
+                        writer.AddArrayString(text);
                     }
                     // Only the first non-null Next found at this level is kept. It is written
                     // once, after the array closes.
@@ -1032,93 +1034,93 @@ namespace Norsarex.WebDrillDown
                 }
             }
             /* end array object */
-            writer.OxD8C();
-            writer.Ox9E5("Next", next);
+            writer.EndArray();
+            writer.WriteString("Next", next);
         }
 
-        private void SaveFont(Ox9F2 writer)
+        private void SaveFont(JsonWriter writer)
         {
-            Ox9F2 fontWriter = writer.Ox690();
-            fontWriter.Ox8D0("Bold", this.Font.Bold, false);
-            fontWriter.Ox8D0("Italic", this.Font.Italic, false);
+            JsonWriter fontWriter = writer.CreateChild();
+            fontWriter.WriteBool("Bold", this.Font.Bold, false);
+            fontWriter.WriteBool("Italic", this.Font.Italic, false);
             // Font names are saved as one comma-joined string.
-            fontWriter.Ox9E5("Names", String.Join(",", this.Font.Names));
-            fontWriter.Ox8D0("Overline", this.Font.Overline, false);
-            fontWriter.OxE3E("Size", this.Font.Size);
-            fontWriter.Ox8D0("Strikeout", this.Font.Strikeout, false);
-            fontWriter.Ox8D0("Underline", this.Font.Underline, false);
-            writer.Ox23D("Font", fontWriter);
+            fontWriter.WriteString("Names", String.Join(",", this.Font.Names));
+            fontWriter.WriteBool("Overline", this.Font.Overline, false);
+            fontWriter.WriteFontUnit("Size", this.Font.Size);
+            fontWriter.WriteBool("Strikeout", this.Font.Strikeout, false);
+            fontWriter.WriteBool("Underline", this.Font.Underline, false);
+            writer.WriteObject("Font", fontWriter);
         }
 
-        private void WriteSettings(Ox9F2 writer, bool includeData, bool forClient, bool includeResources)
+        private void WriteSettings(JsonWriter writer, bool includeData, bool forClient, bool includeResources)
         {
-            writer.Ox9E5("AccessKey", this.AccessKey);
-            writer.Ox8A4("BackColor", this.BackColor);
-            writer.Ox8A4("BorderColor", this.BorderColor);
-            writer.Ox9E5("BorderStyle", this.BorderStyle.ToString(), "NotSet");
-            writer.Ox70F("BorderWidth", this.BorderWidth);
-            button.Ox896(writer, forClient);
+            writer.WriteString("AccessKey", this.AccessKey);
+            writer.WriteColor("BackColor", this.BackColor);
+            writer.WriteColor("BorderColor", this.BorderColor);
+            writer.WriteString("BorderStyle", this.BorderStyle.ToString(), "NotSet");
+            writer.WriteUnit("BorderWidth", this.BorderWidth);
+            button.Write(writer, forClient);
             if (includeData)
             {
-                writer.Ox9E5("ControlData", ControlData);
+                writer.WriteString("ControlData", ControlData);
             }
             if (includeResources)
             {
-                writer.Ox9E5("CoreLibrary", CoreLibrary, "webdrilldown.js");
+                writer.WriteString("CoreLibrary", CoreLibrary, "webdrilldown.js");
             }
-            writer.Ox9E5("CustomClassPrefix", CustomClassPrefix, "cwdd");
-            writer.Ox9E5("DataRetrievalUrl", DataRetrievalUrl);
-            writer.Ox8D0("Enabled", this.Enabled, true);
-            writer.Ox8D0("EnableOutline", EnableOutline, false);
+            writer.WriteString("CustomClassPrefix", CustomClassPrefix, "cwdd");
+            writer.WriteString("DataRetrievalUrl", DataRetrievalUrl);
+            writer.WriteBool("Enabled", this.Enabled, true);
+            writer.WriteBool("EnableOutline", EnableOutline, false);
             SaveFont(writer);
-            writer.Ox8A4("ForeColor", this.ForeColor);
-            writer.Ox9E5("FullPath", form_FullPath);
-            writer.Ox70F("Height", this.Height);
-            writer.Ox458("HideTimer", HideTimer, 0);
+            writer.WriteColor("ForeColor", this.ForeColor);
+            writer.WriteString("FullPath", form_FullPath);
+            writer.WriteUnit("Height", this.Height);
+            writer.WriteInt("HideTimer", HideTimer, 0);
             // An empty collection writes no "ItemsCollection" at all.
             if (items.Count > 0)
             {
-                Ox9F2 itemsCollection = writer.Ox690();
+                JsonWriter itemsCollection = writer.CreateChild();
                 SaveItemsCollection(itemsCollection, items);
-                writer.Ox23D("ItemsCollection", itemsCollection);
+                writer.WriteObject("ItemsCollection", itemsCollection);
             }
             if (includeResources)
             {
-                writer.Ox9E5("LoaderFile", LoaderFile, "loader.js");
-                writer.Ox9E5("LoaderPrefix", LoaderPrefix, "WebDrillDown");
+                writer.WriteString("LoaderFile", LoaderFile, "loader.js");
+                writer.WriteString("LoaderPrefix", LoaderPrefix, "WebDrillDown");
             }
             if (includeResources)
             {
-                writer.Ox9E5("Name", form_Name, "WebDrillDown1");
+                writer.WriteString("Name", form_Name, "WebDrillDown1");
             }
-            popup.Ox896(writer, forClient);
+            popup.Write(writer, forClient);
             if (forClient)
             {
                 // The retrieval URL is resolved against this control only for client output. Saved
                 // state keeps the unresolved value.
-                writer.Ox9E5("ResolvedDataRetrievalUrl",
+                writer.WriteString("ResolvedDataRetrievalUrl",
                     this.ResolveClientUrl(DataRetrievalUrl));
             }
-            writer.Ox458("RetentionPeriod", RetentionPeriod, 0);
+            writer.WriteInt("RetentionPeriod", RetentionPeriod, 0);
             if (includeResources)
             {
-                writer.Ox9E5("SamplePage", SamplePage, "sample.htm");
+                writer.WriteString("SamplePage", SamplePage, "sample.htm");
             }
-            writer.Ox458("SelectedIndex", form_SelectedIndex, 0);
-            writer.Ox9E5("ServerImagePath", ServerImagePath);
-            writer.Ox458("ShowTimer", ShowTimer, 0);
+            writer.WriteInt("SelectedIndex", form_SelectedIndex, 0);
+            writer.WriteString("ServerImagePath", ServerImagePath);
+            writer.WriteInt("ShowTimer", ShowTimer, 0);
             if (includeResources)
             {
-                writer.Ox9E5("SnippetsFile", SnippetsFile, "snippets.txt");
+                writer.WriteString("SnippetsFile", SnippetsFile, "snippets.txt");
             }
-            writer.Ox9E5("StudioImagePath", StudioImagePath);
+            writer.WriteString("StudioImagePath", StudioImagePath);
             if (includeResources)
             {
-                writer.Ox9E5("StyleDefinitions", StyleDefinitions, "webdrilldown.css");
+                writer.WriteString("StyleDefinitions", StyleDefinitions, "webdrilldown.css");
             }
-            writer.Ox64C("TabIndex", this.TabIndex);
-            writer.Ox9E5("ToolTip", this.ToolTip);
-            writer.Ox70F("Width", this.Width);
+            writer.WriteShort("TabIndex", this.TabIndex);
+            writer.WriteString("ToolTip", this.ToolTip);
+            writer.WriteUnit("Width", this.Width);
         }
 
         private bool ReadState(Stream stream)
@@ -1133,8 +1135,8 @@ namespace Norsarex.WebDrillDown
                 // assumed. This matches the UTF-8 writer used by WriteState.
                 StreamReader streamReader = new StreamReader(stream, true);
                 string content = streamReader.ReadToEnd();
-                Dictionary<string, object> dictionary = Ox332.OxD9C(content);
-                Ox1D5 reader = new Ox1D5(dictionary);
+                Dictionary<string, object> dictionary = JsonParser.Parse(content);
+                JsonObject reader = new JsonObject(dictionary);
                 // Settings are applied one by one. A failure part way leaves the earlier ones
                 // applied, even though LoadState then throws.
                 LoadSettings(reader);
@@ -1158,9 +1160,9 @@ namespace Norsarex.WebDrillDown
                     stream, System.Text.Encoding.UTF8);
                 // UserData set to "flatten" switches the saved state to writer mode 0, the mode
                 // RenderSettings always uses. Otherwise mode 1 is used.
-                Ox9F2 writer = new Ox9F2(undesigned ? 0 : 1);
+                JsonWriter writer = new JsonWriter(undesigned ? 0 : 1);
                 WriteSettings(writer, true, false, true);
-                string content = writer.Ox116();
+                string content = writer.ToJson();
                 streamWriter.Write(content);
                 streamWriter.Flush();
                 success = true;
@@ -1241,34 +1243,34 @@ namespace Norsarex.WebDrillDown
             }
         }
 
-        private void RenderOpening(OxA29 writer)
+        private void RenderOpening(ScriptWriter writer)
         {
-            writer.OxFCC("\r\n");
-            string about = licensing.Ox501(true);
-            writer.OxFCC(about);
-            writer.OxFCC("\r\n");
+            writer.Write("\r\n");
+            string about = licensing.GetAboutText(true);
+            writer.Write(about);
+            writer.Write("\r\n");
             bool designMode = IsControlInDesignMode();
             if (!designMode)
             {
                 RenderLicenseNotice(writer);
             }
-            writer.OxFCC("<div");
-            writer.OxFCC(" class=\"cwddReset\"");
-            writer.OxFCC(" data-iwddzz=\"true\"");
+            writer.Write("<div");
+            writer.Write(" class=\"cwddReset\"");
+            writer.Write(" data-iwddzz=\"true\"");
             if (!designMode)
             {
                 // Outside design mode the container is emitted hidden. The data-iwddzz attribute
                 // and the cwddReset class stay on it in both modes.
-                writer.OxFCC(" style=\"display:none;\"");
+                writer.Write(" style=\"display:none;\"");
             }
-            writer.OxFCC(" id=\"");
-            writer.OxFCC(this.ClientID);
-            writer.OxFCC("\">");
+            writer.Write(" id=\"");
+            writer.Write(this.ClientID);
+            writer.Write("\">");
         }
 
         public override void RenderBeginTag(HtmlTextWriter output)
         {
-            OxA29 writer = new OxA29(output, null);
+            ScriptWriter writer = new ScriptWriter(output, null);
             RenderOpening(writer);
             bool designMode = IsControlInDesignMode();
             if (designMode)
@@ -1279,18 +1281,18 @@ namespace Norsarex.WebDrillDown
             }
         }
 
-        private void RenderSettings(OxA29 writer)
+        private void RenderSettings(ScriptWriter writer)
         {
-            Ox9F2 settingsWriter = new Ox9F2(0);
+            JsonWriter settingsWriter = new JsonWriter(0);
             // Client output includes ControlData and the resolved retrieval URL but leaves out the
             // resource file names. The stored state and ControlSettings include those names.
             WriteSettings(settingsWriter, true, true, false);
-            string settings = settingsWriter.Ox116();
+            string settings = settingsWriter.ToJson();
             // The settings text becomes the inner text of the div. HTML-encoding stops quotes,
             // angle brackets or ampersands in the data from ending the element or injecting
             // markup.
             settings = HttpUtility.HtmlEncode(settings);
-            writer.OxFCC(settings);
+            writer.Write(settings);
         }
 
         protected override void RenderContents(HtmlTextWriter output)
@@ -1298,21 +1300,21 @@ namespace Norsarex.WebDrillDown
             bool designMode = IsControlInDesignMode();
             if (designMode)
             {
-                Ox2C5.Ox0E2(this, output);
+                Assistant.RenderDesignPlaceholder(this, output);
             }
             else
             {
-                OxA29 writer = new OxA29(output, null);
+                ScriptWriter writer = new ScriptWriter(output, null);
                 RenderSettings(writer);
             }
         }
 
-        private void RenderClosing(OxA29 writer)
+        private void RenderClosing(ScriptWriter writer)
         {
-            writer.OxFCC("</div>");
-            writer.OxFCC("\r\n");
-            writer.OxFCC("<!-- End WebDrillDown -->");
-            writer.OxFCC("\r\n");
+            writer.Write("</div>");
+            writer.Write("\r\n");
+            writer.Write("<!-- End WebDrillDown -->");
+            writer.Write("\r\n");
         }
 
         public override void RenderEndTag(HtmlTextWriter output)
@@ -1324,21 +1326,21 @@ namespace Norsarex.WebDrillDown
             {
                 base.RenderEndTag(output);
             }
-            OxA29 writer = new OxA29(output, null);
+            ScriptWriter writer = new ScriptWriter(output, null);
             RenderClosing(writer);
         }
 
         [Description("Renders the required code for this control instance.")]
         public string RenderControl()
         {
-            // The writer is built without an output target and collects the markup for Ox158. This
+            // The writer is built without an output target and collects the markup for GetText. This
             // path skips OnPreRender, so no script or stylesheet is registered for the returned
             // HTML.
-            OxA29 writer = new OxA29(null, null);
+            ScriptWriter writer = new ScriptWriter(null, null);
             RenderOpening(writer);
             RenderSettings(writer);
             RenderClosing(writer);
-            string html = writer.Ox158();
+            string html = writer.GetText();
             return html;
         }
 
@@ -1355,7 +1357,7 @@ namespace Norsarex.WebDrillDown
                         this.GetData("");
                     if (view != null)
                     {
-                        ControlData = Ox4AD.OxD82(view);
+                        ControlData = HierarchyConverter.ToControlData(view);
                     }
                 }
             }
@@ -1369,20 +1371,20 @@ namespace Norsarex.WebDrillDown
         public static string ExtractKeys(string sourcePath)
         {
             // The second argument selects the part returned: 0 for keys, 1 for values.
-            return Ox841.Ox492(sourcePath, 0);
+            return TreeBuilder.ReturnKeyValueParam(sourcePath, 0);
         }
 
         [Description("Extracts the value portion(s) of a string that contains key/value pair(s).")]
         public static string ExtractValues(string sourcePath)
         {
-            return Ox841.Ox492(sourcePath, 1);
+            return TreeBuilder.ReturnKeyValueParam(sourcePath, 1);
         }
 
         [Description("Appends a new key/value pair to the end of the path string.")]
         public static string AppendKeyValue(string sourcePath,
             string keyString, string valueString)
         {
-            return Ox841.Ox45C(sourcePath, keyString, valueString);
+            return TreeBuilder.BuildKeyValueKeyPath(sourcePath, keyString, valueString);
         }
 
         #endregion StaticMethods

@@ -12,6 +12,8 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.Design;
+using Norsarex.PanelBar;
+using Norsarex.WebDrillDown;
 
 namespace Norsarex.WebObjectTree
 {
@@ -21,7 +23,7 @@ namespace Norsarex.WebObjectTree
   {
     private NameValueCollection postedForm;
     private LicenseInfo license;
-    private string fullPath;
+    private string fullPath = "";
     private string customData;
     private string studioImagePath;
     private string serverImagePath;
@@ -889,19 +891,19 @@ namespace Norsarex.WebObjectTree
       }
     }
 
-    private void RenderLicenseNotice(OutputBuffer writer)
+    private void RenderLicenseNotice(ScriptWriter writer)
     {
       string title = null;
       string message = null;
-      if (ProductInfo.LicenseType == 0)
+      if (Assistant.kVLicenseMode == 0)
       {
-        title = ProductInfo.Decode("Fwbmvbujpo");
-        message = ProductInfo.Decode("Nvtu!opu!cf!vtfe!jo!qspevdujpo/");
+        title = Assistant.Decode("Fwbmvbujpo");
+        message = Assistant.Decode("Nvtu!opu!cf!vtfe!jo!qspevdujpo/");
       }
       else if (!license.IsLicensed())
       {
-        title = ProductInfo.Decode("Op!Mjdfotf");
-        message = ProductInfo.Decode("Qmfbtf!tff!zpvs!sfhjtusbujpo!f.nbjm/");
+        title = Assistant.Decode("Op!Mjdfotf");
+        message = Assistant.Decode("Qmfbtf!tff!zpvs!sfhjtusbujpo!f.nbjm/");
       }
       // Both the title and the message must be set for the notice to be written.
       if (title != null && message != null)
@@ -916,8 +918,8 @@ namespace Norsarex.WebObjectTree
     }
 
     /// <summary>
-    /// Appends to targetItems without clearing them, so loading state into a control that already
-    /// has items keeps the old ones. A string entry becomes a leaf item. An object entry is kept
+    /// Appends to targetItems; the control's own collection is cleared before it is loaded, so
+    /// loading state twice does not duplicate it. A string entry becomes a leaf item. An object entry is kept
     /// only if it has an "Item" string; otherwise it is dropped together with its nested "Items".
     /// Entries of any other JSON type are ignored.
     /// </summary>
@@ -1088,6 +1090,7 @@ namespace Norsarex.WebObjectTree
       // This passes the ItemsCollection object; LoadItems then looks inside it for its "Items"
       // list.
       JsonObject itemsCollection = settings.GetObject("ItemsCollection");
+      items.Clear();
       LoadItems(itemsCollection, items);
       if (settings.TryGetString("ItemIndentImageUrl", out text, null))
       {
@@ -1461,7 +1464,7 @@ namespace Norsarex.WebObjectTree
     /// Writes the about text and any notice, then opens the wrapper div whose id is ClientID.
     /// Outside design mode the div is rendered with display:none.
     /// </summary>
-    private void RenderOpening(OutputBuffer writer)
+    private void RenderOpening(ScriptWriter writer)
     {
       writer.Write("\r\n");
       string aboutText = license.GetAboutText(true);
@@ -1492,7 +1495,7 @@ namespace Norsarex.WebObjectTree
     /// </summary>
     public override void RenderBeginTag(HtmlTextWriter output)
     {
-      OutputBuffer buffer = new OutputBuffer(output, (Action<string>)null);
+      ScriptWriter buffer = new ScriptWriter(output, null);
       RenderOpening(buffer);
       bool designMode = IsDesignMode();
       if (designMode)
@@ -1504,7 +1507,7 @@ namespace Norsarex.WebObjectTree
     /// <summary>
     /// The JSON is HTML-encoded because it is written as the text content of the wrapper div.
     /// </summary>
-    private void RenderSettings(OutputBuffer writer)
+    private void RenderSettings(ScriptWriter writer)
     {
       JsonWriter settingsWriter = new JsonWriter(0);
       WriteSettings(settingsWriter, true, true, false);
@@ -1521,14 +1524,14 @@ namespace Norsarex.WebObjectTree
       bool designMode = IsDesignMode();
       if (designMode)
       {
-        ProductInfo.RenderDesignView(this, output);
+        Assistant.RenderDesignPlaceholder(this, output);
         return;
       }
-      OutputBuffer buffer = new OutputBuffer(output, (Action<string>)null);
+      ScriptWriter buffer = new ScriptWriter(output, null);
       RenderSettings(buffer);
     }
 
-    private void RenderClosing(OutputBuffer writer)
+    private void RenderClosing(ScriptWriter writer)
     {
       writer.Write("</div>");
       writer.Write("\r\n");
@@ -1547,7 +1550,7 @@ namespace Norsarex.WebObjectTree
       {
         base.RenderEndTag(output);
       }
-      OutputBuffer buffer = new OutputBuffer(output, (Action<string>)null);
+      ScriptWriter buffer = new ScriptWriter(output, null);
       RenderClosing(buffer);
     }
 
@@ -1558,7 +1561,7 @@ namespace Norsarex.WebObjectTree
     [Description("Renders the required code for this control instance.")]
     public string RenderControl()
     {
-      OutputBuffer buffer = new OutputBuffer(null, (Action<string>)null);
+      ScriptWriter buffer = new ScriptWriter(null, null);
       RenderOpening(buffer);
       RenderSettings(buffer);
       RenderClosing(buffer);
@@ -1590,19 +1593,19 @@ namespace Norsarex.WebObjectTree
     [Description("Extracts the key portion(s) of a string that contains key/value pair(s).")]
     public static string ExtractKeys(string sourcePath)
     {
-      return PathHelper.ExtractParts(sourcePath, 0);
+      return TreeBuilder.ReturnKeyValueParam(sourcePath, 0);
     }
 
     [Description("Extracts the value portion(s) of a string that contains key/value pair(s).")]
     public static string ExtractValues(string sourcePath)
     {
-      return PathHelper.ExtractParts(sourcePath, 1);
+      return TreeBuilder.ReturnKeyValueParam(sourcePath, 1);
     }
 
     [Description("Appends a new key/value pair to the end of the path string.")]
     public static string AppendKeyValue(string sourcePath, string keyString, string valueString)
     {
-      return PathHelper.AppendKeyValue(sourcePath, keyString, valueString);
+      return TreeBuilder.BuildKeyValueKeyPath(sourcePath, keyString, valueString);
     }
   }
 }

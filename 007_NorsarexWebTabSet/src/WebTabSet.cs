@@ -11,6 +11,9 @@ using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
+using Norsarex.PanelBar;
+using Norsarex.WebDrillDown;
+using Norsarex.WebObjectTree;
 
 namespace Norsarex.WebTabSet
 {
@@ -21,8 +24,8 @@ namespace Norsarex.WebTabSet
         #region Member Variables
 
         private NameValueCollection m_form;
-        private WebTabSetLicense m_license;
-        private string m_fullPath;
+        private LicenseInfo m_license;
+        private string m_fullPath = "";
         private string m_studioImagePath;
         private string m_serverImagePath;
         private string m_loaderFile;
@@ -41,7 +44,7 @@ namespace Norsarex.WebTabSet
         [Browsable(false)]
         public virtual string About
         {
-            get { return m_license.GetDisplayAbout(false); }
+            get { return m_license.GetAboutText(false); }
         }
 
         [Browsable(false)]
@@ -104,9 +107,9 @@ namespace Norsarex.WebTabSet
         {
             get
             {
-                JsonSerializer serializer = new JsonSerializer(1);
+                JsonWriter serializer = new JsonWriter(1);
                 SaveProperties(serializer, false, false, true);
-                return serializer.GetJsonText();
+                return serializer.ToJson();
             }
         }
 
@@ -505,7 +508,7 @@ namespace Norsarex.WebTabSet
         {
             ID = id;
             m_form = form;
-            m_license = new WebTabSetLicense();
+            m_license = new LicenseInfo();
             m_studioImagePath = "";
             m_serverImagePath = "";
             m_loaderFile = "loader.js";
@@ -518,7 +521,7 @@ namespace Norsarex.WebTabSet
             m_items = new ItemCollection();
             // The license is checked before any posted form is read, so that the license object is
             // ready before anything else uses it.
-            m_license.CheckForLicense();
+            m_license.Initialize();
             if (form != null)
             {
                 LoadFromFormPost();
@@ -684,19 +687,19 @@ namespace Norsarex.WebTabSet
             }
         }
 
-        private void RenderLicenseNotice(OutputWriter writer)
+        private void RenderLicenseNotice(ScriptWriter writer)
         {
             string caption = null;
             string message = null;
-            if (LicenseUtility.LicenseMode == 0)
+            if (Assistant.kVLicenseMode == 0)
             {
-                caption = LicenseUtility.Decode("Fwbmvbujpo");
-                message = LicenseUtility.Decode("Nvtu!opu!cf!vtfe!jo!qspevdujpo/");
+                caption = Assistant.Decode("Fwbmvbujpo");
+                message = Assistant.Decode("Nvtu!opu!cf!vtfe!jo!qspevdujpo/");
             }
             else if (!m_license.IsLicensed())
             {
-                caption = LicenseUtility.Decode("Op!Mjdfotf");
-                message = LicenseUtility.Decode("Qmfbtf!tff!zpvs!sfhjtusbujpo!f.nbjm/");
+                caption = Assistant.Decode("Op!Mjdfotf");
+                message = Assistant.Decode("Qmfbtf!tff!zpvs!sfhjtusbujpo!f.nbjm/");
             }
             // The notice is written only when both caption and message are set. A licensed,
             // non-evaluation mode writes nothing.
@@ -716,7 +719,7 @@ namespace Norsarex.WebTabSet
         /// entry is kept only when it has an "Item" string, and its children are read recursively.
         /// Entries of any other type are ignored.
         /// </summary>
-        private void LoadItems(JsonDeserializer reader, IList<Item> items)
+        private void LoadItems(JsonObject reader, IList<Item> items)
         {
             List<object> entries;
             if (reader.TryGetList("Items", out entries))
@@ -727,7 +730,7 @@ namespace Norsarex.WebTabSet
                     Dictionary<string, object> map = entry as Dictionary<string, object>;
                     if (map != null)
                     {
-                        JsonDeserializer itemReader = new JsonDeserializer(map);
+                        JsonObject itemReader = new JsonObject(map);
                         string text;
                         if (itemReader.TryGetString("Item", out text, null))
                         {
@@ -750,10 +753,10 @@ namespace Norsarex.WebTabSet
             }
         }
 
-        private void LoadFont(JsonDeserializer reader)
+        private void LoadFont(JsonObject reader)
         {
-            JsonDeserializer fontReader = reader.GetMap("Font");
-            if (fontReader.IsValid)
+            JsonObject fontReader = reader.GetObject("Font");
+            if (fontReader.Exists)
             {
                 FontUnit size;
                 bool flag;
@@ -794,7 +797,7 @@ namespace Norsarex.WebTabSet
         /// value as it is. The defaults passed here match the ones SaveProperties omits, which
         /// keeps a save followed by a load round-tripping.
         /// </summary>
-        private void DeserializeProperties(JsonDeserializer reader)
+        private void DeserializeProperties(JsonObject reader)
         {
             Unit unit;
             BorderStyle borderStyle;
@@ -876,9 +879,10 @@ namespace Norsarex.WebTabSet
             {
                 this.Height = unit;
             }
-            JsonDeserializer itemsReader = reader.GetMap("ItemsCollection");
-            // Loaded items are appended to the current collection. Loading into a control that
-            // already has items keeps the old items ahead of the new ones.
+            JsonObject itemsReader = reader.GetObject("ItemsCollection");
+            // The loaded items replace the current collection, so loading twice does not
+            // duplicate them.
+            m_items.Clear();
             LoadItems(itemsReader, m_items);
             if (reader.TryGetString("LoaderFile", out text, "loader.js"))
             {
@@ -991,9 +995,9 @@ namespace Norsarex.WebTabSet
         /// hint nor children becomes a bare string. Any other item becomes a map with "Item", an
         /// optional "Hint" and a nested "Items" list. Null entries are skipped.
         /// </summary>
-        private void CacheItems(JsonSerializer serializer, IList<Item> items)
+        private void CacheItems(JsonWriter serializer, IList<Item> items)
         {
-            serializer.BeginList("Items");
+            serializer.BeginArray("Items");
             foreach (Item item in items)
             {
                 if (item == null)
@@ -1010,35 +1014,35 @@ namespace Norsarex.WebTabSet
                 bool hasChildren = (children.Count > 0);
                 if (hint != null || hasChildren)
                 {
-                    JsonSerializer map = serializer.CreateMap();
-                    map.AddTag("Item", text, null);
-                    map.AddTag("Hint", hint, null);
+                    JsonWriter map = serializer.CreateChild();
+                    map.WriteString("Item", text, null);
+                    map.WriteString("Hint", hint, null);
                     if (hasChildren)
                     {
                         CacheItems(map, children);
                     }
-                    serializer.AddList(map);
+                    serializer.AddArrayObject(map);
                 }
                 else
                 {
-                    serializer.AddStr(text);
+                    serializer.AddArrayString(text);
                 }
             }
-            serializer.EndList();
+            serializer.EndArray();
         }
 
-        private void CacheFont(JsonSerializer serializer)
+        private void CacheFont(JsonWriter serializer)
         {
-            JsonSerializer font = serializer.CreateMap();
-            font.AddTag("Bold", this.Font.Bold, false);
-            font.AddTag("Italic", this.Font.Italic, false);
+            JsonWriter font = serializer.CreateChild();
+            font.WriteBool("Bold", this.Font.Bold, false);
+            font.WriteBool("Italic", this.Font.Italic, false);
             // The font names are joined with commas.
-            font.AddTag("Names", string.Join(",", this.Font.Names), null);
-            font.AddTag("Overline", this.Font.Overline, false);
-            font.AddTag("Size", this.Font.Size);
-            font.AddTag("Strikeout", this.Font.Strikeout, false);
-            font.AddTag("Underline", this.Font.Underline, false);
-            serializer.AddMap("Font", font);
+            font.WriteString("Names", string.Join(",", this.Font.Names), null);
+            font.WriteBool("Overline", this.Font.Overline, false);
+            font.WriteFontUnit("Size", this.Font.Size);
+            font.WriteBool("Strikeout", this.Font.Strikeout, false);
+            font.WriteBool("Underline", this.Font.Underline, false);
+            serializer.WriteObject("Font", font);
         }
 
         /// <summary>
@@ -1047,93 +1051,93 @@ namespace Norsarex.WebTabSet
         /// argument here must stay equal to the matching default in DeserializeProperties and in
         /// the property attributes.
         /// </summary>
-        private void SaveProperties(JsonSerializer serializer, bool saveData, bool saveResolved, bool saveInternal)
+        private void SaveProperties(JsonWriter serializer, bool saveData, bool saveResolved, bool saveInternal)
         {
-            serializer.AddTag("AccessKey", this.AccessKey, null);
-            serializer.AddTag("BackColor", this.BackColor);
-            serializer.AddTag("BorderColor", this.BorderColor);
-            serializer.AddTag("BorderStyle", this.BorderStyle.ToString(), "NotSet");
-            serializer.AddTag("BorderWidth", this.BorderWidth);
+            serializer.WriteString("AccessKey", this.AccessKey, null);
+            serializer.WriteColor("BackColor", this.BackColor);
+            serializer.WriteColor("BorderColor", this.BorderColor);
+            serializer.WriteString("BorderStyle", this.BorderStyle.ToString(), "NotSet");
+            serializer.WriteUnit("BorderWidth", this.BorderWidth);
             if (saveData)
             {
-                serializer.AddTag("ControlData", ControlData, null);
+                serializer.WriteString("ControlData", ControlData, null);
             }
             if (saveInternal)
             {
-                serializer.AddTag("CoreLibrary", CoreLibrary, "webtabset.js");
+                serializer.WriteString("CoreLibrary", CoreLibrary, "webtabset.js");
             }
-            serializer.AddTag("CustomClassPrefix", CustomClassPrefix, "cwts");
-            serializer.AddTag("DataRetrievalUrl", DataRetrievalUrl, null);
-            serializer.AddTag("Enabled", this.Enabled, true);
-            serializer.AddTag("EnableOutline", EnableOutline, false);
-            serializer.AddTag("ExpandedBackColor", ExpandedBackColor);
-            serializer.AddTag("ExpandedForeColor", ExpandedForeColor);
-            serializer.AddTag("ExpandedItemImageUrl", ExpandedItemImageUrl, null);
-            serializer.AddTag("ExpandedChildrenImageUrl", ExpandedChildrenImageUrl, null);
+            serializer.WriteString("CustomClassPrefix", CustomClassPrefix, "cwts");
+            serializer.WriteString("DataRetrievalUrl", DataRetrievalUrl, null);
+            serializer.WriteBool("Enabled", this.Enabled, true);
+            serializer.WriteBool("EnableOutline", EnableOutline, false);
+            serializer.WriteColor("ExpandedBackColor", ExpandedBackColor);
+            serializer.WriteColor("ExpandedForeColor", ExpandedForeColor);
+            serializer.WriteString("ExpandedItemImageUrl", ExpandedItemImageUrl, null);
+            serializer.WriteString("ExpandedChildrenImageUrl", ExpandedChildrenImageUrl, null);
             CacheFont(serializer);
-            serializer.AddTag("ForeColor", this.ForeColor);
-            serializer.AddTag("FullPath", m_fullPath, null);
-            serializer.AddTag("Height", this.Height);
+            serializer.WriteColor("ForeColor", this.ForeColor);
+            serializer.WriteString("FullPath", m_fullPath, null);
+            serializer.WriteUnit("Height", this.Height);
             // "ItemsCollection" is written only when there are items. On load, a missing map
             // simply yields no items.
             if (m_items.Count > 0)
             {
-                JsonSerializer items = serializer.CreateMap();
+                JsonWriter items = serializer.CreateChild();
                 CacheItems(items, m_items);
-                serializer.AddMap("ItemsCollection", items);
+                serializer.WriteObject("ItemsCollection", items);
             }
             if (saveInternal)
             {
-                serializer.AddTag("LoaderFile", LoaderFile, "loader.js");
-                serializer.AddTag("LoaderPrefix", LoaderPrefix, "WebTabSet");
+                serializer.WriteString("LoaderFile", LoaderFile, "loader.js");
+                serializer.WriteString("LoaderPrefix", LoaderPrefix, "WebTabSet");
             }
-            serializer.AddTag("LoadingBackColor", LoadingBackColor);
-            serializer.AddTag("LoadingForeColor", LoadingForeColor);
-            serializer.AddTag("LoadingImageUrl", LoadingImageUrl, null);
-            serializer.AddTag("LoadingText", LoadingText, "Loading...");
+            serializer.WriteColor("LoadingBackColor", LoadingBackColor);
+            serializer.WriteColor("LoadingForeColor", LoadingForeColor);
+            serializer.WriteString("LoadingImageUrl", LoadingImageUrl, null);
+            serializer.WriteString("LoadingText", LoadingText, "Loading...");
             if (saveInternal)
             {
-                serializer.AddTag("Name", Name, "WebTabSet1");
+                serializer.WriteString("Name", Name, "WebTabSet1");
             }
-            serializer.AddTag("OverlapSize", OverlapSize, 0);
+            serializer.WriteInt("OverlapSize", OverlapSize, 0);
             if (saveResolved)
             {
-                serializer.AddTag("ResolvedDataRetrievalUrl", ResolveClientUrl(DataRetrievalUrl), null);
-                serializer.AddTag("ResolvedExpandedItemImageUrl", ResolveClientImageUrl(ExpandedItemImageUrl), null);
-                serializer.AddTag("ResolvedExpandedChildrenImageUrl", ResolveClientImageUrl(ExpandedChildrenImageUrl), null);
-                serializer.AddTag("ResolvedLoadingImageUrl", ResolveClientImageUrl(LoadingImageUrl), null);
-                serializer.AddTag("ResolvedSelectedItemImageUrl", ResolveClientImageUrl(SelectedItemImageUrl), null);
-                serializer.AddTag("ResolvedSelectedChildrenImageUrl", ResolveClientImageUrl(SelectedChildrenImageUrl), null);
-                serializer.AddTag("ResolvedUnselectedItemImageUrl", ResolveClientImageUrl(UnselectedItemImageUrl), null);
-                serializer.AddTag("ResolvedUnselectedChildrenImageUrl", ResolveClientImageUrl(UnselectedChildrenImageUrl), null);
+                serializer.WriteString("ResolvedDataRetrievalUrl", ResolveClientUrl(DataRetrievalUrl), null);
+                serializer.WriteString("ResolvedExpandedItemImageUrl", ResolveClientImageUrl(ExpandedItemImageUrl), null);
+                serializer.WriteString("ResolvedExpandedChildrenImageUrl", ResolveClientImageUrl(ExpandedChildrenImageUrl), null);
+                serializer.WriteString("ResolvedLoadingImageUrl", ResolveClientImageUrl(LoadingImageUrl), null);
+                serializer.WriteString("ResolvedSelectedItemImageUrl", ResolveClientImageUrl(SelectedItemImageUrl), null);
+                serializer.WriteString("ResolvedSelectedChildrenImageUrl", ResolveClientImageUrl(SelectedChildrenImageUrl), null);
+                serializer.WriteString("ResolvedUnselectedItemImageUrl", ResolveClientImageUrl(UnselectedItemImageUrl), null);
+                serializer.WriteString("ResolvedUnselectedChildrenImageUrl", ResolveClientImageUrl(UnselectedChildrenImageUrl), null);
             }
-            serializer.AddTag("RetentionPeriod", RetentionPeriod, 0);
+            serializer.WriteInt("RetentionPeriod", RetentionPeriod, 0);
             if (saveInternal)
             {
-                serializer.AddTag("SamplePage", SamplePage, "sample.htm");
+                serializer.WriteString("SamplePage", SamplePage, "sample.htm");
             }
-            serializer.AddTag("SelectedBackColor", SelectedBackColor);
-            serializer.AddTag("SelectedForeColor", SelectedForeColor);
-            serializer.AddTag("SelectedItemImageUrl", SelectedItemImageUrl, null);
-            serializer.AddTag("SelectedChildrenImageUrl", SelectedChildrenImageUrl, null);
-            serializer.AddTag("SelectInitialItem", SelectInitialItem, false);
-            serializer.AddTag("ServerImagePath", ServerImagePath, null);
+            serializer.WriteColor("SelectedBackColor", SelectedBackColor);
+            serializer.WriteColor("SelectedForeColor", SelectedForeColor);
+            serializer.WriteString("SelectedItemImageUrl", SelectedItemImageUrl, null);
+            serializer.WriteString("SelectedChildrenImageUrl", SelectedChildrenImageUrl, null);
+            serializer.WriteBool("SelectInitialItem", SelectInitialItem, false);
+            serializer.WriteString("ServerImagePath", ServerImagePath, null);
             if (saveInternal)
             {
-                serializer.AddTag("SnippetsFile", SnippetsFile, "snippets.txt");
+                serializer.WriteString("SnippetsFile", SnippetsFile, "snippets.txt");
             }
-            serializer.AddTag("StudioImagePath", StudioImagePath, null);
+            serializer.WriteString("StudioImagePath", StudioImagePath, null);
             if (saveInternal)
             {
-                serializer.AddTag("StyleDefinitions", StyleDefinitions, "webtabset.css");
+                serializer.WriteString("StyleDefinitions", StyleDefinitions, "webtabset.css");
             }
-            serializer.AddTag("TabIndex", this.TabIndex);
-            serializer.AddTag("ToolTip", this.ToolTip, null);
-            serializer.AddTag("UnselectedBackColor", UnselectedBackColor);
-            serializer.AddTag("UnselectedForeColor", UnselectedForeColor);
-            serializer.AddTag("UnselectedItemImageUrl", UnselectedItemImageUrl, null);
-            serializer.AddTag("UnselectedChildrenImageUrl", UnselectedChildrenImageUrl, null);
-            serializer.AddTag("Width", this.Width);
+            serializer.WriteShort("TabIndex", this.TabIndex);
+            serializer.WriteString("ToolTip", this.ToolTip, null);
+            serializer.WriteColor("UnselectedBackColor", UnselectedBackColor);
+            serializer.WriteColor("UnselectedForeColor", UnselectedForeColor);
+            serializer.WriteString("UnselectedItemImageUrl", UnselectedItemImageUrl, null);
+            serializer.WriteString("UnselectedChildrenImageUrl", UnselectedChildrenImageUrl, null);
+            serializer.WriteUnit("Width", this.Width);
         }
 
         /// <summary>
@@ -1153,8 +1157,8 @@ namespace Norsarex.WebTabSet
                 // into the div body. Without this, a quote, '<' or '&' in an item text or URL
                 // would break the markup or inject tags. Client script must decode it before
                 // parsing.
-                Dictionary<string, object> data = JsonUtility.JsonToTyped(json);
-                JsonDeserializer deserializer = new JsonDeserializer(data);
+                Dictionary<string, object> data = JsonParser.Parse(json);
+                JsonObject deserializer = new JsonObject(data);
                 DeserializeProperties(deserializer);
                 result = true;
             }
@@ -1174,9 +1178,9 @@ namespace Norsarex.WebTabSet
                 StreamWriter writer = new StreamWriter(stream, Encoding.UTF8);
                 // The serializer argument is 0 when flattening was requested through UserData and
                 // 1 otherwise. Only SaveState output is affected.
-                JsonSerializer serializer = new JsonSerializer(m_forceFlatten ? 0 : 1);
+                JsonWriter serializer = new JsonWriter(m_forceFlatten ? 0 : 1);
                 SaveProperties(serializer, true, false, true);
-                string json = serializer.GetJsonText();
+                string json = serializer.ToJson();
                 writer.Write(json);
                 writer.Flush();
                 result = true;
@@ -1242,10 +1246,10 @@ namespace Norsarex.WebTabSet
             }
         }
 
-        private void RenderBeginTagPC(OutputWriter output)
+        private void RenderBeginTagPC(ScriptWriter output)
         {
             output.Write("\r\n");
-            string about = m_license.GetDisplayAbout(true);
+            string about = m_license.GetAboutText(true);
             output.Write(about);
             output.Write("\r\n");
             bool isDesignMode = IsDesignMode();
@@ -1269,7 +1273,7 @@ namespace Norsarex.WebTabSet
 
         public override void RenderBeginTag(HtmlTextWriter output)
         {
-            OutputWriter writer = new OutputWriter(output, null);
+            ScriptWriter writer = new ScriptWriter(output, null);
             RenderBeginTagPC(writer);
             bool isDesignMode = IsDesignMode();
             // In design mode the base tag is also rendered inside the custom div. RenderEndTag
@@ -1280,14 +1284,14 @@ namespace Norsarex.WebTabSet
             }
         }
 
-        private void RenderContentsPC(OutputWriter output)
+        private void RenderContentsPC(ScriptWriter output)
         {
-            JsonSerializer serializer = new JsonSerializer(0);
+            JsonWriter serializer = new JsonWriter(0);
             // The rendered settings include the data and the resolved client URLs but leave out
             // the internal file and name settings. ControlSettings leaves out the data, and
             // SaveState writes everything except the resolved URLs.
             SaveProperties(serializer, true, true, false);
-            string json = serializer.GetJsonText();
+            string json = serializer.ToJson();
             json = HttpUtility.HtmlEncode(json);
             output.Write(json);
         }
@@ -1297,14 +1301,14 @@ namespace Norsarex.WebTabSet
             bool isDesignMode = IsDesignMode();
             if (isDesignMode)
             {
-                LicenseUtility.RenderDesignTimeContent(this, output);
+                Assistant.RenderDesignPlaceholder(this, output);
                 return;
             }
-            OutputWriter writer = new OutputWriter(output, null);
+            ScriptWriter writer = new ScriptWriter(output, null);
             RenderContentsPC(writer);
         }
 
-        private void RenderEndTagPC(OutputWriter output)
+        private void RenderEndTagPC(ScriptWriter output)
         {
             output.Write("</div>");
             output.Write("\r\n");
@@ -1321,7 +1325,7 @@ namespace Norsarex.WebTabSet
                 // RenderBeginTag.
                 base.RenderEndTag(output);
             }
-            OutputWriter writer = new OutputWriter(output, null);
+            ScriptWriter writer = new ScriptWriter(output, null);
             RenderEndTagPC(writer);
         }
 
@@ -1332,7 +1336,7 @@ namespace Norsarex.WebTabSet
         [Description("Renders the required code for this control instance.")]
         public string RenderControl()
         {
-            OutputWriter writer = new OutputWriter(null, null);
+            ScriptWriter writer = new ScriptWriter(null, null);
             RenderBeginTagPC(writer);
             RenderContentsPC(writer);
             RenderEndTagPC(writer);
@@ -1354,7 +1358,7 @@ namespace Norsarex.WebTabSet
                     HierarchicalDataSourceView data = GetData("");
                     if (data != null)
                     {
-                        ControlData = WebTabSetDataUtility.SerializeData(data);
+                        ControlData = HierarchyConverter.ToControlData(data);
                     }
                 }
             }
@@ -1368,19 +1372,19 @@ namespace Norsarex.WebTabSet
         [Description("Extracts the key portion(s) of a string that contains key/value pair(s).")]
         public static string ExtractKeys(string sourcePath)
         {
-            return KeyValueStringUtility.ExtractPair(sourcePath, 0);
+            return TreeBuilder.ReturnKeyValueParam(sourcePath, 0);
         }
 
         [Description("Extracts the value portion(s) of a string that contains key/value pair(s).")]
         public static string ExtractValues(string sourcePath)
         {
-            return KeyValueStringUtility.ExtractPair(sourcePath, 1);
+            return TreeBuilder.ReturnKeyValueParam(sourcePath, 1);
         }
 
         [Description("Appends a new key/value pair to the end of the path string.")]
         public static string AppendKeyValue(string sourcePath, string keyString, string valueString)
         {
-            return KeyValueStringUtility.Append(sourcePath, keyString, valueString);
+            return TreeBuilder.BuildKeyValueKeyPath(sourcePath, keyString, valueString);
         }
 
         #endregion
