@@ -25,7 +25,7 @@ namespace Norsarex.WebTabSet
 
         private NameValueCollection m_form;
         private LicenseInfo m_license;
-        private string m_fullPath = "";
+        private string m_fullPath;
         private string m_studioImagePath;
         private string m_serverImagePath;
         private string m_loaderFile;
