@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="WebPropertyGrid1_Script.aspx.cs" Inherits="Samples.BasicFeatures.RenderModes.WebPropertyGrid1_Script" %><wpg:WebPropertyGrid ID="WebPropertyGrid1" runat="server" RenderMode="Script" UpdateMode="None" />
