@@ -56,6 +56,17 @@ namespace Tests
 		/// <summary>Posts the page's form back: its hidden fields plus the given fields.</summary>
 		public string PostBack(string path, string page, params string[] fields)
 		{
+			return Send(path, "application/x-www-form-urlencoded", FormBody(page, fields));
+		}
+
+		/// <summary>Posts the form as an UpdatePanel's async postback does, and returns the delta answer.</summary>
+		public string AsyncPostBack(string path, string page, params string[] fields)
+		{
+			return Send(path, "application/x-www-form-urlencoded", FormBody(page, fields), null, true);
+		}
+
+		static string FormBody(string page, string[] fields)
+		{
 			Dictionary<string, string> form = new Dictionary<string, string>();
 			foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
 				form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
@@ -64,14 +75,16 @@ namespace Tests
 			StringBuilder body = new StringBuilder();
 			foreach (KeyValuePair<string, string> field in form)
 				body.Append(body.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(field.Key)).Append('=').Append(HttpUtility.UrlEncode(field.Value));
-			return Send(path, "application/x-www-form-urlencoded", body.ToString());
+			return body.ToString();
 		}
 
-		public string Send(string path, string contentType, string body, string userAgent = null)
+		public string Send(string path, string contentType, string body, string userAgent = null, bool asyncPostBack = false)
 		{
 			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(BaseUrl + path);
 			request.CookieContainer = Cookies;
 			request.UserAgent = userAgent;
+			if (asyncPostBack)
+				request.Headers["X-MicrosoftAjax"] = "Delta=true";
 			if (body != null)
 			{
 				request.Method = "POST";

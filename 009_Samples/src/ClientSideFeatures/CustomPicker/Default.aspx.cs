@@ -141,12 +141,14 @@ namespace Samples.ClientSideFeatures.CustomPicker
 
             // Initialize other controls on the page.
 
-            // Add the email addresses to the selection controls.
-            foreach (string email in emailAddresses)
+            // Add the email addresses to the selection controls; view state keeps them on postbacks.
+            if (!IsPostBack)
             {
-                // This runs on every request, postbacks included.
-                RadioButtonList1.Items.Add(email);
-                CheckBoxList1.Items.Add(email);
+                foreach (string email in emailAddresses)
+                {
+                    RadioButtonList1.Items.Add(email);
+                    CheckBoxList1.Items.Add(email);
+                }
             }
         }
 
