@@ -13,12 +13,6 @@ namespace Tests
 			server = site.Server;
 		}
 
-		/// <summary>The settings in the control's hidden container, as its client script reads them.</summary>
-		static string Settings(string page, string marker)
-		{
-			return HttpUtility.HtmlDecode(Regex.Match(page, marker + "=\"true\" style=\"display:none;\" id=\"[^\"]*\">([^<]*)</div>").Groups[1].Value);
-		}
-
 		string Script(string page, string control)
 		{
 			foreach (Match m in Regex.Matches(page, "<script src=\"/(WebResource.axd[^\"]*)\""))
@@ -34,14 +28,14 @@ namespace Tests
 		public void StateFilePagesLoadTheirFilesAndServeTheScripts()
 		{
 			string page = server.Get("BasicFeatures/LoadFromWots/Default.aspx");
-			string settings = Settings(page, "data-iwotaa");
+			string settings = WebServer.Settings(page, "data-iwotaa");
 			Assert.Contains("\"FullPath\":\"/Americas\"", settings);
 			Assert.Contains("{\"Item\":\"Europe\",\"Items\":[{\"Item\":\"Belgium\"", settings);
 			Assert.Contains("Path posted: <b>/Americas</b>", page);
 			Assert.Contains("function iwotMP()", Script(page, "WebObjectTree"));
 
 			page = server.Get("BasicFeatures/LoadFromWtss/Default.aspx");
-			Assert.Contains("{\"Item\":\"Asia\",\"Items\":[{\"Item\":\"Taiwan\"", Settings(page, "data-iwtsii"));
+			Assert.Contains("{\"Item\":\"Asia\",\"Items\":[{\"Item\":\"Taiwan\"", WebServer.Settings(page, "data-iwtsii"));
 			Assert.Contains("Path posted: <b>No path selected.</b>", page);
 			Assert.Contains("function iwtsGG()", Script(page, "WebTabSet"));
 		}
@@ -55,7 +49,7 @@ namespace Tests
 
 			page = server.Get("Presentation/AddModifyDelete/Default.aspx");
 			Assert.Contains("Selected path = \"/New Item 1/New Item 2\",<br />Node count = 4.", page);
-			Assert.Contains("\"CustomData\":\"{\\\"rootNode\\\":{\\\"innerKey\\\": \\\"ID0\\\"", Settings(page, "data-iwotaa"));
+			Assert.Contains("\"CustomData\":\"{\\\"rootNode\\\":{\\\"innerKey\\\": \\\"ID0\\\"", WebServer.Settings(page, "data-iwotaa"));
 			string tree = "{\"rootNode\":{\"innerKey\":\"ID0\",\"innerText\":\"Root\",\"firstChild\":{\"innerKey\":\"ID5\",\"innerText\":\"Fresh &amp; new\",\"nextSibling\":{\"innerKey\":\"ID1\",\"innerText\":\"New Item 1\"}}},\"nodeCounter\":6}";
 			page = server.PostBack("Presentation/AddModifyDelete/Default.aspx", page,
 				"WebObjectTree1_CustomData", tree, "WebObjectTree1_FullPath", "/KeyValue:[ID5]Fresh &amp; new");
@@ -70,9 +64,9 @@ namespace Tests
 		public void DisplayOptionsAppliesItsThreeLists()
 		{
 			string page = server.Get("Presentation/DisplayOptions/Default.aspx");
-			Assert.DoesNotContain("ShowIndentImages", Settings(page, "data-iwotaa"));
+			Assert.DoesNotContain("ShowIndentImages", WebServer.Settings(page, "data-iwotaa"));
 			page = server.PostBack("Presentation/DisplayOptions/Default.aspx", page, "DropDownList1", "False", "DropDownList2", "True", "DropDownList3", "False");
-			string settings = Settings(page, "data-iwotaa");
+			string settings = WebServer.Settings(page, "data-iwotaa");
 			Assert.Contains("\"ShowIndentImages\":false", settings);
 			Assert.Contains("\"ShowItemIcons\":false", settings);
 			Assert.DoesNotContain("ShowItemExpanders", settings);

@@ -13,17 +13,11 @@ namespace Tests
 			server = site.Server;
 		}
 
-		/// <summary>The settings in the hidden container, as the client script reads them.</summary>
-		static string Settings(string page, string id)
-		{
-			return HttpUtility.HtmlDecode(Regex.Match(page, "data-iwddzz=\"true\" style=\"display:none;\" id=\"" + id + "\">([^<]*)</div>").Groups[1].Value);
-		}
-
 		[Fact]
 		public void StateFilePageRendersTheContainerWithItsItemsAndServesTheScript()
 		{
 			string page = server.Get("BasicFeatures/LoadFromWdds/Default.aspx");
-			string settings = Settings(page, "WebDrillDown1");
+			string settings = WebServer.Settings(page, "data-iwddzz");
 			Assert.Contains("{\"Item\":\"North Carolina\",\"Items\":[{\"Item\":\"Database Server\",\"Items\":[\"NC1005SQL\"", settings);
 			Assert.Contains("\"Next\":\"[server]\"", settings);
 			Assert.DoesNotContain("FullPath", settings);
@@ -36,10 +30,10 @@ namespace Tests
 		public void PostedPathsComeBackOnThePage()
 		{
 			string page = server.Get("DataRetrieval/BuiltinAjax/Default.aspx");
-			Assert.Contains("\"ResolvedDataRetrievalUrl\":\"../../Services/DemoService.asmx/GetPopupData\"", Settings(page, "WebDrillDown1"));
+			Assert.Contains("\"ResolvedDataRetrievalUrl\":\"../../Services/DemoService.asmx/GetPopupData\"", WebServer.Settings(page, "data-iwddzz"));
 			page = server.PostBack("DataRetrieval/BuiltinAjax/Default.aspx", page, "WebDrillDown1_FullPath", "/Americas/Chile/Web Server/[server]");
 			Assert.Contains("Path posted: <b>/Americas/Chile/Web Server/[server]</b>", page);
-			Assert.Contains("\"FullPath\":\"/Americas/Chile/Web Server/[server]\"", Settings(page, "WebDrillDown1"));
+			Assert.Contains("\"FullPath\":\"/Americas/Chile/Web Server/[server]\"", WebServer.Settings(page, "data-iwddzz"));
 
 			page = server.Get("BasicFeatures/PopupKeyValuePairs/Default.aspx");
 			page = server.PostBack("BasicFeatures/PopupKeyValuePairs/Default.aspx", page, "WebDrillDown1_FullPath", "/KeyValue:[S2]Mall Store/KeyValue:[D3]Kitchen/(product)");
@@ -68,10 +62,10 @@ namespace Tests
 		[Fact]
 		public void ControlDataAndItemObjectsReachTheSettings()
 		{
-			string settings = Settings(server.Get("DataRetrieval/ControlDataProperty/Default.aspx"), "WebDrillDown1");
+			string settings = WebServer.Settings(server.Get("DataRetrieval/ControlDataProperty/Default.aspx"), "data-iwddzz");
 			Assert.Contains("\"ControlData\":\"{\\\"Items\\\": [{\\\"Item\\\": \\\"Americas\\\",", settings);
 
-			settings = Settings(server.Get("DataRetrieval/ItemObjects/Default.aspx"), "WebDrillDown1");
+			settings = WebServer.Settings(server.Get("DataRetrieval/ItemObjects/Default.aspx"), "data-iwddzz");
 			Assert.Contains("\"ItemsCollection\":{\"Items\":[{\"Item\":\"Americas\",\"Items\":[{\"Item\":\"Chile\",", settings);
 			Assert.Contains("\"CL1003SQL\"", settings);
 		}

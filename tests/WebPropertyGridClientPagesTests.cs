@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.Web;
-using System.Web.Script.Serialization;
 using Xunit;
 
 namespace Tests
@@ -12,14 +10,6 @@ namespace Tests
 		public WebPropertyGridClientPagesTests(SamplesSite site)
 		{
 			server = site.Server;
-		}
-
-		static string Values(params string[] pairs)
-		{
-			Dictionary<string, string> values = new Dictionary<string, string>();
-			for (int i = 0; i < pairs.Length; i += 2)
-				values[pairs[i]] = pairs[i + 1];
-			return HttpUtility.HtmlEncode(new JavaScriptSerializer().Serialize(values));
 		}
 
 		[Fact]
@@ -43,13 +33,13 @@ namespace Tests
 		{
 			string page = server.Get("ClientSideFeatures/SelectionChange/Default.aspx");
 			page = server.PostBack("ClientSideFeatures/SelectionChange/Default.aspx", page, "Button1", "Show the week", "WebPropertyGrid1_Values",
-				Values("Monday", "./Images/Small/Sunny.png", "Tuesday", "./Images/Small/Sunny.png", "Wednesday", "./Images/Small/Fair.png",
+				WebPropertyGridTests.Values("Monday", "./Images/Small/Sunny.png", "Tuesday", "./Images/Small/Sunny.png", "Wednesday", "./Images/Small/Fair.png",
 					"Thursday", "./Images/Small/Cloudy.png", "Friday", "./Images/Small/Snow.png", "Saturday", "./Images/Small/Fair.png", "Sunday", "./Images/Small/Sunny.png"));
 			Assert.Contains("Thursday = Cloudy<br />Friday = Snow<br />", page);
 
 			page = server.Get("ClientSideFeatures/CustomPicker/Default.aspx");
 			page = server.PostBack("ClientSideFeatures/CustomPicker/Default.aspx", page, "Button1", "Send", "WebPropertyGrid1_Values",
-				Values("From", "frank@mail.example", "To", "carol@mail.example", "Cc", "dave@mail.example; erin@mail.example", "Subject", "Hello", "Body", "Hi"));
+				WebPropertyGridTests.Values("From", "frank@mail.example", "To", "carol@mail.example", "Cc", "dave@mail.example; erin@mail.example", "Subject", "Hello", "Body", "Hi"));
 			Assert.Contains("From: &lt;frank@mail.example&gt;<br />To: &lt;carol@mail.example&gt;<br />Cc: &lt;dave@mail.example&gt;, &lt;erin@mail.example&gt;<br />", page);
 			Assert.Equal(6, System.Text.RegularExpressions.Regex.Matches(page, "type=\"radio\"").Count);
 		}
@@ -60,8 +50,8 @@ namespace Tests
 			string page = server.Get("SampleUsages/PartialPageUpdates/Default.aspx");
 			string delta = server.AsyncPostBack("SampleUsages/PartialPageUpdates/Default.aspx", page,
 				"ScriptManager1", "UpdatePanel2|WebPropertyGrid2", "__EVENTTARGET", "WebPropertyGrid2", "__ASYNCPOST", "true",
-				"WebPropertyGrid1_Values", Values("Name", "Honda Accord", "Radio", "Satellite"),
-				"WebPropertyGrid2_Values", Values("Name", "Ford Focus", "Radio", "Satellite"));
+				"WebPropertyGrid1_Values", WebPropertyGridTests.Values("Name", "Honda Accord", "Radio", "Satellite"),
+				"WebPropertyGrid2_Values", WebPropertyGridTests.Values("Name", "Ford Focus", "Radio", "Satellite"));
 			Assert.Contains("|updatePanel|UpdatePanel2|", delta);
 			Assert.DoesNotContain("|updatePanel|UpdatePanel1|", delta);
 			Assert.Matches("data-name=\"Radio\">[^|]*<option value=\"Satellite\" selected=\"selected\">Satellite</option>", delta);

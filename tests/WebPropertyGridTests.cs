@@ -16,7 +16,7 @@ namespace Tests
 		}
 
 		/// <summary>The grid's posted field as its script fills it: the editors' texts as HTML-encoded JSON.</summary>
-		static string Values(params string[] pairs)
+		internal static string Values(params string[] pairs)
 		{
 			Dictionary<string, string> values = new Dictionary<string, string>();
 			for (int i = 0; i < pairs.Length; i += 2)

@@ -48,6 +48,12 @@ namespace Tests
 			}
 		}
 
+		/// <summary>The settings in a control's hidden container (marked data-iwddzz, data-iwotaa or data-iwtsii), as its script reads them.</summary>
+		public static string Settings(string page, string marker)
+		{
+			return HttpUtility.HtmlDecode(Regex.Match(page, marker + "=\"true\" style=\"display:none;\" id=\"[^\"]*\">([^<]*)</div>").Groups[1].Value);
+		}
+
 		public string Get(string path, string userAgent = null)
 		{
 			return Send(path, null, null, userAgent);
