@@ -2,8 +2,6 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
-using System.Text.RegularExpressions;
-using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.UI.WebControls;
 using Norsarex.WebDrillDown;
@@ -26,10 +24,9 @@ namespace Tests
 		}
 
 		/// <summary>The settings the control hands to its client script, from the hidden container.</summary>
-		static IDictionary ClientSettings(string html)
+		static IDictionary ClientSettings(string html, string marker)
 		{
-			string json = HttpUtility.HtmlDecode(Regex.Match(html, "style=\"display:none;\" id=\"[^\"]*\">([^<]*)</div>").Groups[1].Value);
-			return new JavaScriptSerializer().Deserialize<IDictionary>(json);
+			return new JavaScriptSerializer().Deserialize<IDictionary>(WebServer.Settings(html, marker));
 		}
 
 		[Fact]
@@ -90,18 +87,18 @@ namespace Tests
 			drillDown.AddItem("Americas");
 			string html = drillDown.RenderControl();
 			Assert.Contains("<div class=\"cwddReset\" data-iwddzz=\"true\" style=\"display:none;\" id=\"WebDrillDown1\">", html);
-			IDictionary settings = ClientSettings(html);
+			IDictionary settings = ClientSettings(html, "data-iwddzz");
 			Assert.Equal("Services/DemoService.asmx/GetPopupData", settings["ResolvedDataRetrievalUrl"]);
 			Assert.Equal(500, settings["HideTimer"]);
 			Assert.Equal("Americas", ((ArrayList)((IDictionary)settings["ItemsCollection"])["Items"])[0]);
 
 			WebObjectTree tree = new WebObjectTree("WebObjectTree1");
 			tree.ShowIndentImages = false;
-			Assert.Equal(false, ClientSettings(tree.RenderControl())["ShowIndentImages"]);
+			Assert.Equal(false, ClientSettings(tree.RenderControl(), "data-iwotaa")["ShowIndentImages"]);
 
 			WebTabSet tabs = new WebTabSet("WebTabSet1");
 			tabs.LoadingText = "Wait";
-			Assert.Equal("Wait", ClientSettings(tabs.RenderControl())["LoadingText"]);
+			Assert.Equal("Wait", ClientSettings(tabs.RenderControl(), "data-iwtsii")["LoadingText"]);
 		}
 
 		[Fact]

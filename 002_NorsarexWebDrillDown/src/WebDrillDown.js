@@ -169,8 +169,7 @@ IwddControl.prototype.nextLabel = function () {
 };
 
 IwddControl.prototype.getPath = function () {
-    var path = "";
-    for (var i = 0; i < this.chosen.length; i++) path += "/" + this.chosen[i].text;
+    var path = this.chosen.length > 0 ? this.requestPath(this.chosen.length) : "";
     if (this.hasNext()) path += "/" + this.nextLabel();
     return path;
 };
