@@ -85,8 +85,8 @@ namespace Norsarex.WebMenu
     }
 
     /// <summary>
-    /// Where the popups below the menu bar open: Horizontal opens them beneath the bar's
-    /// buttons, Vertical beside them.
+    /// How a popup lays out its items: Horizontal in a row, with sub-groups opening below their
+    /// items, Vertical in a column, with sub-groups opening beside them.
     /// </summary>
     public enum PopupModeConstants
     {

@@ -9,7 +9,7 @@
     <h1>WebMenu: Multiple Instances</h1>
     <p>Two menus on one page, each with its own layout file.</p>
     <wm:WebMenu ID="WebMenu1" runat="server" />
-    <wm:WebMenu ID="WebMenu2" runat="server" />
+    <wm:WebMenu ID="WebMenu2" runat="server" style="left:200px;top:10px" />
     </form>
 </body>
 </html>

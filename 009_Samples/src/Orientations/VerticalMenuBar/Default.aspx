@@ -8,7 +8,7 @@
     <form id="form1" runat="server">
     <h1>WebMenu: Vertical Menu Bar</h1>
     <p>The menu bar lays its buttons out from top to bottom, and groups open beside it.</p>
-    <wm:WebMenu ID="WebMenu1" runat="server" />
+    <div style="width:180px"><wm:WebMenu ID="WebMenu1" runat="server" /></div>
     </form>
 </body>
 </html>
