@@ -121,7 +121,7 @@ IwddControl.prototype.requestPath = function (count) {
 // done), which returns the data or hands it to done later.
 IwddControl.prototype.loadLevel = function (index, done) {
     var self = this;
-    if (this.levels[index] || !this.remote) {
+    if (!this.remote) {
         done(this.levels[index] || null);
         return;
     }
@@ -129,6 +129,7 @@ IwddControl.prototype.loadLevel = function (index, done) {
     var cached = this.cache[path];
     var retention = this.s.RetentionPeriod || 0;
     if (cached && (retention <= 0 || new Date().getTime() - cached.time < retention * 1000)) {
+        this.levels[index] = cached.level;
         done(cached.level);
         return;
     }
@@ -224,6 +225,10 @@ IwddControl.prototype.makeButton = function (index, text) {
     button.href = "#";
     button.className = this.prefix + "Button";
     iwddStyle(button.style, b);
+    if (index == this.selectedIndex) {
+        if (b.SelectedBackColor) button.style.backgroundColor = b.SelectedBackColor;
+        if (b.SelectedForeColor) button.style.color = b.SelectedForeColor;
+    }
     if (index == 0) {
         if (this.s.TabIndex) button.tabIndex = this.s.TabIndex;
         if (this.s.AccessKey) button.accessKey = this.s.AccessKey;

@@ -42,7 +42,7 @@ function IwtsTabSet(container) {
         this.chosen.push(tab);
         items = tab.children;
     }
-    if (this.chosen.length == 0 && s.SelectInitialItem !== false && this.items.length > 0) this.chosen.push(this.items[0]);
+    if (this.chosen.length == 0 && s.SelectInitialItem === true && this.items.length > 0) this.chosen.push(this.items[0]);
     container.style.display = "";
     this.render();
 }
