@@ -17,7 +17,7 @@ namespace Tests
 		{
 			string page = server.Get("ClientSideFeatures/ClientControlEditor/Default.aspx");
 			Assert.Contains("data-name=\"Text\" type=\"text\" value=\"Submit\"", page);
-			Assert.Contains("<option value=\"Small\" selected=\"selected\">Small</option>", page);
+			Assert.Contains("data-name=\"Font.Size\" type=\"text\" value=\"Small\"", page);
 			Assert.Contains("function iwpgSetValue(", server.Get(HttpUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(page, "<script src=\"/(WebResource.axd[^\"]*)\"").Groups[1].Value)));
 
 			Assert.Contains("height:250px;width:500px;\">", server.Get("FixedDimensions/FixedWidthAndHeight/Default.aspx"));

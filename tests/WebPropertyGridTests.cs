@@ -54,6 +54,14 @@ namespace Tests
 				"WebPropertyGrid1_Values", Values("HardDrive", "2 TB", "Memory", "16 GB", "Processor", "Quad core"));
 			Assert.Contains("Hard Drive = 2 TB<br />Memory = 16 GB<br />", page);
 			Assert.Contains("<option value=\"16 GB\" selected=\"selected\">16 GB</option>", page);
+
+			// The answer to an edit shows what the setter made of it, though the page's LoadComplete
+			// strips the marker; the editor then posts the value the object holds, which sets nothing.
+			page = server.Get("BasicFeatures/UpdateModes/Default.aspx?UpdateMode=0");
+			page = server.PostBack("BasicFeatures/UpdateModes/Default.aspx?UpdateMode=0", page, "WebPropertyGrid1_Values", Values("Pitcher", "Cy Young"));
+			Assert.Contains("data-name=\"Pitcher\" data-value=\"Cy Young\" type=\"text\" value=\"[Updated] Cy Young\"", page);
+			page = server.PostBack("BasicFeatures/UpdateModes/Default.aspx?UpdateMode=0", page, "WebPropertyGrid1_Values", Values("Pitcher", "Cy Young"));
+			Assert.Contains("data-name=\"Pitcher\" type=\"text\" value=\"Cy Young\"", page);
 		}
 
 		[Fact]

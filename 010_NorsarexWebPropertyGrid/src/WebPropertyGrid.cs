@@ -33,6 +33,8 @@ namespace Norsarex.WebPropertyGrid
         private Dictionary<string, object> postedValues;
         /// <summary>the message of each property whose update failed, by its path</summary>
         private Dictionary<string, string> errors = new Dictionary<string, string>();
+        /// <summary>the text of each property set in this request, read back right after, by its path</summary>
+        private Dictionary<string, string> appliedTexts = new Dictionary<string, string>();
         private int updateErrorCount;
 
         /// <summary>One property of the shown object or of one of its sub-objects.</summary>
@@ -236,6 +238,7 @@ namespace Norsarex.WebPropertyGrid
                     try
                     {
                         entry.Property.SetValue(entry.Owner, entry.Property.Converter.ConvertFromString(null, CultureInfo.InvariantCulture, text));
+                        appliedTexts[entry.Path] = entry.Property.Converter.ConvertToString(null, CultureInfo.InvariantCulture, entry.Property.GetValue(entry.Owner));
                     }
                     catch (Exception exception)
                     {
@@ -251,13 +254,18 @@ namespace Norsarex.WebPropertyGrid
         }
 
         /// <summary>
-        /// The texts of the standard values, with "[key]text" entries split into key and text.
+        /// The texts of the standard values other than null, with "[key]text" entries split into key
+        /// and text.
         /// </summary>
         private static List<KeyValuePair<string, string>> GetChoices(TypeConverter converter)
         {
             List<KeyValuePair<string, string>> choices = new List<KeyValuePair<string, string>>();
             foreach (object value in converter.GetStandardValues())
             {
+                if (value == null)
+                {
+                    continue;
+                }
                 string text = converter.ConvertToString(null, CultureInfo.InvariantCulture, value);
                 int divider = text.IndexOf(']');
                 if (converter is KeyValueConverter && text.StartsWith("[") && divider > 0)
@@ -292,15 +300,23 @@ namespace Norsarex.WebPropertyGrid
             }
             writer.AddAttribute(HtmlTextWriterAttribute.Class, "cwpgEditor");
             writer.AddAttribute("data-name", entry.Path);
+            string applied;
+            if (appliedTexts.TryGetValue(entry.Path, out applied) && applied != text)
+            {
+                // The editor shows what the edit made of the value; the script posts the value the
+                // object holds now until the visitor edits it again.
+                writer.AddAttribute("data-value", text);
+                text = applied;
+            }
             if (error != null)
             {
                 writer.AddStyleAttribute(HtmlTextWriterStyle.Color, ColorTranslator.ToHtml(ErrorColor));
             }
             bool picker = entry.Property.Attributes[typeof(CustomPickerAttribute)] != null;
-            if (!picker && converter.GetStandardValuesSupported() && converter.GetStandardValuesExclusive())
+            List<KeyValuePair<string, string>> choices = !picker && converter.GetStandardValuesSupported() ? GetChoices(converter) : new List<KeyValuePair<string, string>>();
+            if (choices.Count > 0 && converter.GetStandardValuesExclusive())
             {
                 writer.RenderBeginTag(HtmlTextWriterTag.Select);
-                List<KeyValuePair<string, string>> choices = GetChoices(converter);
                 if (!choices.Exists(delegate (KeyValuePair<string, string> choice) { return choice.Key == text; }))
                 {
                     choices.Insert(0, new KeyValuePair<string, string>(text, text));
@@ -333,7 +349,7 @@ namespace Norsarex.WebPropertyGrid
             {
                 writer.AddAttribute(HtmlTextWriterAttribute.Type, "text");
                 writer.AddAttribute(HtmlTextWriterAttribute.Value, text);
-                bool list = !picker && converter.GetStandardValuesSupported();
+                bool list = choices.Count > 0;
                 if (list)
                 {
                     writer.AddAttribute("list", ClientID + "_" + entry.Path);
@@ -344,7 +360,7 @@ namespace Norsarex.WebPropertyGrid
                 {
                     writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID + "_" + entry.Path);
                     writer.RenderBeginTag("datalist");
-                    foreach (KeyValuePair<string, string> choice in GetChoices(converter))
+                    foreach (KeyValuePair<string, string> choice in choices)
                     {
                         writer.Write("<option value=\"" + HttpUtility.HtmlAttributeEncode(choice.Key) + "\"></option>");
                     }

@@ -27,13 +27,32 @@ function iwpgSetValue(id, name, value) {
     grid.changed(editor);
 }
 
+// The categories and sub-objects the visitor opened or closed, by grid and row, so that a grid
+// that a background update puts in place keeps them.
+var iwpgOpen = {};
+
+function iwpgRowKey(expander) {
+    var row = expander.parentNode.parentNode;
+    return row.getAttribute("data-path") || "/" + row.getAttribute("data-category");
+}
+
 function IwpgGrid(container) {
     var self = this;
     this.container = container;
     this.field = container.querySelector("input[name='" + container.id + "_Values']");
     this.description = container.querySelector(".cwpgDescription");
+    this.open = iwpgOpen[container.id] || (iwpgOpen[container.id] = {});
+    var expanders = container.querySelectorAll(".cwpgExpander");
+    for (var i = 0; i < expanders.length; i++) {
+        var open = this.open[iwpgRowKey(expanders[i])];
+        if (open !== undefined) expanders[i].className = open ? "cwpgExpander cwpgExpanded" : "cwpgExpander cwpgCollapsed";
+    }
+    this.showRows();
     this.store();
-    container.addEventListener("input", function () { self.store(); });
+    container.addEventListener("input", function (e) {
+        e.target.removeAttribute("data-value");
+        self.store();
+    });
     container.addEventListener("change", function (e) {
         if (e.target.className == "cwpgEditor") self.changed(e.target);
     });
@@ -44,6 +63,7 @@ function IwpgGrid(container) {
         if (row.className == "cwpgCategory" || e.target.className.indexOf("cwpgExpander") == 0) {
             var expander = row.querySelector(".cwpgExpander");
             expander.className = expander.className == "cwpgExpander cwpgExpanded" ? "cwpgExpander cwpgCollapsed" : "cwpgExpander cwpgExpanded";
+            self.open[iwpgRowKey(expander)] = expander.className == "cwpgExpander cwpgExpanded";
             self.showRows();
         }
         if (row.className.indexOf("cwpgProperty") == 0) self.select(row);
@@ -62,7 +82,11 @@ IwpgGrid.prototype.editor = function (name) {
 IwpgGrid.prototype.values = function () {
     var values = {};
     var editors = this.container.querySelectorAll(".cwpgEditor");
-    for (var i = 0; i < editors.length; i++) values[editors[i].getAttribute("data-name")] = editors[i].value;
+    for (var i = 0; i < editors.length; i++) {
+        // An editor that shows what an edit made of the value posts the value the object holds.
+        var value = editors[i].getAttribute("data-value");
+        values[editors[i].getAttribute("data-name")] = value != null ? value : editors[i].value;
+    }
     return values;
 };
 
@@ -72,6 +96,7 @@ IwpgGrid.prototype.store = function () {
 };
 
 IwpgGrid.prototype.changed = function (editor) {
+    editor.removeAttribute("data-value");
     var preview = editor.nextSibling;
     if (preview && preview.className == "cwpgSwatch") preview.style.backgroundColor = editor.value;
     if (preview && preview.className == "cwpgImage") preview.src = editor.value;
@@ -83,7 +108,8 @@ IwpgGrid.prototype.changed = function (editor) {
 };
 
 // Posts the form in the background and puts the grid of the latest answer in place of this one,
-// keeping the texts edited while the answer was on its way.
+// keeping the texts edited while the answer was on its way. The page's state fields take the
+// answer's, so the next postback starts from the object as this update left it.
 IwpgGrid.prototype.update = function () {
     var self = this;
     var container = this.container;
@@ -96,8 +122,13 @@ IwpgGrid.prototype.update = function () {
     request.setRequestHeader("Content-Type", "application/x-www-form-urlencoded");
     request.onreadystatechange = function () {
         if (request.readyState != 4 || request.status != 200 || self.request != request) return;
-        var answer = new DOMParser().parseFromString(request.responseText, "text/html").getElementById(container.id);
+        var page = new DOMParser().parseFromString(request.responseText, "text/html");
+        var answer = page.getElementById(container.id);
         if (answer && container.parentNode) {
+            var state = page.querySelectorAll("input[type='hidden'][name^='__']");
+            for (var i = 0; i < state.length; i++) {
+                if (form.elements[state[i].name]) form.elements[state[i].name].value = state[i].value;
+            }
             var current = self.values();
             var focused = document.activeElement && document.activeElement.getAttribute("data-name");
             var grid = document.importNode(answer, true);
@@ -105,7 +136,10 @@ IwpgGrid.prototype.update = function () {
             grid.iwpg = new IwpgGrid(grid);
             for (var name in current) {
                 var editor = grid.iwpg.editor(name);
-                if (editor && current[name] !== sent[name]) editor.value = current[name];
+                if (editor && current[name] !== sent[name]) {
+                    editor.value = current[name];
+                    editor.removeAttribute("data-value");
+                }
                 if (editor && name == focused) editor.focus();
             }
             grid.iwpg.store();

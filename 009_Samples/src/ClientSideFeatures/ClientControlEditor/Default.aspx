@@ -21,6 +21,9 @@
             preview.color = iwpgGetValue(grid, "ForeColor");
             preview.fontFamily = iwpgGetValue(grid, "Font.Name");
             preview.fontSize = iwpgGetValue(grid, "Font.Size").toLowerCase();
+            preview.fontWeight = iwpgGetValue(grid, "Font.Bold") == "True" ? "bold" : "normal";
+            preview.fontStyle = iwpgGetValue(grid, "Font.Italic") == "True" ? "italic" : "normal";
+            preview.textDecoration = iwpgGetValue(grid, "Font.Underline") == "True" ? "underline" : "none";
         }
         document.addEventListener("change", UpdatePreview);
         document.addEventListener("DOMContentLoaded", UpdatePreview);
