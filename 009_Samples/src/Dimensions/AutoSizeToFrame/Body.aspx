@@ -6,8 +6,8 @@
 </head>
 <body>
     <form id="form1" runat="server">
-    <h1>Auto Size To Frame</h1>
-    <p>Resize the window: the panel bar in the left frame follows the height of its frame.</p>
+    <h1>PanelBar: Auto Size To Frame</h1>
+    <p>The panel bar in the left frame fills the height of its frame. Resize the window: it follows.</p>
 
     </form>
 </body>

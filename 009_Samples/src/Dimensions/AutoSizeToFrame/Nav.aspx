@@ -3,11 +3,10 @@
 <html>
 <head id="head1" runat="server">
     <title>PanelBar: Auto Size To Frame</title>
+    <style type="text/css">html, body, form { height: 100%; margin: 0; }</style>
 </head>
 <body>
     <form id="form1" runat="server">
-    <h1>PanelBar: Auto Size To Frame</h1>
-    <p>The panel bar fills the height of its frame.</p>
     <pb:PanelBar ID="PanelBar1" runat="server" />
     </form>
 </body>
