@@ -238,7 +238,8 @@ namespace Norsarex.WebPropertyGrid
                     try
                     {
                         entry.Property.SetValue(entry.Owner, entry.Property.Converter.ConvertFromString(null, CultureInfo.InvariantCulture, text));
-                        appliedTexts[entry.Path] = entry.Property.Converter.ConvertToString(null, CultureInfo.InvariantCulture, entry.Property.GetValue(entry.Owner));
+                        entry.Value = entry.Property.GetValue(entry.Owner);
+                        appliedTexts[entry.Path] = ToText(entry);
                     }
                     catch (Exception exception)
                     {

@@ -31,6 +31,10 @@ function iwpgSetValue(id, name, value) {
 // that a background update puts in place keeps them.
 var iwpgOpen = {};
 
+function iwpgSetOpen(expander, open) {
+    expander.className = open ? "cwpgExpander cwpgExpanded" : "cwpgExpander cwpgCollapsed";
+}
+
 function iwpgRowKey(expander) {
     var row = expander.parentNode.parentNode;
     return row.getAttribute("data-path") || "/" + row.getAttribute("data-category");
@@ -45,7 +49,7 @@ function IwpgGrid(container) {
     var expanders = container.querySelectorAll(".cwpgExpander");
     for (var i = 0; i < expanders.length; i++) {
         var open = this.open[iwpgRowKey(expanders[i])];
-        if (open !== undefined) expanders[i].className = open ? "cwpgExpander cwpgExpanded" : "cwpgExpander cwpgCollapsed";
+        if (open !== undefined) iwpgSetOpen(expanders[i], open);
     }
     this.showRows();
     this.store();
@@ -62,8 +66,9 @@ function IwpgGrid(container) {
         if (row == container) return;
         if (row.className == "cwpgCategory" || e.target.className.indexOf("cwpgExpander") == 0) {
             var expander = row.querySelector(".cwpgExpander");
-            expander.className = expander.className == "cwpgExpander cwpgExpanded" ? "cwpgExpander cwpgCollapsed" : "cwpgExpander cwpgExpanded";
-            self.open[iwpgRowKey(expander)] = expander.className == "cwpgExpander cwpgExpanded";
+            var open = expander.className != "cwpgExpander cwpgExpanded";
+            iwpgSetOpen(expander, open);
+            self.open[iwpgRowKey(expander)] = open;
             self.showRows();
         }
         if (row.className.indexOf("cwpgProperty") == 0) self.select(row);
