@@ -38,7 +38,7 @@ namespace Samples.BasicFeatures.RenderModes
             if (boxDetails.Font.Italic)
                 builder.Append("font-style:italic;");
             if (!string.IsNullOrEmpty(boxDetails.Font.Name))
-                builder.AppendFormat("font-family:{0};", boxDetails.Font.Name.ToLower());
+                builder.AppendFormat("font-family:{0};", HttpUtility.HtmlAttributeEncode(boxDetails.Font.Name.ToLower()));
             if (!boxDetails.Font.Size.IsEmpty)
                 builder.AppendFormat("font-size:{0};", boxDetails.Font.Size.ToString());
 
@@ -60,8 +60,8 @@ namespace Samples.BasicFeatures.RenderModes
                 builder.AppendFormat("padding:{0};", boxDetails.Padding.ToString());
             builder.Append("\">");
 
-            // The text is HTML-encoded because it is placed inside markup; the style values above
-            // are not encoded.
+            // The text is HTML-encoded because it is placed inside markup; of the style values above
+            // only the font name is attribute-encoded.
             builder.Append(HttpUtility.HtmlEncode(boxDetails.Text));
             builder.Append("</div>");
             result = builder.ToString();
