@@ -65,6 +65,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BoxTakesTheEditsOfTheScriptPagesGrid()
+		{
+			string page = server.Get("BasicFeatures/RenderModes/Default.aspx");
+			page = server.PostBack("BasicFeatures/RenderModes/Default.aspx", page, "Button1", "Apply",
+				"WebPropertyGrid1_Values", Values("Font.Name", "\"Times New Roman\", serif", "Padding", "4px"));
+			Assert.Contains("font-family:&quot;times new roman&quot;, serif;font-size:Small;color:darkslateblue;padding:4px;\">My ASPX Object</div>", page);
+		}
+
+		[Fact]
 		public void SetterErrorsAreCountedAndShownWithTheirText()
 		{
 			string page = server.Get("BasicFeatures/ContactForm/Default.aspx");
