@@ -71,10 +71,10 @@ private string
 GetSourceFilePath()
 {
    string folder = System.Environment.GetEnvironmentVariable ("all" + "user" + "spro" + "file");
-   if (Ox2C5.Ox949 (folder))
+   if (Ox2C5.IsNullOrEmpty (folder))
     {
       string program = GetStudioProgram ();
-      if (Ox2C5.Ox949 (program))
+      if (Ox2C5.IsNullOrEmpty (program))
          return null;
       int separator = program.LastIndexOf ('\\');
       if (separator == -1)
@@ -272,11 +272,11 @@ OnStudioVerb
     }
 
    string program = GetStudioProgram ();
-   if (Ox2C5.Ox949 (program))
+   if (Ox2C5.IsNullOrEmpty (program))
       return;
 
    string sourceFile = GetSourceFilePath ();
-   if (Ox2C5.Ox949 (sourceFile))
+   if (Ox2C5.IsNullOrEmpty (sourceFile))
       return;
 
    // The state file must be saved before the studio starts, because the studio is given its path.
@@ -328,7 +328,7 @@ Ox8D2
 
 
    string sourceFile = GetSourceFilePath ();
-   if (Ox2C5.Ox949 (sourceFile))
+   if (Ox2C5.IsNullOrEmpty (sourceFile))
       return 0;
 
    // Values are captured before loading, so the load's edits can be reported as component changes.
@@ -431,7 +431,7 @@ GetPersistInnerHtml ()
       return null;
 
    string tagPrefix = GetTagPrefix();
-   if (Ox2C5.Ox949 (tagPrefix))
+   if (Ox2C5.IsNullOrEmpty (tagPrefix))
       return null;
 
 

@@ -66,7 +66,7 @@ namespace Norsarex.PanelBar
 
 			// Stops on the first failed read, so a false result can leave earlier fields
 			// overwritten and later ones unchanged.
-			bRet = Ox2C5.Ox2EB(fpIn, ref fourCC, ref wVer, ref wReserved, ref wDataSize);
+			bRet = Ox2C5.ReadHeader(fpIn, ref fourCC, ref wVer, ref wReserved, ref wDataSize);
 			if(bRet == false)
 				return false;
 
@@ -77,39 +77,39 @@ namespace Norsarex.PanelBar
 				(fourCC != 316378183u) && (fourCC != 317164615u))
 				return false;
 
-			bRet = Ox2C5.OxDC3(fpIn, ref this.paddingLeft);
+			bRet = Ox2C5.ReadInt32(fpIn, ref this.paddingLeft);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.OxDC3(fpIn, ref this.paddingRight);
+			bRet = Ox2C5.ReadInt32(fpIn, ref this.paddingRight);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox608(fpIn, ref this.alignment);
+			bRet = Ox2C5.ReadString(fpIn, ref this.alignment);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox608(fpIn, ref this.color);
+			bRet = Ox2C5.ReadString(fpIn, ref this.color);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox608(fpIn, ref this.size);
+			bRet = Ox2C5.ReadString(fpIn, ref this.size);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox608(fpIn, ref this.family);
+			bRet = Ox2C5.ReadString(fpIn, ref this.family);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox608(fpIn, ref this.weight);
+			bRet = Ox2C5.ReadString(fpIn, ref this.weight);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox608(fpIn, ref this.style);
+			bRet = Ox2C5.ReadString(fpIn, ref this.style);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox608(fpIn, ref this.textDecoration);
+			bRet = Ox2C5.ReadString(fpIn, ref this.textDecoration);
 			if(bRet == false)
 				return false;
 
@@ -126,43 +126,43 @@ namespace Norsarex.PanelBar
 
 			// The header code written here must stay in LoadBinary's accepted list, or saved data
 			// cannot be read back.
-			bRet = Ox2C5.Ox143(fpOut, 315657287u, 7, 0);
+			bRet = Ox2C5.WriteHeader(fpOut, 315657287u, 7, 0);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox0F8(fpOut, this.paddingLeft);
+			bRet = Ox2C5.WriteInt32(fpOut, this.paddingLeft);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox0F8(fpOut, this.paddingRight);
+			bRet = Ox2C5.WriteInt32(fpOut, this.paddingRight);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox748(fpOut, this.alignment);
+			bRet = Ox2C5.WriteString(fpOut, this.alignment);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox748(fpOut, this.color);
+			bRet = Ox2C5.WriteString(fpOut, this.color);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox748(fpOut, this.size);
+			bRet = Ox2C5.WriteString(fpOut, this.size);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox748(fpOut, this.family);
+			bRet = Ox2C5.WriteString(fpOut, this.family);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox748(fpOut, this.weight);
+			bRet = Ox2C5.WriteString(fpOut, this.weight);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox748(fpOut, this.style);
+			bRet = Ox2C5.WriteString(fpOut, this.style);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox748(fpOut, this.textDecoration);
+			bRet = Ox2C5.WriteString(fpOut, this.textDecoration);
 			if(bRet == false)
 				return false;
 
@@ -239,52 +239,52 @@ namespace Norsarex.PanelBar
 			else if(this.iProp == 4)
 				prefix = "ButtonHoverFont-";
 
-			bool bRet = Ox2C5.Ox44A(xmlOut, this.alignment, prefix + "Alignment", "center");
+			bool bRet = Ox2C5.WriteStringAttribute(xmlOut, this.alignment, prefix + "Alignment", "center");
 			if(bRet == false)
 				return false;
 
 			// These per-kind defaults must match the constructor and each subclass's DefaultValue
 			// attribute.
 			if((this.iProp == 1) || (this.iProp == 4))
-				bRet = Ox2C5.Ox44A(xmlOut, this.color, prefix + "Color", "#000000");
+				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.color, prefix + "Color", "#000000");
 			else
-				bRet = Ox2C5.Ox44A(xmlOut, this.color, prefix + "Color", "#ffffff");
+				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.color, prefix + "Color", "#ffffff");
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox44A(xmlOut, this.family, prefix + "Family", "arial,helvetica,sans-serif");
+			bRet = Ox2C5.WriteStringAttribute(xmlOut, this.family, prefix + "Family", "arial,helvetica,sans-serif");
 			if(bRet == false) 
 				return false;
 
-			bRet = Ox2C5.Ox124(xmlOut, this.paddingLeft, prefix + "PaddingLeft", 0);
+			bRet = Ox2C5.WriteInt32Attribute(xmlOut, this.paddingLeft, prefix + "PaddingLeft", 0);
 			if(bRet == false)
 				return false;
 
-			bRet = Ox2C5.Ox124(xmlOut, this.paddingRight, prefix + "PaddingRight", 0);
+			bRet = Ox2C5.WriteInt32Attribute(xmlOut, this.paddingRight, prefix + "PaddingRight", 0);
 			if(bRet == false) 
 				return false;
 
 			if((this.iProp == 1) || (this.iProp == 4))
-				bRet = Ox2C5.Ox44A(xmlOut, this.size, prefix + "Size", "13px");
+				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.size, prefix + "Size", "13px");
 			else
-				bRet = Ox2C5.Ox44A(xmlOut, this.size, prefix + "Size", "11px");
+				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.size, prefix + "Size", "11px");
 			if(bRet == false) 
 				return false;
 
-			bRet = Ox2C5.Ox44A(xmlOut, this.style, prefix + "Style", "normal");
+			bRet = Ox2C5.WriteStringAttribute(xmlOut, this.style, prefix + "Style", "normal");
 			if(bRet == false) 
 				return false;
 
 			// Only the item hover kind (3) defaults to underline; every other kind defaults to
 			// none.
 			if(this.iProp == 3)
-				bRet = Ox2C5.Ox44A(xmlOut, this.textDecoration, prefix + "TextDecoration", "underline");
+				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.textDecoration, prefix + "TextDecoration", "underline");
 			else
-				bRet = Ox2C5.Ox44A(xmlOut, this.textDecoration, prefix + "TextDecoration", "none");
+				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.textDecoration, prefix + "TextDecoration", "none");
 			if(bRet == false) 
 				return false;
 
-			bRet = Ox2C5.Ox44A(xmlOut, this.weight, prefix + "Weight", "normal");
+			bRet = Ox2C5.WriteStringAttribute(xmlOut, this.weight, prefix + "Weight", "normal");
 			if(bRet == false) 
 				return false;
 
@@ -357,9 +357,9 @@ namespace Norsarex.PanelBar
 		public virtual string Alignment
 		{
 			get {return this.alignment;}
-			// The value is passed through Ox2C5.OxBD8 before it is stored, as in every string
+			// The value is passed through Ox2C5.SpaceToEmpty before it is stored, as in every string
 			// setter here.
-			set {this.alignment = Ox2C5.OxBD8(value);}
+			set {this.alignment = Ox2C5.SpaceToEmpty(value);}
 		}
 
 		/// <summary>
@@ -372,7 +372,7 @@ namespace Norsarex.PanelBar
 		public virtual string Color
 		{
 			get {return this.color;}
-			set {this.color = Ox2C5.OxBD8(value);}
+			set {this.color = Ox2C5.SpaceToEmpty(value);}
 		}
 
 		[NotifyParentProperty(true)]
@@ -381,7 +381,7 @@ namespace Norsarex.PanelBar
 		public virtual string Size
 		{
 			get {return this.size;}
-			set {this.size = Ox2C5.OxBD8(value);}
+			set {this.size = Ox2C5.SpaceToEmpty(value);}
 		}
 
 		[DefaultValue("arial,helvetica,sans-serif")]
@@ -391,7 +391,7 @@ namespace Norsarex.PanelBar
 		public virtual string Family
 		{
 			get {return this.family;}
-			set {this.family = Ox2C5.OxBD8(value);}
+			set {this.family = Ox2C5.SpaceToEmpty(value);}
 		}
 
 		[DefaultValue("normal")]
@@ -401,7 +401,7 @@ namespace Norsarex.PanelBar
 		public virtual string Weight
 		{
 			get {return this.weight;}
-			set {this.weight = Ox2C5.OxBD8(value);}
+			set {this.weight = Ox2C5.SpaceToEmpty(value);}
 		}
 
 		[DefaultValue("normal")]
@@ -411,7 +411,7 @@ namespace Norsarex.PanelBar
 		public virtual string Style
 		{
 			get {return this.style;}
-			set {this.style = Ox2C5.OxBD8(value);}
+			set {this.style = Ox2C5.SpaceToEmpty(value);}
 		}
 
 		[NotifyParentProperty(true)]
@@ -420,7 +420,7 @@ namespace Norsarex.PanelBar
 		public virtual string TextDecoration
 		{
 			get {return this.textDecoration;}
-			set {this.textDecoration = Ox2C5.OxBD8(value);}
+			set {this.textDecoration = Ox2C5.SpaceToEmpty(value);}
 		}
 	}
 }

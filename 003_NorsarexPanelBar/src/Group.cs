@@ -82,7 +82,7 @@ namespace Norsarex.PanelBar {
 			ushort	Version = 0, Flags = 0, Size = 0;
 			bool	HasData;
 			
-			HasData = Ox2C5.Ox2EB(stm, ref ObjID, ref Version, ref Flags, ref Size);
+			HasData = Ox2C5.ReadHeader(stm, ref ObjID, ref Version, ref Flags, ref Size);
 			if (!HasData)
 				return false;
 			
@@ -96,7 +96,7 @@ namespace Norsarex.PanelBar {
 				ObjID != 315657290)
 				return false;
 				
-			HasData = Ox2C5.Ox608(stm, ref caption);
+			HasData = Ox2C5.ReadString(stm, ref caption);
 			if (!HasData)
 				return false;
 			// Below size 49 the record has no button image field.
@@ -110,15 +110,15 @@ namespace Norsarex.PanelBar {
 				// property keeps; they are read and dropped so the stream stays aligned.
 				if (Size < 71) {
 					int iGarbage = 0;
-					HasData = Ox2C5.OxDC3(stm, ref iGarbage);
+					HasData = Ox2C5.ReadInt32(stm, ref iGarbage);
 					if (!HasData)
 						return false;
 					string sGarbage = "";
-					HasData = Ox2C5.Ox608(stm, ref sGarbage);
+					HasData = Ox2C5.ReadString(stm, ref sGarbage);
 					if (!HasData)
 						return false;
 				}
-				HasData = Ox2C5.Ox608(stm, ref buttonImage);
+				HasData = Ox2C5.ReadString(stm, ref buttonImage);
 				if (!HasData)
 					return false;
 			}
@@ -128,7 +128,7 @@ namespace Norsarex.PanelBar {
 			}
 			else
 			{
-				HasData = Ox2C5.Ox608(stm, ref onClick);
+				HasData = Ox2C5.ReadString(stm, ref onClick);
 				if (!HasData)
 					return false;
 			}
@@ -139,7 +139,7 @@ namespace Norsarex.PanelBar {
 			}
 			else
 			{
-				HasData = Ox2C5.Ox9C7(stm, ref expanded);
+				HasData = Ox2C5.ReadInt16Boolean(stm, ref expanded);
 				if (!HasData)
 					return false;
 			}
@@ -155,20 +155,20 @@ namespace Norsarex.PanelBar {
 			}
 			else
 			{
-				HasData = Ox2C5.Ox608(stm, ref identifier);
+				HasData = Ox2C5.ReadString(stm, ref identifier);
 				if (!HasData)
 					return false;
-				HasData = Ox2C5.Ox608(stm, ref captionCssClass);
+				HasData = Ox2C5.ReadString(stm, ref captionCssClass);
 				if (!HasData)
 					return false;
-				HasData = Ox2C5.Ox608(stm, ref htmlAboveItems);
+				HasData = Ox2C5.ReadString(stm, ref htmlAboveItems);
 				if (!HasData)
 					return false;
-				HasData = Ox2C5.Ox608(stm, ref htmlBelowItems);
+				HasData = Ox2C5.ReadString(stm, ref htmlBelowItems);
 				if (!HasData)
 					return false;
 				string udString = null;
-				HasData = Ox2C5.Ox608(stm, ref udString);
+				HasData = Ox2C5.ReadString(stm, ref udString);
 				if (!HasData)
 					return false;
 				// An empty stored string becomes null user data, matching how writeToStream saves
@@ -191,31 +191,31 @@ namespace Norsarex.PanelBar {
 		/// </summary>
 		internal bool writeToStream(System.IO.Stream stm)
 		{
-			bool Success = Ox2C5.Ox143(stm, 315657290, 7, 0);
+			bool Success = Ox2C5.WriteHeader(stm, 315657290, 7, 0);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, caption);
+			Success = Ox2C5.WriteString(stm, caption);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, buttonImage);
+			Success = Ox2C5.WriteString(stm, buttonImage);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, onClick);
+			Success = Ox2C5.WriteString(stm, onClick);
 			if (!Success)
 				return false;
-			Success = Ox2C5.OxB1E(stm, expanded);
+			Success = Ox2C5.WriteInt16Boolean(stm, expanded);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, identifier);
+			Success = Ox2C5.WriteString(stm, identifier);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, captionCssClass);
+			Success = Ox2C5.WriteString(stm, captionCssClass);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, htmlAboveItems);
+			Success = Ox2C5.WriteString(stm, htmlAboveItems);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, htmlBelowItems);
+			Success = Ox2C5.WriteString(stm, htmlBelowItems);
 			if (!Success)
 				return false;
 			string udString = null;
@@ -225,7 +225,7 @@ namespace Norsarex.PanelBar {
 			{
 				udString = userData.ToString();
 			}
-			Success = Ox2C5.Ox748(stm, udString);
+			Success = Ox2C5.WriteString(stm, udString);
 			if (!Success)
 				return false;
 			return true;
@@ -312,38 +312,38 @@ namespace Norsarex.PanelBar {
 		internal bool writeToXml(XmlTextWriter XmlOut, string tag)
 		{
 			bool success;
-			success = Ox2C5.Ox44A(XmlOut, buttonImage, "ButtonImage", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, buttonImage, "ButtonImage", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, caption, "Caption", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, caption, "Caption", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, captionCssClass, "CaptionCssClass", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, captionCssClass, "CaptionCssClass", "");
 			if (!success)
 				return false;
-			success = Ox2C5.OxD40(XmlOut, expanded, "Expanded", false);
+			success = Ox2C5.WriteBooleanAttribute(XmlOut, expanded, "Expanded", false);
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, htmlAboveItems, "HtmlAboveItems", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, htmlAboveItems, "HtmlAboveItems", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, htmlBelowItems, "HtmlBelowItems", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, htmlBelowItems, "HtmlBelowItems", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, identifier, "ID", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, identifier, "ID", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, onClick, "OnClick", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, onClick, "OnClick", "");
 			if (!success)
 				return false;
-			if (!Ox2C5.Ox949 (tag)) {
-				success = Ox2C5.Ox44A(XmlOut, "server", "runat", "");
+			if (!Ox2C5.IsNullOrEmpty (tag)) {
+				success = Ox2C5.WriteStringAttribute(XmlOut, "server", "runat", "");
 				if (!success)
 					return false;
 			}
 			if (userData is string && userData.ToString().Length>0)
 			{
-				success = Ox2C5.Ox44A(XmlOut, userData.ToString(), "UserDataString", "");
+				success = Ox2C5.WriteStringAttribute(XmlOut, userData.ToString(), "UserDataString", "");
 				if (!success)
 					return false;
 			}
@@ -409,7 +409,7 @@ namespace Norsarex.PanelBar {
 		public virtual string UserDataString
 		{
 			set {
-				string val = Ox2C5.OxBD8 (value);
+				string val = Ox2C5.SpaceToEmpty (value);
 				if (val==null || val.Length==0)
 					userData = null;
 				else
@@ -427,21 +427,21 @@ namespace Norsarex.PanelBar {
 		public virtual string Caption
 		{
 			get { return caption; }
-			set { caption = Ox2C5.OxBD8 (value); }
+			set { caption = Ox2C5.SpaceToEmpty (value); }
 		}
 
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the button image for the group object."), DefaultValueAttribute("")]
 		public virtual string ButtonImage
 		{
 			get { return buttonImage; }
-			set { buttonImage = Ox2C5.OxBD8 (value); }
+			set { buttonImage = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		[CategoryAttribute("Browser"), DescriptionAttribute("Returns/sets the on-click action for the group object."), DefaultValueAttribute("")]
 		public virtual string OnClick
 		{
 			get { return onClick; }
-			set { onClick = Ox2C5.OxBD8 (value); }
+			set { onClick = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the expanded state of the group object."), DefaultValueAttribute(false)]
@@ -455,35 +455,35 @@ namespace Norsarex.PanelBar {
 		public virtual string ID
 		{
 			get { return identifier; }
-			set { identifier = Ox2C5.OxBD8 (value); }
+			set { identifier = Ox2C5.SpaceToEmpty (value); }
 		}
 
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the css class of the group caption."), DefaultValueAttribute("")]
 		public virtual string CaptionCssClass
 		{
 			get { return captionCssClass; }
-			set { captionCssClass = Ox2C5.OxBD8 (value); }
+			set { captionCssClass = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the html inserted above the item objects."), DefaultValueAttribute("")]
 		public virtual string HtmlAboveItems
 		{
 			get { return htmlAboveItems; }
-			set { htmlAboveItems = Ox2C5.OxBD8 (value); }
+			set { htmlAboveItems = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the html inserted below the item objects."), DefaultValueAttribute("")]
 		public virtual string HtmlBelowItems
 		{
 			get { return htmlBelowItems; }
-			set { htmlBelowItems = Ox2C5.OxBD8 (value); }
+			set { htmlBelowItems = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		[BrowsableAttribute(false), EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual string Name
 		{
 			get { return name; }
-			set { name = Ox2C5.OxBD8 (value); }
+			set { name = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		// === PRIVATE DATA ===

@@ -28,7 +28,7 @@ namespace Norsarex.PanelBar {
 			ushort	Version = 0, Flags = 0, Size = 0;
 			bool	HasData;
 			
-			HasData = Ox2C5.Ox2EB(stm, ref ObjID, ref Version, ref Flags, ref Size);
+			HasData = Ox2C5.ReadHeader(stm, ref ObjID, ref Version, ref Flags, ref Size);
 			if (!HasData)
 				return false;
 			
@@ -41,19 +41,19 @@ namespace Norsarex.PanelBar {
 				ObjID != 315657288)
 				return false;
 				
-			HasData = Ox2C5.Ox608(stm, ref caption);
+			HasData = Ox2C5.ReadString(stm, ref caption);
 			if (!HasData)
 				return false;
-			HasData = Ox2C5.Ox608(stm, ref url);
+			HasData = Ox2C5.ReadString(stm, ref url);
 			if (!HasData)
 				return false;
-			HasData = Ox2C5.Ox608(stm, ref target);
+			HasData = Ox2C5.ReadString(stm, ref target);
 			if (!HasData)
 				return false;
-			HasData = Ox2C5.Ox608(stm, ref iconImage);
+			HasData = Ox2C5.ReadString(stm, ref iconImage);
 			if (!HasData)
 				return false;
-			HasData = Ox2C5.Ox608(stm, ref iconALT);
+			HasData = Ox2C5.ReadString(stm, ref iconALT);
 			if (!HasData)
 				return false;
 			// OnClick only exists from size 54; older records get null.
@@ -63,7 +63,7 @@ namespace Norsarex.PanelBar {
 			}
 			else
 			{
-				HasData = Ox2C5.Ox608(stm, ref onClick);
+				HasData = Ox2C5.ReadString(stm, ref onClick);
 				if (!HasData)
 					return false;
 			}
@@ -76,14 +76,14 @@ namespace Norsarex.PanelBar {
 			}
 			else
 			{
-				HasData = Ox2C5.Ox608(stm, ref identifier);
+				HasData = Ox2C5.ReadString(stm, ref identifier);
 				if (!HasData)
 					return false;
-				HasData = Ox2C5.Ox608(stm, ref captionCssClass);
+				HasData = Ox2C5.ReadString(stm, ref captionCssClass);
 				if (!HasData)
 					return false;
 				string udString = null;
-				HasData = Ox2C5.Ox608(stm, ref udString);
+				HasData = Ox2C5.ReadString(stm, ref udString);
 				if (!HasData)
 					return false;
 				// An empty stored string loads as null user data, matching how writeToStream saves
@@ -106,31 +106,31 @@ namespace Norsarex.PanelBar {
 		/// </summary>
 		internal bool writeToStream(System.IO.Stream stm)
 		{
-			bool Success = Ox2C5.Ox143(stm, 315657288, 7, 0);
+			bool Success = Ox2C5.WriteHeader(stm, 315657288, 7, 0);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, caption);
+			Success = Ox2C5.WriteString(stm, caption);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, url);
+			Success = Ox2C5.WriteString(stm, url);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, target);
+			Success = Ox2C5.WriteString(stm, target);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, iconImage);
+			Success = Ox2C5.WriteString(stm, iconImage);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, iconALT);
+			Success = Ox2C5.WriteString(stm, iconALT);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, onClick);
+			Success = Ox2C5.WriteString(stm, onClick);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, identifier);
+			Success = Ox2C5.WriteString(stm, identifier);
 			if (!Success)
 				return false;
-			Success = Ox2C5.Ox748(stm, captionCssClass);
+			Success = Ox2C5.WriteString(stm, captionCssClass);
 			if (!Success)
 				return false;
 			string udString = null;
@@ -139,7 +139,7 @@ namespace Norsarex.PanelBar {
 			{
 				udString = userData.ToString();
 			}
-			Success = Ox2C5.Ox748(stm, udString);
+			Success = Ox2C5.WriteString(stm, udString);
 			if (!Success)
 				return false;
 			return true;
@@ -217,38 +217,38 @@ namespace Norsarex.PanelBar {
 		internal bool writeToXml(XmlTextWriter XmlOut, string tag)
 		{
 			bool success;
-			success = Ox2C5.Ox44A(XmlOut, caption, "Caption", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, caption, "Caption", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, captionCssClass, "CaptionCssClass", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, captionCssClass, "CaptionCssClass", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, iconALT, "IconALT", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, iconALT, "IconALT", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, iconImage, "IconImage", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, iconImage, "IconImage", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, identifier, "ID", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, identifier, "ID", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, onClick, "OnClick", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, onClick, "OnClick", "");
 			if (!success)
 				return false;
-			if (!Ox2C5.Ox949 (tag)) {
-				success = Ox2C5.Ox44A(XmlOut, "server", "runat", "");
+			if (!Ox2C5.IsNullOrEmpty (tag)) {
+				success = Ox2C5.WriteStringAttribute(XmlOut, "server", "runat", "");
 				if (!success)
 					return false;
 			}
-			success = Ox2C5.Ox44A(XmlOut, target, "Target", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, target, "Target", "");
 			if (!success)
 				return false;
-			success = Ox2C5.Ox44A(XmlOut, url, "URL", "");
+			success = Ox2C5.WriteStringAttribute(XmlOut, url, "URL", "");
 			if (!success)
 				return false;
 			if (userData is string && userData.ToString().Length>0)
 			{
-				success = Ox2C5.Ox44A(XmlOut, userData.ToString(), "UserDataString", "");
+				success = Ox2C5.WriteStringAttribute(XmlOut, userData.ToString(), "UserDataString", "");
 				if (!success)
 					return false;
 			}
@@ -295,7 +295,7 @@ namespace Norsarex.PanelBar {
 		public virtual string UserDataString
 		{
 			set {
-				string val = Ox2C5.OxBD8 (value);
+				string val = Ox2C5.SpaceToEmpty (value);
 				if (val==null || val.Length==0)
 					userData = null;
 				else
@@ -307,63 +307,63 @@ namespace Norsarex.PanelBar {
 		public virtual string Caption
 		{
 			get { return caption; }
-			set { caption = Ox2C5.OxBD8 (value); }
+			set { caption = Ox2C5.SpaceToEmpty (value); }
 		}
 
 		[CategoryAttribute("Behavior"), DescriptionAttribute("Returns/sets the url of the item object."), DefaultValueAttribute("")]
 		public virtual string URL
 		{
 			get { return url; }
-			set { url = Ox2C5.OxBD8 (value); }
+			set { url = Ox2C5.SpaceToEmpty (value); }
 		}
 
 		[CategoryAttribute("Behavior"), DescriptionAttribute("Returns/sets the target of the item object."), DefaultValueAttribute("")]
 		public virtual string Target
 		{
 			get { return target; }
-			set { target = Ox2C5.OxBD8 (value); }
+			set { target = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the image name for the item object."), DefaultValueAttribute("")]
 		public virtual string IconImage
 		{
 			get { return iconImage; }
-			set { iconImage = Ox2C5.OxBD8 (value); }
+			set { iconImage = Ox2C5.SpaceToEmpty (value); }
 		}
 
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the alternate text for the item object."), DefaultValueAttribute("")]
 		public virtual string IconALT
 		{
 			get { return iconALT; }
-			set { iconALT = Ox2C5.OxBD8 (value); }
+			set { iconALT = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		[CategoryAttribute("Browser"), DescriptionAttribute("Returns/sets the on-click action for the item object."), DefaultValueAttribute("")]
 		public virtual string OnClick
 		{
 			get { return onClick; }
-			set { onClick = Ox2C5.OxBD8 (value); }
+			set { onClick = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		[CategoryAttribute("Misc"), DescriptionAttribute("Returns/sets the identifier for the item object."), DefaultValueAttribute("")]
 		public virtual string ID
 		{
 			get { return identifier; }
-			set { identifier = Ox2C5.OxBD8 (value); }
+			set { identifier = Ox2C5.SpaceToEmpty (value); }
 		}
 
 		[CategoryAttribute("Appearance"), DescriptionAttribute("Returns/sets the css class of the item caption."), DefaultValueAttribute("")]
 		public virtual string CaptionCssClass
 		{
 			get { return captionCssClass; }
-			set { captionCssClass = Ox2C5.OxBD8 (value); }
+			set { captionCssClass = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		[BrowsableAttribute(false), EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual string Name
 		{
 			get { return name; }
-			set { name = Ox2C5.OxBD8 (value); }
+			set { name = Ox2C5.SpaceToEmpty (value); }
 		}
 		
 		// === PRIVATE DATA ===

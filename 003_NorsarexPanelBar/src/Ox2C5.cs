@@ -24,7 +24,7 @@ class Ox2C5
 internal const string Ox990 = "ASP" + ".NE" + "T";
 internal const ushort Ox9D3 = 0x07;
 internal const ushort OxC0F = 0x00;
-internal const ushort Ox059 = 0x78;
+internal const ushort BuildNumber = 0x78;
 internal const ushort Ox7DE = 0x01;
 internal const ushort Ox73C = 0x07;
 internal const ushort Ox74D = 0x00;
@@ -147,7 +147,7 @@ CheckLicenseString
 /// </summary>
 internal static
 bool
-Ox949
+IsNullOrEmpty
  (
     string text
  )
@@ -165,7 +165,7 @@ Ox949
 /// </summary>
 internal static
 string
-OxBD8
+SpaceToEmpty
  (
     string text
  )
@@ -183,7 +183,7 @@ OxBD8
 /// </summary>
 internal static
 bool
-Ox6ED
+IsEndElement
  (
     XmlTextReader reader,
     string elementName
@@ -232,7 +232,7 @@ Ox6B4
 /// </summary>
 internal static
 bool
-Ox2EB
+ReadHeader
  (
     Stream stream,
     ref uint signature,
@@ -242,25 +242,25 @@ Ox2EB
  )
 {
    int signatureValue = 0;
-   bool result = OxDC3 (stream, ref signatureValue);
+   bool result = ReadInt32 (stream, ref signatureValue);
 
    if (result == false)
       return false;
 
    short majorValue = 0;
-   result = Ox973 (stream, ref majorValue);
+   result = ReadInt16 (stream, ref majorValue);
 
    if (result == false)
       return false;
 
    short minorValue = 0;
-   result = Ox973 (stream, ref minorValue);
+   result = ReadInt16 (stream, ref minorValue);
 
    if (result == false)
       return false;
 
    short buildValue = 0;
-   result = Ox973 (stream, ref buildValue);
+   result = ReadInt16 (stream, ref buildValue);
 
    if (result == false)
       return false;
@@ -274,12 +274,12 @@ Ox2EB
 }
 
 /// <summary>
-/// The third 2-byte field is always Ox059, not a caller value. Together with the signature it makes
-/// 10 bytes, the same layout Ox2EB reads.
+/// The third 2-byte field is always BuildNumber, not a caller value. Together with the signature it makes
+/// 10 bytes, the same layout ReadHeader reads.
 /// </summary>
 internal static
 bool
-Ox143
+WriteHeader
  (
     Stream stream,
     uint signature,
@@ -288,20 +288,20 @@ Ox143
  )
 {
 
-   bool result = Ox0F8 (stream, (int)signature);
+   bool result = WriteInt32 (stream, (int)signature);
    if (result == false)
       return false;
 
-   result = Ox6BB (stream, (short)majorVersion);
+   result = WriteInt16 (stream, (short)majorVersion);
    if (result == false)
       return false;
 
-   result = Ox6BB (stream, (short)minorVersion);
+   result = WriteInt16 (stream, (short)minorVersion);
    if (result == false)
       return false;
 
-   // This fills the field Ox2EB returns as the build number.
-   result = Ox6BB (stream, (short)Ox059);
+   // This fills the field ReadHeader returns as the build number.
+   result = WriteInt16 (stream, (short)BuildNumber);
    if (result == false)
       return false;
 
@@ -314,7 +314,7 @@ Ox143
 /// </summary>
 internal static
 bool
-Ox973
+ReadInt16
  (
     Stream stream,
     ref short value
@@ -337,7 +337,7 @@ Ox973
 /// </summary>
 internal static
 bool
-Ox6BB
+WriteInt16
  (
     Stream stream,
     short value
@@ -359,7 +359,7 @@ Ox6BB
 /// </summary>
 internal static
 bool
-OxFDE
+WriteInt16Attribute
  (
     XmlTextWriter writer,
     short value,
@@ -378,7 +378,7 @@ OxFDE
 
 internal static
 bool
-OxDC3
+ReadInt32
  (
     Stream stream,
     ref int value
@@ -402,7 +402,7 @@ OxDC3
 
 internal static
 bool
-Ox0F8
+WriteInt32
  (
     Stream stream,
     int value
@@ -422,7 +422,7 @@ Ox0F8
 
 internal static
 bool
-Ox124
+WriteInt32Attribute
  (
     XmlTextWriter writer,
     int value,
@@ -444,7 +444,7 @@ Ox124
 /// </summary>
 internal static
 bool
-Ox9C7
+ReadInt16Boolean
  (
     Stream stream,
     ref bool value
@@ -465,7 +465,7 @@ Ox9C7
 
 internal static
 bool
-OxB1E
+WriteInt16Boolean
  (
     Stream stream,
     bool value
@@ -481,11 +481,11 @@ OxB1E
 }
 
 /// <summary>
-/// A 4-byte flag. Any nonzero byte reads as true. Ox795 writes 1 or 0 in the first byte.
+/// A 4-byte flag. Any nonzero byte reads as true. WriteInt32Boolean writes 1 or 0 in the first byte.
 /// </summary>
 internal static
 bool
-Ox72E
+ReadInt32Boolean
  (
     Stream stream,
     ref bool value
@@ -509,7 +509,7 @@ Ox72E
 
 internal static
 bool
-Ox795
+WriteInt32Boolean
  (
     Stream stream,
     bool value
@@ -528,7 +528,7 @@ Ox795
 
 internal static
 bool
-OxD40
+WriteBooleanAttribute
  (
     XmlTextWriter writer,
     bool value,
@@ -552,7 +552,7 @@ OxD40
 /// </summary>
 internal static
 bool
-Ox608
+ReadString
  (
     Stream stream,
     ref string value
@@ -560,13 +560,13 @@ Ox608
 {
 
    int length = 0;
-   bool result = OxDC3 (stream, ref length);
+   bool result = ReadInt32 (stream, ref length);
 
    if (result == false)
       return false;
 
    int check = 0;
-   result = OxDC3 (stream, ref check);
+   result = ReadInt32 (stream, ref check);
 
    if (result == false)
       return false;
@@ -602,7 +602,7 @@ Ox608
 /// </summary>
 internal static
 bool
-Ox748
+WriteString
  (
     Stream stream,
     string value
@@ -614,12 +614,12 @@ Ox748
    if (value != null)
       length = Encoding.UTF8.GetByteCount (value) + 1;
 
-   bool result = Ox0F8 (stream, length);
+   bool result = WriteInt32 (stream, length);
    if (result == false)
       return false;
 
    int check = ~ length;
-   result = Ox0F8 (stream, check);
+   result = WriteInt32 (stream, check);
    if (result == false)
       return false;
 
@@ -638,7 +638,7 @@ Ox748
 
 internal static
 bool
-Ox44A
+WriteStringAttribute
  (
     XmlTextWriter writer,
     string value,
@@ -667,7 +667,7 @@ Ox44A
 /// </summary>
 internal static
 void
-Ox0E2
+RenderPlaceholder
  (
     WebControl control,
     HtmlTextWriter writer
@@ -678,7 +678,7 @@ Ox0E2
          "block;padding:1px 2px 1px 2px;\">");
 
    string caption = control.ID;
-   if (Ox2C5.Ox949 (caption))
+   if (Ox2C5.IsNullOrEmpty (caption))
     {
       Type controlType = control.GetType();
       caption = controlType.Name;

@@ -108,7 +108,7 @@ namespace Norsarex.PanelBar
             ushort vMajor = 0;
             ushort vMinor = 0;
             ushort buildNo = 0;
-            bool result = Ox2C5.Ox2EB(stream, ref id, ref vMajor, ref vMinor, ref buildNo);
+            bool result = Ox2C5.ReadHeader(stream, ref id, ref vMajor, ref vMinor, ref buildNo);
             if (result == false) {
                 return false;
             }
@@ -132,26 +132,26 @@ namespace Norsarex.PanelBar
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxDC3(stream, ref this.left);
+            result = Ox2C5.ReadInt32(stream, ref this.left);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxDC3(stream, ref this.top);
+            result = Ox2C5.ReadInt32(stream, ref this.top);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxDC3(stream, ref this.zIndex);
+            result = Ox2C5.ReadInt32(stream, ref this.zIndex);
             if (result == false) {
                 return false;
             }
             int width = 0;
-            result = Ox2C5.OxDC3(stream, ref width);
+            result = Ox2C5.ReadInt32(stream, ref width);
             if (result == false) {
                 return false;
             }
             // Width goes through the Unit setter, so the stored int becomes a pixel width.
             this.Width = width;
-            result = Ox2C5.OxDC3(stream, ref this.sectionHeight);
+            result = Ox2C5.ReadInt32(stream, ref this.sectionHeight);
             if (result == false) {
                 return false;
             }
@@ -159,84 +159,84 @@ namespace Norsarex.PanelBar
             // Streams before build 49 hold an extra int here. It is read and dropped so the
             // following fields line up.
             if (buildNo < 49) {
-                result = Ox2C5.OxDC3(stream, ref reserved);
+                result = Ox2C5.ReadInt32(stream, ref reserved);
                 if (result == false) {
                     return false;
                 }
             }
-            result = Ox2C5.OxDC3(stream, ref this.itemSpacing);
+            result = Ox2C5.ReadInt32(stream, ref this.itemSpacing);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxDC3(stream, ref this.iconWidth);
+            result = Ox2C5.ReadInt32(stream, ref this.iconWidth);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxDC3(stream, ref this.iconHeight);
+            result = Ox2C5.ReadInt32(stream, ref this.iconHeight);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.position);
+            result = Ox2C5.ReadString(stream, ref this.position);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.groupSelected);
+            result = Ox2C5.ReadString(stream, ref this.groupSelected);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.outerHighlightColor);
+            result = Ox2C5.ReadString(stream, ref this.outerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.outerShadowColor);
+            result = Ox2C5.ReadString(stream, ref this.outerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.innerHighlightColor);
+            result = Ox2C5.ReadString(stream, ref this.innerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.innerShadowColor);
+            result = Ox2C5.ReadString(stream, ref this.innerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.backgroundColor);
+            result = Ox2C5.ReadString(stream, ref this.backgroundColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.backgroundImage);
+            result = Ox2C5.ReadString(stream, ref this.backgroundImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.buttonBackgroundImage);
+            result = Ox2C5.ReadString(stream, ref this.buttonBackgroundImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.buttonOuterHighlightColor);
+            result = Ox2C5.ReadString(stream, ref this.buttonOuterHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.buttonOuterShadowColor);
+            result = Ox2C5.ReadString(stream, ref this.buttonOuterShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.buttonInnerHighlightColor);
+            result = Ox2C5.ReadString(stream, ref this.buttonInnerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.buttonInnerShadowColor);
+            result = Ox2C5.ReadString(stream, ref this.buttonInnerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.buttonColor);
+            result = Ox2C5.ReadString(stream, ref this.buttonColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.clearPixelImage);
+            result = Ox2C5.ReadString(stream, ref this.clearPixelImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox608(stream, ref this.loadingText);
+            result = Ox2C5.ReadString(stream, ref this.loadingText);
             if (result == false) {
                 return false;
             }
@@ -244,14 +244,14 @@ namespace Norsarex.PanelBar
             // field keeps its current value.
             if (buildNo < 49) {
                 string userAgent = null;
-                result = Ox2C5.Ox608(stream, ref userAgent);
+                result = Ox2C5.ReadString(stream, ref userAgent);
                 if (result == false) {
                     return false;
                 }
             }
             // Serialize Group objects
             int count = 0;
-            result = Ox2C5.OxDC3(stream, ref count);
+            result = Ox2C5.ReadInt32(stream, ref count);
             if (result == false) {
                 return false;
             }
@@ -274,7 +274,7 @@ namespace Norsarex.PanelBar
                     return false;
                 }
                 int count2 = 0;
-                result = Ox2C5.OxDC3(stream, ref count2);
+                result = Ox2C5.ReadInt32(stream, ref count2);
                 if (result == false) {
                     return false;
                 }
@@ -294,11 +294,11 @@ namespace Norsarex.PanelBar
                 this.borderSize = 2;
                 this.buttonBorderSize = 2;
             } else {
-                result = Ox2C5.OxDC3(stream, ref this.borderSize);
+                result = Ox2C5.ReadInt32(stream, ref this.borderSize);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.OxDC3(stream, ref this.buttonBorderSize);
+                result = Ox2C5.ReadInt32(stream, ref this.buttonBorderSize);
                 if (result == false) {
                     return false;
                 }
@@ -316,41 +316,41 @@ namespace Norsarex.PanelBar
                 this.scrollDownDisabledImage = null;
                 this.scrollDownActiveImage = null;
             } else {
-                result = Ox2C5.Ox9C7(stream, ref this.autoSizeToFrame);
+                result = Ox2C5.ReadInt16Boolean(stream, ref this.autoSizeToFrame);
                 if (result == false) {
                     return false;
                 }
                 int height = 0;
-                result = Ox2C5.OxDC3(stream, ref height);
+                result = Ox2C5.ReadInt32(stream, ref height);
                 if (result == false) {
                     return false;
                 }
                 this.Height = height;
-                result = Ox2C5.OxDC3(stream, ref this.buttonHeight);
+                result = Ox2C5.ReadInt32(stream, ref this.buttonHeight);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.scrollUpEnabledImage);
+                result = Ox2C5.ReadString(stream, ref this.scrollUpEnabledImage);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.scrollUpDisabledImage);
+                result = Ox2C5.ReadString(stream, ref this.scrollUpDisabledImage);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.scrollUpActiveImage);
+                result = Ox2C5.ReadString(stream, ref this.scrollUpActiveImage);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.scrollDownEnabledImage);
+                result = Ox2C5.ReadString(stream, ref this.scrollDownEnabledImage);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.scrollDownDisabledImage);
+                result = Ox2C5.ReadString(stream, ref this.scrollDownDisabledImage);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.scrollDownActiveImage);
+                result = Ox2C5.ReadString(stream, ref this.scrollDownActiveImage);
                 if (result == false) {
                     return false;
                 }
@@ -365,27 +365,27 @@ namespace Norsarex.PanelBar
                 this.loaderFile = "loader.js";
                 this.snippetsFile = "snippets.txt";
             } else {
-                result = Ox2C5.Ox608(stream, ref this.localImagePath);
+                result = Ox2C5.ReadString(stream, ref this.localImagePath);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.serverImagePath);
+                result = Ox2C5.ReadString(stream, ref this.serverImagePath);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.localCompilePath);
+                result = Ox2C5.ReadString(stream, ref this.localCompilePath);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.serverIncludePath);
+                result = Ox2C5.ReadString(stream, ref this.serverIncludePath);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.loaderFile);
+                result = Ox2C5.ReadString(stream, ref this.loaderFile);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.snippetsFile);
+                result = Ox2C5.ReadString(stream, ref this.snippetsFile);
                 if (result == false) {
                     return false;
                 }
@@ -395,21 +395,21 @@ namespace Norsarex.PanelBar
                 // block shifts the stream position.
                 if (buildNo < 83) {
                     string dummy = "";
-                    result = Ox2C5.Ox608(stream, ref dummy);
+                    result = Ox2C5.ReadString(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
                 }
                 if (buildNo < 97) {
                     string dummy = "";
-                    result = Ox2C5.Ox608(stream, ref dummy);
+                    result = Ox2C5.ReadString(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
                 }
                 if (buildNo < 101) {
                     string dummy = "";
-                    result = Ox2C5.Ox608(stream, ref dummy);
+                    result = Ox2C5.ReadString(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
@@ -417,19 +417,19 @@ namespace Norsarex.PanelBar
                 // Streams before build 98 have two strings to discard at this point.
                 if (buildNo < 98) {
                     string dummy = "";
-                    result = Ox2C5.Ox608(stream, ref dummy);
+                    result = Ox2C5.ReadString(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
                     string dummy2 = "";
-                    result = Ox2C5.Ox608(stream, ref dummy2);
+                    result = Ox2C5.ReadString(stream, ref dummy2);
                     if (result == false) {
                         return false;
                     }
                 }
                 if (buildNo < 106) {
                     string dummy = "";
-                    result = Ox2C5.Ox608(stream, ref dummy);
+                    result = Ox2C5.ReadString(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
@@ -439,7 +439,7 @@ namespace Norsarex.PanelBar
                 this.behaviorFlags = BehaviorConstants.None;
             } else {
                 int flags = 0;
-                result = Ox2C5.OxDC3(stream, ref flags);
+                result = Ox2C5.ReadInt32(stream, ref flags);
                 if (result == false) {
                     return false;
                 }
@@ -450,7 +450,7 @@ namespace Norsarex.PanelBar
             // A string stored only by builds 58 to 105 is discarded here.
             if (buildNo >= 58 && buildNo < 106) {
                 string dummy = "";
-                result = Ox2C5.Ox608(stream, ref dummy);
+                result = Ox2C5.ReadString(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
@@ -459,7 +459,7 @@ namespace Norsarex.PanelBar
                 this.includeScript = false;
                 this.serverEvents = ServerEventsConstants.Automatic;
             } else {
-                result = Ox2C5.Ox9C7(stream, ref this.includeScript);
+                result = Ox2C5.ReadInt16Boolean(stream, ref this.includeScript);
                 if (result == false) {
                     return false;
                 }
@@ -467,13 +467,13 @@ namespace Norsarex.PanelBar
                 // which is dropped.
                 if (buildNo < 85) {
                     bool dummy = false;
-                    result = Ox2C5.Ox9C7(stream, ref dummy);
+                    result = Ox2C5.ReadInt16Boolean(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
                 }
                 int events = 0;
-                result = Ox2C5.OxDC3(stream, ref events);
+                result = Ox2C5.ReadInt32(stream, ref events);
                 if (result == false) {
                     return false;
                 }
@@ -483,7 +483,7 @@ namespace Norsarex.PanelBar
             if (buildNo < 65) {
                 this.generatedPrefix = "cspb";
             } else {
-                result = Ox2C5.Ox608(stream, ref this.generatedPrefix);
+                result = Ox2C5.ReadString(stream, ref this.generatedPrefix);
                 if (result == false) {
                     return false;
                 }
@@ -492,7 +492,7 @@ namespace Norsarex.PanelBar
                 this.expandMode = ExpandModeConstants.SingleGroupCalculatedHeight;
             } else {
                 int mode = 0;
-                result = Ox2C5.OxDC3(stream, ref mode);
+                result = Ox2C5.ReadInt32(stream, ref mode);
                 if (result == false) {
                     return false;
                 }
@@ -501,7 +501,7 @@ namespace Norsarex.PanelBar
             if (buildNo < 70) {
                 this.localURLPath = null;
             } else {
-                result = Ox2C5.Ox608(stream, ref this.localURLPath);
+                result = Ox2C5.ReadString(stream, ref this.localURLPath);
                 if (result == false) {
                     return false;
                 }
@@ -518,30 +518,30 @@ namespace Norsarex.PanelBar
                 this.buttonHoverFont.Copy(this.buttonFont);
             } else {
                 int effect = 0;
-                result = Ox2C5.OxDC3(stream, ref effect);
+                result = Ox2C5.ReadInt32(stream, ref effect);
                 if (result == false) {
                     return false;
                 }
                 this.effect = (EffectConstants)effect;
                 int position = 0;
-                result = Ox2C5.OxDC3(stream, ref position);
+                result = Ox2C5.ReadInt32(stream, ref position);
                 if (result == false) {
                     return false;
                 }
                 this.iconPosition = (IconPositionConstants)position;
-                result = Ox2C5.Ox9C7(stream, ref this.followYScroll);
+                result = Ox2C5.ReadInt16Boolean(stream, ref this.followYScroll);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.OxDC3(stream, ref this.groupSpacing);
+                result = Ox2C5.ReadInt32(stream, ref this.groupSpacing);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.groupSpacingColor);
+                result = Ox2C5.ReadString(stream, ref this.groupSpacingColor);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.selectedButtonBackgroundImage);
+                result = Ox2C5.ReadString(stream, ref this.selectedButtonBackgroundImage);
                 if (result == false) {
                     return false;
                 }
@@ -554,7 +554,7 @@ namespace Norsarex.PanelBar
                 this.scrollMode = ScrollModeConstants.CustomImagesOnClick;
             } else {
                 int mode = 0;
-                result = Ox2C5.OxDC3(stream, ref mode);
+                result = Ox2C5.ReadInt32(stream, ref mode);
                 if (result == false) {
                     return false;
                 }
@@ -564,7 +564,7 @@ namespace Norsarex.PanelBar
                 this.docType = DocTypeConstants.None;
             } else {
                 int type = 0;
-                result = Ox2C5.OxDC3(stream, ref type);
+                result = Ox2C5.ReadInt32(stream, ref type);
                 if (result == false) {
                     return false;
                 }
@@ -573,12 +573,12 @@ namespace Norsarex.PanelBar
             // Builds 85 to 105 stored two strings here, which are skipped.
             if (buildNo >= 85 && buildNo < 106) {
                 string dummy = "";
-                result = Ox2C5.Ox608(stream, ref dummy);
+                result = Ox2C5.ReadString(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
                 string dummy2 = "";
-                result = Ox2C5.Ox608(stream, ref dummy2);
+                result = Ox2C5.ReadString(stream, ref dummy2);
                 if (result == false) {
                     return false;
                 }
@@ -588,33 +588,33 @@ namespace Norsarex.PanelBar
                 // WriteXml and WriteBinary both treat it as a string.
                 this.dataSourceID = "";
             } else {
-                result = Ox2C5.Ox608(stream, ref this.dataSourceID);
+                result = Ox2C5.ReadString(stream, ref this.dataSourceID);
                 if (result == false) {
                     return false;
                 }
             }
             if (buildNo >= 91 && buildNo < 106) {
                 string dummy = "";
-                result = Ox2C5.Ox608(stream, ref dummy);
+                result = Ox2C5.ReadString(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
                 string dummy2 = "";
-                result = Ox2C5.Ox608(stream, ref dummy2);
+                result = Ox2C5.ReadString(stream, ref dummy2);
                 if (result == false) {
                     return false;
                 }
             }
             if (buildNo >= 94 && buildNo < 106) {
                 string dummy = "";
-                result = Ox2C5.Ox608(stream, ref dummy);
+                result = Ox2C5.ReadString(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
             }
             if (buildNo >= 97 && buildNo < 106) {
                 string dummy = "";
-                result = Ox2C5.Ox608(stream, ref dummy);
+                result = Ox2C5.ReadString(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
@@ -622,14 +622,14 @@ namespace Norsarex.PanelBar
             if (buildNo < 100) {
                 this.name = "PanelBar1";
             } else {
-                result = Ox2C5.Ox608(stream, ref this.name);
+                result = Ox2C5.ReadString(stream, ref this.name);
                 if (result == false) {
                     return false;
                 }
                 // Builds 100 to 105 wrote an extra string after the name.
                 if (buildNo < 106) {
                     string dummy = "";
-                    result = Ox2C5.Ox608(stream, ref dummy);
+                    result = Ox2C5.ReadString(stream, ref dummy);
                     if (result == false) {
                         return false;
                     }
@@ -637,7 +637,7 @@ namespace Norsarex.PanelBar
             }
             if (buildNo >= 101 && buildNo < 106) {
                 string dummy = "";
-                result = Ox2C5.Ox608(stream, ref dummy);
+                result = Ox2C5.ReadString(stream, ref dummy);
                 if (result == false) {
                     return false;
                 }
@@ -650,19 +650,19 @@ namespace Norsarex.PanelBar
                 this.coreLibraryFile = "panelbar.js";
                 this.instanceScript = false;
             } else {
-                result = Ox2C5.Ox608(stream, ref this.basicHTMLFile);
+                result = Ox2C5.ReadString(stream, ref this.basicHTMLFile);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.modernDHTMLFile);
+                result = Ox2C5.ReadString(stream, ref this.modernDHTMLFile);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox608(stream, ref this.coreLibraryFile);
+                result = Ox2C5.ReadString(stream, ref this.coreLibraryFile);
                 if (result == false) {
                     return false;
                 }
-                result = Ox2C5.Ox9C7(stream, ref this.instanceScript);
+                result = Ox2C5.ReadInt16Boolean(stream, ref this.instanceScript);
                 if (result == false) {
                     return false;
                 }
@@ -677,7 +677,7 @@ namespace Norsarex.PanelBar
         private bool WriteBinary(Stream stream)
         {
             // The id written here must be one that ReadBinary accepts.
-            bool result = Ox2C5.Ox143(stream, 315657292u, 7, 0);
+            bool result = Ox2C5.WriteHeader(stream, 315657292u, 7, 0);
             if (result == false) {
                 return false;
             }
@@ -696,101 +696,101 @@ namespace Norsarex.PanelBar
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, this.left);
+            result = Ox2C5.WriteInt32(stream, this.left);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, this.top);
+            result = Ox2C5.WriteInt32(stream, this.top);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, this.zIndex);
+            result = Ox2C5.WriteInt32(stream, this.zIndex);
             if (result == false) {
                 return false;
             }
             // Width and Height are truncated to int pixels whatever their unit, so a percentage
             // width is saved as its bare number.
-            result = Ox2C5.Ox0F8(stream, (int)this.Width.Value);
+            result = Ox2C5.WriteInt32(stream, (int)this.Width.Value);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, this.sectionHeight);
+            result = Ox2C5.WriteInt32(stream, this.sectionHeight);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, this.itemSpacing);
+            result = Ox2C5.WriteInt32(stream, this.itemSpacing);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, this.iconWidth);
+            result = Ox2C5.WriteInt32(stream, this.iconWidth);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, this.iconHeight);
+            result = Ox2C5.WriteInt32(stream, this.iconHeight);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.position);
+            result = Ox2C5.WriteString(stream, this.position);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.groupSelected);
+            result = Ox2C5.WriteString(stream, this.groupSelected);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.outerHighlightColor);
+            result = Ox2C5.WriteString(stream, this.outerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.outerShadowColor);
+            result = Ox2C5.WriteString(stream, this.outerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.innerHighlightColor);
+            result = Ox2C5.WriteString(stream, this.innerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.innerShadowColor);
+            result = Ox2C5.WriteString(stream, this.innerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.backgroundColor);
+            result = Ox2C5.WriteString(stream, this.backgroundColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.backgroundImage);
+            result = Ox2C5.WriteString(stream, this.backgroundImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.buttonBackgroundImage);
+            result = Ox2C5.WriteString(stream, this.buttonBackgroundImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.buttonOuterHighlightColor);
+            result = Ox2C5.WriteString(stream, this.buttonOuterHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.buttonOuterShadowColor);
+            result = Ox2C5.WriteString(stream, this.buttonOuterShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.buttonInnerHighlightColor);
+            result = Ox2C5.WriteString(stream, this.buttonInnerHighlightColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.buttonInnerShadowColor);
+            result = Ox2C5.WriteString(stream, this.buttonInnerShadowColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.buttonColor);
+            result = Ox2C5.WriteString(stream, this.buttonColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.clearPixelImage);
+            result = Ox2C5.WriteString(stream, this.clearPixelImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.loadingText);
+            result = Ox2C5.WriteString(stream, this.loadingText);
             if (result == false) {
                 return false;
             }
@@ -801,7 +801,7 @@ namespace Norsarex.PanelBar
             if (count > 0 && this.groups[count - 1].HasChanges()) {
                 count--;
             }
-            result = Ox2C5.Ox0F8(stream, count);
+            result = Ox2C5.WriteInt32(stream, count);
             if (result == false) {
                 return false;
             }
@@ -816,7 +816,7 @@ namespace Norsarex.PanelBar
                 // Item objects
                 Items items = group.Items;
                 count2 = items.Count;
-                result = Ox2C5.Ox0F8(stream, count2);
+                result = Ox2C5.WriteInt32(stream, count2);
                 if (result == false) {
                     return false;
                 }
@@ -829,119 +829,119 @@ namespace Norsarex.PanelBar
                     }
                 }
             }
-            result = Ox2C5.Ox0F8(stream, this.borderSize);
+            result = Ox2C5.WriteInt32(stream, this.borderSize);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, this.buttonBorderSize);
+            result = Ox2C5.WriteInt32(stream, this.buttonBorderSize);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxB1E(stream, this.autoSizeToFrame);
+            result = Ox2C5.WriteInt16Boolean(stream, this.autoSizeToFrame);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, (int)this.Height.Value);
+            result = Ox2C5.WriteInt32(stream, (int)this.Height.Value);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, this.buttonHeight);
+            result = Ox2C5.WriteInt32(stream, this.buttonHeight);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.scrollUpEnabledImage);
+            result = Ox2C5.WriteString(stream, this.scrollUpEnabledImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.scrollUpDisabledImage);
+            result = Ox2C5.WriteString(stream, this.scrollUpDisabledImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.scrollUpActiveImage);
+            result = Ox2C5.WriteString(stream, this.scrollUpActiveImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.scrollDownEnabledImage);
+            result = Ox2C5.WriteString(stream, this.scrollDownEnabledImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.scrollDownDisabledImage);
+            result = Ox2C5.WriteString(stream, this.scrollDownDisabledImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.scrollDownActiveImage);
+            result = Ox2C5.WriteString(stream, this.scrollDownActiveImage);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.localImagePath);
+            result = Ox2C5.WriteString(stream, this.localImagePath);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.serverImagePath);
+            result = Ox2C5.WriteString(stream, this.serverImagePath);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.localCompilePath);
+            result = Ox2C5.WriteString(stream, this.localCompilePath);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.serverIncludePath);
+            result = Ox2C5.WriteString(stream, this.serverIncludePath);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.loaderFile);
+            result = Ox2C5.WriteString(stream, this.loaderFile);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.snippetsFile);
+            result = Ox2C5.WriteString(stream, this.snippetsFile);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, (int)this.behaviorFlags);
+            result = Ox2C5.WriteInt32(stream, (int)this.behaviorFlags);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxB1E(stream, this.includeScript);
+            result = Ox2C5.WriteInt16Boolean(stream, this.includeScript);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, (int)this.serverEvents);
+            result = Ox2C5.WriteInt32(stream, (int)this.serverEvents);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.generatedPrefix);
+            result = Ox2C5.WriteString(stream, this.generatedPrefix);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, (int)this.expandMode);
+            result = Ox2C5.WriteInt32(stream, (int)this.expandMode);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.localURLPath);
+            result = Ox2C5.WriteString(stream, this.localURLPath);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, (int)this.effect);
+            result = Ox2C5.WriteInt32(stream, (int)this.effect);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, (int)this.iconPosition);
+            result = Ox2C5.WriteInt32(stream, (int)this.iconPosition);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxB1E(stream, this.followYScroll);
+            result = Ox2C5.WriteInt16Boolean(stream, this.followYScroll);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, this.groupSpacing);
+            result = Ox2C5.WriteInt32(stream, this.groupSpacing);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.groupSpacingColor);
+            result = Ox2C5.WriteString(stream, this.groupSpacingColor);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.selectedButtonBackgroundImage);
+            result = Ox2C5.WriteString(stream, this.selectedButtonBackgroundImage);
             if (result == false) {
                 return false;
             }
@@ -950,35 +950,35 @@ namespace Norsarex.PanelBar
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, (int)this.scrollMode);
+            result = Ox2C5.WriteInt32(stream, (int)this.scrollMode);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox0F8(stream, (int)this.docType);
+            result = Ox2C5.WriteInt32(stream, (int)this.docType);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.dataSourceID);
+            result = Ox2C5.WriteString(stream, this.dataSourceID);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.name);
+            result = Ox2C5.WriteString(stream, this.name);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.basicHTMLFile);
+            result = Ox2C5.WriteString(stream, this.basicHTMLFile);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.modernDHTMLFile);
+            result = Ox2C5.WriteString(stream, this.modernDHTMLFile);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox748(stream, this.coreLibraryFile);
+            result = Ox2C5.WriteString(stream, this.coreLibraryFile);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxB1E(stream, this.instanceScript);
+            result = Ox2C5.WriteInt16Boolean(stream, this.instanceScript);
             if (result == false) {
                 return false;
             }
@@ -1208,7 +1208,7 @@ namespace Norsarex.PanelBar
                 }
                 // This is the only stop condition. Without a closing Group tag, reading runs to
                 // the end of the document and picks up later Items as well.
-                if (Ox2C5.Ox6ED(reader, "Group")) {
+                if (Ox2C5.IsEndElement(reader, "Group")) {
                     break;
                 }
             }
@@ -1246,7 +1246,7 @@ namespace Norsarex.PanelBar
                         }
                     }
                 }
-                if (Ox2C5.Ox6ED(reader, "PanelBar")) {
+                if (Ox2C5.IsEndElement(reader, "PanelBar")) {
                     break;
                 }
             }
@@ -1292,7 +1292,7 @@ namespace Norsarex.PanelBar
                         return false;
                     }
                 }
-                if (Ox2C5.Ox6ED(reader, "PanelBar")) {
+                if (Ox2C5.IsEndElement(reader, "PanelBar")) {
                     break;
                 }
             }
@@ -1309,251 +1309,251 @@ namespace Norsarex.PanelBar
             writer.Formatting = System.Xml.Formatting.Indented;
             writer.WriteStartDocument();
             writer.WriteStartElement("PanelBar");
-            bool result = Ox2C5.OxD40(writer, this.autoSizeToFrame, "AutoSizeToFrame", false);
+            bool result = Ox2C5.WriteBooleanAttribute(writer, this.autoSizeToFrame, "AutoSizeToFrame", false);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.backgroundColor, "BackgroundColor", "#808080");
+            result = Ox2C5.WriteStringAttribute(writer, this.backgroundColor, "BackgroundColor", "#808080");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.backgroundImage, "BackgroundImage", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.backgroundImage, "BackgroundImage", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.basicHTMLFile, "BasicHTMLFile", "basic.js");
+            result = Ox2C5.WriteStringAttribute(writer, this.basicHTMLFile, "BasicHTMLFile", "basic.js");
             if (result == false) {
                 return false;
             }
             // Enum values are written by name so that Enum.Parse in SetProperty can read them
             // back.
-            result = Ox2C5.Ox44A(writer, this.behaviorFlags.ToString(), "BehaviorFlags", "None");
+            result = Ox2C5.WriteStringAttribute(writer, this.behaviorFlags.ToString(), "BehaviorFlags", "None");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.borderSize, "BorderSize", 2);
+            result = Ox2C5.WriteInt32Attribute(writer, this.borderSize, "BorderSize", 2);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.buttonBackgroundImage, "ButtonBackgroundImage", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.buttonBackgroundImage, "ButtonBackgroundImage", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.buttonBorderSize, "ButtonBorderSize", 2);
+            result = Ox2C5.WriteInt32Attribute(writer, this.buttonBorderSize, "ButtonBorderSize", 2);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.buttonColor, "ButtonColor", "#d4d0c8");
+            result = Ox2C5.WriteStringAttribute(writer, this.buttonColor, "ButtonColor", "#d4d0c8");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.buttonHeight, "ButtonHeight", 0);
+            result = Ox2C5.WriteInt32Attribute(writer, this.buttonHeight, "ButtonHeight", 0);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.buttonInnerHighlightColor, "ButtonInnerHighlightColor", "#ffffff");
+            result = Ox2C5.WriteStringAttribute(writer, this.buttonInnerHighlightColor, "ButtonInnerHighlightColor", "#ffffff");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.buttonInnerShadowColor, "ButtonInnerShadowColor", "#808080");
+            result = Ox2C5.WriteStringAttribute(writer, this.buttonInnerShadowColor, "ButtonInnerShadowColor", "#808080");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.buttonOuterHighlightColor, "ButtonOuterHighlightColor", "#d4d0c8");
+            result = Ox2C5.WriteStringAttribute(writer, this.buttonOuterHighlightColor, "ButtonOuterHighlightColor", "#d4d0c8");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.buttonOuterShadowColor, "ButtonOuterShadowColor", "#404040");
+            result = Ox2C5.WriteStringAttribute(writer, this.buttonOuterShadowColor, "ButtonOuterShadowColor", "#404040");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.coreLibraryFile, "CoreLibraryFile", "panelbar.js");
+            result = Ox2C5.WriteStringAttribute(writer, this.coreLibraryFile, "CoreLibraryFile", "panelbar.js");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.dataSourceID, "DataSourceID", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.dataSourceID, "DataSourceID", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.docType.ToString(), "DocType", "None");
+            result = Ox2C5.WriteStringAttribute(writer, this.docType.ToString(), "DocType", "None");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.effect.ToString(), "Effect", "Slide");
+            result = Ox2C5.WriteStringAttribute(writer, this.effect.ToString(), "Effect", "Slide");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.expandMode.ToString(), "ExpandMode", "SingleGroupCalculatedHeight");
+            result = Ox2C5.WriteStringAttribute(writer, this.expandMode.ToString(), "ExpandMode", "SingleGroupCalculatedHeight");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxD40(writer, this.followYScroll, "FollowYScroll", false);
+            result = Ox2C5.WriteBooleanAttribute(writer, this.followYScroll, "FollowYScroll", false);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.generatedPrefix, "GeneratedPrefix", "cspb");
+            result = Ox2C5.WriteStringAttribute(writer, this.generatedPrefix, "GeneratedPrefix", "cspb");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.groupSelected, "GroupSelected", "0");
+            result = Ox2C5.WriteStringAttribute(writer, this.groupSelected, "GroupSelected", "0");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.groupSpacing, "GroupSpacing", 0);
+            result = Ox2C5.WriteInt32Attribute(writer, this.groupSpacing, "GroupSpacing", 0);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.groupSpacingColor, "GroupSpacingColor", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.groupSpacingColor, "GroupSpacingColor", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, (int)this.Height.Value, "Height", 300);
+            result = Ox2C5.WriteInt32Attribute(writer, (int)this.Height.Value, "Height", 300);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.iconHeight, "IconHeight", 32);
+            result = Ox2C5.WriteInt32Attribute(writer, this.iconHeight, "IconHeight", 32);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.iconPosition.ToString(), "IconPosition", "Above");
+            result = Ox2C5.WriteStringAttribute(writer, this.iconPosition.ToString(), "IconPosition", "Above");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.iconWidth, "IconWidth", 32);
+            result = Ox2C5.WriteInt32Attribute(writer, this.iconWidth, "IconWidth", 32);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxD40(writer, this.includeScript, "IncludeScript", false);
+            result = Ox2C5.WriteBooleanAttribute(writer, this.includeScript, "IncludeScript", false);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.innerHighlightColor, "InnerHighlightColor", "#d4d0c8");
+            result = Ox2C5.WriteStringAttribute(writer, this.innerHighlightColor, "InnerHighlightColor", "#d4d0c8");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.innerShadowColor, "InnerShadowColor", "#404040");
+            result = Ox2C5.WriteStringAttribute(writer, this.innerShadowColor, "InnerShadowColor", "#404040");
             if (result == false) {
                 return false;
             }
             // InsertHandlers is written here but never saved in the binary format, so a binary
             // round trip loses it.
-            result = Ox2C5.OxD40(writer, this.insertHandlers, "InsertHandlers", true);
+            result = Ox2C5.WriteBooleanAttribute(writer, this.insertHandlers, "InsertHandlers", true);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.OxD40(writer, this.instanceScript, "InstanceScript", false);
+            result = Ox2C5.WriteBooleanAttribute(writer, this.instanceScript, "InstanceScript", false);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.itemSpacing, "ItemSpacing", 10);
+            result = Ox2C5.WriteInt32Attribute(writer, this.itemSpacing, "ItemSpacing", 10);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.left, "Left", 0);
+            result = Ox2C5.WriteInt32Attribute(writer, this.left, "Left", 0);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.loaderFile, "LoaderFile", "loader.js");
+            result = Ox2C5.WriteStringAttribute(writer, this.loaderFile, "LoaderFile", "loader.js");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.loadingText, "LoadingText", "Loading PanelBar...");
+            result = Ox2C5.WriteStringAttribute(writer, this.loadingText, "LoadingText", "Loading PanelBar...");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.localCompilePath, "LocalCompilePath", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.localCompilePath, "LocalCompilePath", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.localImagePath, "LocalImagePath", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.localImagePath, "LocalImagePath", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.localURLPath, "LocalURLPath", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.localURLPath, "LocalURLPath", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.modernDHTMLFile, "ModernDHTMLFile", "modern.js");
+            result = Ox2C5.WriteStringAttribute(writer, this.modernDHTMLFile, "ModernDHTMLFile", "modern.js");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.name, "Name", "PanelBar1");
+            result = Ox2C5.WriteStringAttribute(writer, this.name, "Name", "PanelBar1");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.outerHighlightColor, "OuterHighlightColor", "#ffffff");
+            result = Ox2C5.WriteStringAttribute(writer, this.outerHighlightColor, "OuterHighlightColor", "#ffffff");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.outerShadowColor, "OuterShadowColor", "#808080");
+            result = Ox2C5.WriteStringAttribute(writer, this.outerShadowColor, "OuterShadowColor", "#808080");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.position, "Position", "relative");
+            result = Ox2C5.WriteStringAttribute(writer, this.position, "Position", "relative");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.scrollDownActiveImage, "ScrollDownActiveImage", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.scrollDownActiveImage, "ScrollDownActiveImage", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.scrollDownDisabledImage, "ScrollDownDisabledImage", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.scrollDownDisabledImage, "ScrollDownDisabledImage", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.scrollDownEnabledImage, "ScrollDownEnabledImage", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.scrollDownEnabledImage, "ScrollDownEnabledImage", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.scrollMode.ToString(), "ScrollMode", "CustomImagesOnClick");
+            result = Ox2C5.WriteStringAttribute(writer, this.scrollMode.ToString(), "ScrollMode", "CustomImagesOnClick");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.scrollUpActiveImage, "ScrollUpActiveImage", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.scrollUpActiveImage, "ScrollUpActiveImage", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.scrollUpDisabledImage, "ScrollUpDisabledImage", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.scrollUpDisabledImage, "ScrollUpDisabledImage", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.scrollUpEnabledImage, "ScrollUpEnabledImage", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.scrollUpEnabledImage, "ScrollUpEnabledImage", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.sectionHeight, "SectionHeight", 32);
+            result = Ox2C5.WriteInt32Attribute(writer, this.sectionHeight, "SectionHeight", 32);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.selectedButtonBackgroundImage, "SelectedButtonBackgroundImage", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.selectedButtonBackgroundImage, "SelectedButtonBackgroundImage", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.serverEvents.ToString(), "ServerEvents", "Automatic");
+            result = Ox2C5.WriteStringAttribute(writer, this.serverEvents.ToString(), "ServerEvents", "Automatic");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.serverImagePath, "ServerImagePath", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.serverImagePath, "ServerImagePath", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.serverIncludePath, "ServerIncludePath", "");
+            result = Ox2C5.WriteStringAttribute(writer, this.serverIncludePath, "ServerIncludePath", "");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox44A(writer, this.snippetsFile, "SnippetsFile", "snippets.txt");
+            result = Ox2C5.WriteStringAttribute(writer, this.snippetsFile, "SnippetsFile", "snippets.txt");
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.top, "Top", 0);
+            result = Ox2C5.WriteInt32Attribute(writer, this.top, "Top", 0);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, (int)this.Width.Value, "Width", 125);
+            result = Ox2C5.WriteInt32Attribute(writer, (int)this.Width.Value, "Width", 125);
             if (result == false) {
                 return false;
             }
-            result = Ox2C5.Ox124(writer, this.zIndex, "ZIndex", 0);
+            result = Ox2C5.WriteInt32Attribute(writer, this.zIndex, "ZIndex", 0);
             if (result == false) {
                 return false;
             }
@@ -1801,14 +1801,14 @@ namespace Norsarex.PanelBar
         {
             // Check parameters
             string textValue = null;
-            if (Ox2C5.Ox949(styleAttr) == true) {
+            if (Ox2C5.IsNullOrEmpty(styleAttr) == true) {
                 return textValue;
             }
             if (this.Attributes.Count == 0) {
                 return textValue;
             }
             string styleValue = this.Attributes["style"];
-            if (Ox2C5.Ox949(styleValue) == true) {
+            if (Ox2C5.IsNullOrEmpty(styleValue) == true) {
                 return textValue;
             }
             styleValue = styleValue.ToLower();
@@ -1840,12 +1840,12 @@ namespace Norsarex.PanelBar
         private void DetectBrowser(ref GenerateConstants generateType)
         {
             // Check parameters
-            if (Ox2C5.Ox949(this.userAgent) == true) {
+            if (Ox2C5.IsNullOrEmpty(this.userAgent) == true) {
                 if (this.Page == null) {
                     return;
                 }
                 this.userAgent = this.Page.Request.UserAgent;
-                if (Ox2C5.Ox949(this.userAgent) == true) {
+                if (Ox2C5.IsNullOrEmpty(this.userAgent) == true) {
                     return;
                 }
             }
@@ -2416,11 +2416,11 @@ namespace Norsarex.PanelBar
             }
             // Prefix data
             string groupName = "Group";
-            if (Ox2C5.Ox949(prefix) == false) {
+            if (Ox2C5.IsNullOrEmpty(prefix) == false) {
                 groupName = prefix + groupName;
             }
             string itemName = "Item";
-            if (Ox2C5.Ox949(prefix) == false) {
+            if (Ox2C5.IsNullOrEmpty(prefix) == false) {
                 itemName = prefix + itemName;
             }
             for (int i = 0; i < count; i++) {
@@ -2453,7 +2453,7 @@ namespace Norsarex.PanelBar
         public virtual void RaisePostBackEvent(string eventArgument)
         {
             // Check parameters
-            if (Ox2C5.Ox949(eventArgument) == true) {
+            if (Ox2C5.IsNullOrEmpty(eventArgument) == true) {
                 return;
             }
             // Check event identifier
@@ -2817,7 +2817,7 @@ namespace Norsarex.PanelBar
             bool active = IsDesignMode();
             if (active == true) {
                 // Render content
-                Ox2C5.Ox0E2(this, writer);
+                Ox2C5.RenderPlaceholder(this, writer);
                 return;
             }
             // Write embedded ECMAScript
@@ -3059,7 +3059,7 @@ namespace Norsarex.PanelBar
                 return position;
             }
             set {
-                position = Ox2C5.OxBD8(value);
+                position = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3072,7 +3072,7 @@ namespace Norsarex.PanelBar
                 return groupSelected;
             }
             set {
-                groupSelected = Ox2C5.OxBD8(value);
+                groupSelected = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3085,7 +3085,7 @@ namespace Norsarex.PanelBar
                 return outerHighlightColor;
             }
             set {
-                outerHighlightColor = Ox2C5.OxBD8(value);
+                outerHighlightColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3098,7 +3098,7 @@ namespace Norsarex.PanelBar
                 return outerShadowColor;
             }
             set {
-                outerShadowColor = Ox2C5.OxBD8(value);
+                outerShadowColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3111,7 +3111,7 @@ namespace Norsarex.PanelBar
                 return innerHighlightColor;
             }
             set {
-                innerHighlightColor = Ox2C5.OxBD8(value);
+                innerHighlightColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3124,7 +3124,7 @@ namespace Norsarex.PanelBar
                 return innerShadowColor;
             }
             set {
-                innerShadowColor = Ox2C5.OxBD8(value);
+                innerShadowColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3137,7 +3137,7 @@ namespace Norsarex.PanelBar
                 return backgroundColor;
             }
             set {
-                backgroundColor = Ox2C5.OxBD8(value);
+                backgroundColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3150,7 +3150,7 @@ namespace Norsarex.PanelBar
                 return backgroundImage;
             }
             set {
-                backgroundImage = Ox2C5.OxBD8(value);
+                backgroundImage = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3163,7 +3163,7 @@ namespace Norsarex.PanelBar
                 return buttonBackgroundImage;
             }
             set {
-                buttonBackgroundImage = Ox2C5.OxBD8(value);
+                buttonBackgroundImage = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3176,7 +3176,7 @@ namespace Norsarex.PanelBar
                 return buttonOuterHighlightColor;
             }
             set {
-                buttonOuterHighlightColor = Ox2C5.OxBD8(value);
+                buttonOuterHighlightColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3189,7 +3189,7 @@ namespace Norsarex.PanelBar
                 return buttonOuterShadowColor;
             }
             set {
-                buttonOuterShadowColor = Ox2C5.OxBD8(value);
+                buttonOuterShadowColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3202,7 +3202,7 @@ namespace Norsarex.PanelBar
                 return buttonInnerHighlightColor;
             }
             set {
-                buttonInnerHighlightColor = Ox2C5.OxBD8(value);
+                buttonInnerHighlightColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3215,7 +3215,7 @@ namespace Norsarex.PanelBar
                 return buttonInnerShadowColor;
             }
             set {
-                buttonInnerShadowColor = Ox2C5.OxBD8(value);
+                buttonInnerShadowColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3228,7 +3228,7 @@ namespace Norsarex.PanelBar
                 return buttonColor;
             }
             set {
-                buttonColor = Ox2C5.OxBD8(value);
+                buttonColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3240,7 +3240,7 @@ namespace Norsarex.PanelBar
                 return clearPixelImage;
             }
             set {
-                clearPixelImage = Ox2C5.OxBD8(value);
+                clearPixelImage = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3253,7 +3253,7 @@ namespace Norsarex.PanelBar
                 return loadingText;
             }
             set {
-                loadingText = Ox2C5.OxBD8(value);
+                loadingText = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3327,7 +3327,7 @@ namespace Norsarex.PanelBar
             using (FileStream iFileStream = new FileStream(file, FileMode.Open, FileAccess.Read,
                 FileShare.ReadWrite)) {
                 int id = 0;
-                bool result = Ox2C5.OxDC3(iFileStream, ref id);
+                bool result = Ox2C5.ReadInt32(iFileStream, ref id);
                 // This is the same 32-bit value that SaveState writes as an unsigned number, here
                 // seen as a signed int.
                 if (result == true && id == -1789118871) {
@@ -3345,7 +3345,7 @@ namespace Norsarex.PanelBar
         public virtual void LoadState(Stream stream)
         {
             int id = 0;
-            bool result = Ox2C5.OxDC3(stream, ref id);
+            bool result = Ox2C5.ReadInt32(stream, ref id);
             if (result == true && id == -1789118871) {
                 result = ReadBinary(stream);
             } else {
@@ -3362,7 +3362,7 @@ namespace Norsarex.PanelBar
             using (FileStream oFileStream = new FileStream(file, FileMode.Create, FileAccess.Write,
                 FileShare.ReadWrite)) {
                 uint id = 2505848425u;
-                bool result = Ox2C5.Ox0F8(oFileStream, (int)id);
+                bool result = Ox2C5.WriteInt32(oFileStream, (int)id);
                 if (result == true) {
                     result = WriteBinary(oFileStream);
                 }
@@ -3376,7 +3376,7 @@ namespace Norsarex.PanelBar
         public virtual void SaveState(System.IO.Stream stream)
         {
             uint id = 2505848425u;
-            bool result = Ox2C5.Ox0F8(stream, (int)id);
+            bool result = Ox2C5.WriteInt32(stream, (int)id);
             if (result == true) {
                 result = WriteBinary(stream);
             }
@@ -3515,7 +3515,7 @@ namespace Norsarex.PanelBar
                 return userAgent;
             }
             set {
-                userAgent = Ox2C5.OxBD8(value);
+                userAgent = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3587,7 +3587,7 @@ namespace Norsarex.PanelBar
                 return scrollUpEnabledImage;
             }
             set {
-                scrollUpEnabledImage = Ox2C5.OxBD8(value);
+                scrollUpEnabledImage = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3600,7 +3600,7 @@ namespace Norsarex.PanelBar
                 return scrollUpDisabledImage;
             }
             set {
-                scrollUpDisabledImage = Ox2C5.OxBD8(value);
+                scrollUpDisabledImage = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3613,7 +3613,7 @@ namespace Norsarex.PanelBar
                 return scrollUpActiveImage;
             }
             set {
-                scrollUpActiveImage = Ox2C5.OxBD8(value);
+                scrollUpActiveImage = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3626,7 +3626,7 @@ namespace Norsarex.PanelBar
                 return scrollDownEnabledImage;
             }
             set {
-                scrollDownEnabledImage = Ox2C5.OxBD8(value);
+                scrollDownEnabledImage = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3639,7 +3639,7 @@ namespace Norsarex.PanelBar
                 return scrollDownDisabledImage;
             }
             set {
-                scrollDownDisabledImage = Ox2C5.OxBD8(value);
+                scrollDownDisabledImage = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3652,7 +3652,7 @@ namespace Norsarex.PanelBar
                 return scrollDownActiveImage;
             }
             set {
-                scrollDownActiveImage = Ox2C5.OxBD8(value);
+                scrollDownActiveImage = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3722,7 +3722,7 @@ namespace Norsarex.PanelBar
                         throw new Exception("Invalid property value");
                     }
                 }
-                generatedPrefix = Ox2C5.OxBD8(value);
+                generatedPrefix = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3812,7 +3812,7 @@ namespace Norsarex.PanelBar
                 return groupSpacingColor;
             }
             set {
-                groupSpacingColor = Ox2C5.OxBD8(value);
+                groupSpacingColor = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3825,7 +3825,7 @@ namespace Norsarex.PanelBar
                 return selectedButtonBackgroundImage;
             }
             set {
-                selectedButtonBackgroundImage = Ox2C5.OxBD8(value);
+                selectedButtonBackgroundImage = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -3938,7 +3938,7 @@ namespace Norsarex.PanelBar
                         throw new Exception("Invalid property value");
                     }
                 }
-                name = Ox2C5.OxBD8(value);
+                name = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -4011,7 +4011,7 @@ namespace Norsarex.PanelBar
                 return localImagePath;
             }
             set {
-                localImagePath = Ox2C5.OxBD8(value);
+                localImagePath = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -4024,7 +4024,7 @@ namespace Norsarex.PanelBar
                 return serverImagePath;
             }
             set {
-                serverImagePath = Ox2C5.OxBD8(value);
+                serverImagePath = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -4037,7 +4037,7 @@ namespace Norsarex.PanelBar
                 return localURLPath;
             }
             set {
-                localURLPath = Ox2C5.OxBD8(value);
+                localURLPath = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -4050,7 +4050,7 @@ namespace Norsarex.PanelBar
                 return localCompilePath;
             }
             set {
-                localCompilePath = Ox2C5.OxBD8(value);
+                localCompilePath = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -4063,7 +4063,7 @@ namespace Norsarex.PanelBar
                 return serverIncludePath;
             }
             set {
-                serverIncludePath = Ox2C5.OxBD8(value);
+                serverIncludePath = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -4076,7 +4076,7 @@ namespace Norsarex.PanelBar
                 return loaderFile;
             }
             set {
-                loaderFile = Ox2C5.OxBD8(value);
+                loaderFile = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -4089,7 +4089,7 @@ namespace Norsarex.PanelBar
                 return snippetsFile;
             }
             set {
-                snippetsFile = Ox2C5.OxBD8(value);
+                snippetsFile = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -4102,7 +4102,7 @@ namespace Norsarex.PanelBar
                 return basicHTMLFile;
             }
             set {
-                basicHTMLFile = Ox2C5.OxBD8(value);
+                basicHTMLFile = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -4115,7 +4115,7 @@ namespace Norsarex.PanelBar
                 return modernDHTMLFile;
             }
             set {
-                modernDHTMLFile = Ox2C5.OxBD8(value);
+                modernDHTMLFile = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -4128,7 +4128,7 @@ namespace Norsarex.PanelBar
                 return coreLibraryFile;
             }
             set {
-                coreLibraryFile = Ox2C5.OxBD8(value);
+                coreLibraryFile = Ox2C5.SpaceToEmpty(value);
             }
         }
 

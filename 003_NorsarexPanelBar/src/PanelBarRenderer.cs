@@ -67,14 +67,14 @@ namespace Norsarex.PanelBar
 			// is empty, and image names are then written with no path in front.
 			if ((control.IsDesignMode () == true) && (control.IsReservedFlag1 () == false))
 			{
-				if (Ox2C5.Ox949 (LocalImagePath) == false)
+				if (Ox2C5.IsNullOrEmpty (LocalImagePath) == false)
 				{
 					ImagePath = LocalImagePath;
 				}
 			}
 			else
 			{
-				if (Ox2C5.Ox949 (ServerImagePath) == false)
+				if (Ox2C5.IsNullOrEmpty (ServerImagePath) == false)
 				{
 					ImagePath = ServerImagePath;
 				}
@@ -383,7 +383,7 @@ namespace Norsarex.PanelBar
 			//Generate CSS (PanelBarSelectedButton)
 			writer.Write (".");
 			writer.WritePrefixed ("SelectedButton{background-image:");
-			if (Ox2C5.Ox949 (SelectedButtonBackgroundImage) == false)
+			if (Ox2C5.IsNullOrEmpty (SelectedButtonBackgroundImage) == false)
 			{
 				writer.WriteUrl (ImagePath, SelectedButtonBackgroundImage);
 			}
@@ -421,7 +421,7 @@ namespace Norsarex.PanelBar
 			//Generate CSS (PanelBarSelectedButtonHover)
 			writer.Write (".");
 			writer.WritePrefixed ("SelectedButton:hover{background-image:");
-			if (Ox2C5.Ox949 (SelectedButtonBackgroundImage) == false)
+			if (Ox2C5.IsNullOrEmpty (SelectedButtonBackgroundImage) == false)
 			{
 				writer.WriteUrl (ImagePath, SelectedButtonBackgroundImage);
 			}
@@ -593,7 +593,7 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (Ox2C5.Ox949(ScrollDownActiveImage) == false)
+				if (Ox2C5.IsNullOrEmpty(ScrollDownActiveImage) == false)
 				{
 					writer.WriteUrl(ImagePath, ScrollDownActiveImage);
 				}
@@ -616,7 +616,7 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (Ox2C5.Ox949 (ScrollDownDisabledImage) == false)
+				if (Ox2C5.IsNullOrEmpty (ScrollDownDisabledImage) == false)
 				{
 					writer.WriteUrl (ImagePath, ScrollDownDisabledImage);
 				}
@@ -636,7 +636,7 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (Ox2C5.Ox949 (ScrollDownEnabledImage) == false)
+				if (Ox2C5.IsNullOrEmpty (ScrollDownEnabledImage) == false)
 				{
 					writer.WriteUrl(ImagePath, ScrollDownEnabledImage);
 				}
@@ -656,7 +656,7 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (Ox2C5.Ox949 (ScrollUpActiveImage) == false)
+				if (Ox2C5.IsNullOrEmpty (ScrollUpActiveImage) == false)
 				{
 					writer.WriteUrl(ImagePath, ScrollUpActiveImage);
 				}
@@ -676,7 +676,7 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (Ox2C5.Ox949 (ScrollUpDisabledImage) == false)
+				if (Ox2C5.IsNullOrEmpty (ScrollUpDisabledImage) == false)
 				{
 					writer.WriteUrl(ImagePath, ScrollUpDisabledImage);
 				}
@@ -696,7 +696,7 @@ namespace Norsarex.PanelBar
 			}
 			else
 			{
-				if (Ox2C5.Ox949 (ScrollUpEnabledImage) == false)
+				if (Ox2C5.IsNullOrEmpty (ScrollUpEnabledImage) == false)
 				{
 					writer.WriteUrl(ImagePath, ScrollUpEnabledImage);
 				}
@@ -841,14 +841,14 @@ namespace Norsarex.PanelBar
 			// point to the same files.
 			if ((control.IsDesignMode () == true) && (control.IsReservedFlag1 () == false))
 			{
-				if (Ox2C5.Ox949 (LocalImagePath) == false)
+				if (Ox2C5.IsNullOrEmpty (LocalImagePath) == false)
 				{
 					ImagePath = LocalImagePath;
 				}
 			}
 			else
 			{
-				if (Ox2C5.Ox949 (ServerImagePath) == false)
+				if (Ox2C5.IsNullOrEmpty (ServerImagePath) == false)
 				{
 					ImagePath = ServerImagePath;
 				}
@@ -916,7 +916,7 @@ namespace Norsarex.PanelBar
 						writer.Write ("\" width=\"");
 						writer.WriteInt (Width);
 						writer.Write ("\">");
-						if (Ox2C5.Ox949 (OnClientClick) == false)
+						if (Ox2C5.IsNullOrEmpty (OnClientClick) == false)
 						{
 							writer.Write ("<a href=\"#\" onclick=\"");
 							writer.WriteStatement (OnClientClick);
@@ -925,7 +925,7 @@ namespace Norsarex.PanelBar
 						writer.Write ("<font color=\"");
 						writer.WriteColor (ButtonFontColor);
 						writer.Write ("\" face=\"sans-serif\" size=\"2\">");
-						if (Ox2C5.Ox949 (ButtonImage) == false)
+						if (Ox2C5.IsNullOrEmpty (ButtonImage) == false)
 						{
 							writer.Write ("<img alt=\"\" border=\"0\" src=\"");
 							writer.Write (ImagePath);
@@ -935,21 +935,21 @@ namespace Norsarex.PanelBar
 						else
 						{
 							writer.Write ("<b>");
-							if (Ox2C5.Ox949 (CaptionCssClass) == false)
+							if (Ox2C5.IsNullOrEmpty (CaptionCssClass) == false)
 							{
 								writer.Write ("<span class=\"");
 								writer.Write (CaptionCssClass);
 								writer.Write ("\">");
 							}
 							writer.Write (Caption);
-							if (Ox2C5.Ox949 (CaptionCssClass) == false)
+							if (Ox2C5.IsNullOrEmpty (CaptionCssClass) == false)
 							{
 								writer.Write ("</span>");
 							}
 							writer.Write ("</b>");
 						}
 						writer.Write ("</font>");
-						if (Ox2C5.Ox949 (OnClientClick) == false)
+						if (Ox2C5.IsNullOrEmpty (OnClientClick) == false)
 						{
 							writer.Write ("</a>");
 						}
@@ -980,10 +980,10 @@ namespace Norsarex.PanelBar
 							writer.Write ("\"></td><td align=\"left\" bgcolor=\"");
 							writer.WriteColor (BackgroundColor);
 							writer.Write ("\">");
-							if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+							if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 							{
 								writer.Write ("<a href=\"");
-								if (Ox2C5.Ox949 (ItemURL) == false)
+								if (Ox2C5.IsNullOrEmpty (ItemURL) == false)
 								{
 									writer.Write (ItemURL);
 								}
@@ -993,13 +993,13 @@ namespace Norsarex.PanelBar
 								}
 								writer.Write ("\"");
 								
-								if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+								if ((Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 								{
 									writer.Write (" onclick=\"");
 									writer.Write (ItemOnClientClick);
 									writer.Write ("\"");
 								}
-								if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
+								if ((Ox2C5.IsNullOrEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
 								{
 									writer.Write (" target=\"");
 									writer.Write (ItemTarget);
@@ -1007,25 +1007,25 @@ namespace Norsarex.PanelBar
 								}
 								writer.Write (">");
 							}
-							if (Ox2C5.Ox949 (ItemCaption) == false)
+							if (Ox2C5.IsNullOrEmpty (ItemCaption) == false)
 							{
 								writer.Write ("<font color=\"");
 								writer.WriteColor (ItemFontColor);
 								writer.Write ("\" face=\"sans-serif\" size=\"2\">");
-								if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
+								if (Ox2C5.IsNullOrEmpty (ItemCaptionCssClass) == false)
 								{
 									writer.Write ("<span class=\"");
 									writer.Write (ItemCaptionCssClass);
 									writer.Write ("\">");
 								}
 								writer.Write (ItemCaption);
-								if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
+								if (Ox2C5.IsNullOrEmpty (ItemCaptionCssClass) == false)
 								{
 									writer.Write ("</span>");
 								}
 								writer.Write ("</font>");
 							}
-							if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+							if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 							{
 								writer.Write ("</a>");
 							}
@@ -1134,7 +1134,7 @@ namespace Norsarex.PanelBar
 						writer.Write ("onclick=\"");
 						// The group's own click script runs before the expand call. It is left out
 						// in the designer, but the expand call is still written.
-						if ((Ox2C5.Ox949 (OnClientClick) == false) && (control.IsDesignMode () == false))
+						if ((Ox2C5.IsNullOrEmpty (OnClientClick) == false) && (control.IsDesignMode () == false))
 						{
 							writer.WriteStatement (OnClientClick);
 						}
@@ -1145,7 +1145,7 @@ namespace Norsarex.PanelBar
 						writer.Write ("\"");
 						
 						writer.Write (">");
-						if (Ox2C5.Ox949 (ButtonImage) == false)
+						if (Ox2C5.IsNullOrEmpty (ButtonImage) == false)
 						{
 							writer.Write ("<div class=\"");
 							writer.WritePrefixed ("Collapse");
@@ -1159,7 +1159,7 @@ namespace Norsarex.PanelBar
 						}
 						else
 						{
-							if (Ox2C5.Ox949 (CaptionCssClass) == false)
+							if (Ox2C5.IsNullOrEmpty (CaptionCssClass) == false)
 							{
 								writer.Write ("<span class=\"");
 								writer.Write (CaptionCssClass);
@@ -1167,7 +1167,7 @@ namespace Norsarex.PanelBar
 								writer.Write (">");
 							}
 							writer.Write (Caption);
-							if (Ox2C5.Ox949(CaptionCssClass) == false)
+							if (Ox2C5.IsNullOrEmpty(CaptionCssClass) == false)
 							{
 								writer.Write ("</span>");
 							}
@@ -1201,7 +1201,7 @@ namespace Norsarex.PanelBar
 						writer.Write ("\"");
 						writer.Write (">");
 						
-						if (Ox2C5.Ox949 (HtmlAboveItems) == false)
+						if (Ox2C5.IsNullOrEmpty (HtmlAboveItems) == false)
 						{
 							writer.Write ("<div>");
 							writer.Write (HtmlAboveItems);
@@ -1254,7 +1254,7 @@ namespace Norsarex.PanelBar
 								
 								case IconPositionConstants.Above :
 									//write icon (above)
-									if (Ox2C5.Ox949 (ItemIconImage) == false)
+									if (Ox2C5.IsNullOrEmpty (ItemIconImage) == false)
 									{
 										writer.Write ("<div class=\"");
 										writer.WritePrefixed ("Collapse");
@@ -1262,7 +1262,7 @@ namespace Norsarex.PanelBar
 										writer.Write (">");
 										
 										//begin write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("Collapse");
@@ -1270,7 +1270,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (Ox2C5.Ox949(ItemURL) == false)
+											if (Ox2C5.IsNullOrEmpty(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1283,7 +1283,7 @@ namespace Norsarex.PanelBar
 											// "\">" closes whichever attribute came last. The
 											// onclick value gets a ";" after the item script. Keep
 											// this pattern when adding attributes.
-											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1292,7 +1292,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1316,7 +1316,7 @@ namespace Norsarex.PanelBar
 										
 										writer.Write (" ");
 										writer.Write ("alt=\"");
-										if (Ox2C5.Ox949 (ItemIconALT) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemIconALT) == false)
 										{
 											writer.Write (ItemIconALT);
 										}
@@ -1324,7 +1324,7 @@ namespace Norsarex.PanelBar
 										writer.Write ("/>");
 										
 										//begin write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
@@ -1333,10 +1333,10 @@ namespace Norsarex.PanelBar
 										writer.Write ("</div>");
 									}
 									//write caption (above)
-									if (Ox2C5.Ox949 (ItemCaption) == false)
+									if (Ox2C5.IsNullOrEmpty (ItemCaption) == false)
 									{
 										//write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("ItemText");
@@ -1344,7 +1344,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (Ox2C5.Ox949(ItemURL) == false)
+											if (Ox2C5.IsNullOrEmpty(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1352,7 +1352,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1361,7 +1361,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1372,7 +1372,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write ("\">");
 										}
-										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("<span class=\"");
 											writer.Write (ItemCaptionCssClass);
@@ -1380,12 +1380,12 @@ namespace Norsarex.PanelBar
 											writer.Write (">");
 										}
 										writer.Write (ItemCaption);
-										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("</span>");
 										}
 										//write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
@@ -1394,10 +1394,10 @@ namespace Norsarex.PanelBar
 								
 								case IconPositionConstants.Right :
 									//write caption (left)
-									if (Ox2C5.Ox949 (ItemCaption) == false)
+									if (Ox2C5.IsNullOrEmpty (ItemCaption) == false)
 									{
 										//write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("ItemText");
@@ -1405,7 +1405,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (Ox2C5.Ox949(ItemURL) == false)
+											if (Ox2C5.IsNullOrEmpty(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1413,7 +1413,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1422,7 +1422,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1433,7 +1433,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write ("\">");
 										}
-										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("<span class=\"");
 											writer.Write (ItemCaptionCssClass);
@@ -1441,21 +1441,21 @@ namespace Norsarex.PanelBar
 											writer.Write (">");
 										}
 										writer.Write (ItemCaption);
-										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("</span>");
 										}
 										//write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
 									}
 									//write icon (right)
-									if (Ox2C5.Ox949 (ItemIconImage) == false)
+									if (Ox2C5.IsNullOrEmpty (ItemIconImage) == false)
 									{
 										//write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("Collapse");
@@ -1463,7 +1463,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (Ox2C5.Ox949(ItemURL) == false)
+											if (Ox2C5.IsNullOrEmpty(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1471,7 +1471,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1480,7 +1480,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1503,7 +1503,7 @@ namespace Norsarex.PanelBar
 										
 										writer.Write (" ");
 										writer.Write ("alt=\"");
-										if (Ox2C5.Ox949 (ItemIconALT) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemIconALT) == false)
 										{
 											writer.Write (ItemIconALT);
 										}
@@ -1511,7 +1511,7 @@ namespace Norsarex.PanelBar
 										writer.Write ("/>");
 										
 										//write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
@@ -1520,10 +1520,10 @@ namespace Norsarex.PanelBar
 								
 								case IconPositionConstants.Below :
 									//write caption (below)
-									if (Ox2C5.Ox949 (ItemCaption) == false)
+									if (Ox2C5.IsNullOrEmpty (ItemCaption) == false)
 									{
 										//write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("ItemText");
@@ -1531,7 +1531,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (Ox2C5.Ox949(ItemURL) == false)
+											if (Ox2C5.IsNullOrEmpty(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1539,7 +1539,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1548,7 +1548,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1559,7 +1559,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write ("\">");
 										}
-										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("<span class=\"");
 											writer.Write (ItemCaptionCssClass);
@@ -1567,18 +1567,18 @@ namespace Norsarex.PanelBar
 											writer.Write (">");
 										}
 										writer.Write (ItemCaption);
-										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("</span>");
 										}
 										//write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
 									}
 									//write icon (below)
-									if (Ox2C5.Ox949 (ItemIconImage) == false)
+									if (Ox2C5.IsNullOrEmpty (ItemIconImage) == false)
 									{
 										writer.Write ("<div class=\"");
 										writer.WritePrefixed ("Collapse");
@@ -1586,7 +1586,7 @@ namespace Norsarex.PanelBar
 										writer.Write (">");
 										
 										//write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("Collapse");
@@ -1594,7 +1594,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (Ox2C5.Ox949(ItemURL) == false)
+											if (Ox2C5.IsNullOrEmpty(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1602,7 +1602,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1611,7 +1611,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1634,7 +1634,7 @@ namespace Norsarex.PanelBar
 										
 										writer.Write (" ");
 										writer.Write ("alt=\"");
-										if (Ox2C5.Ox949 (ItemIconALT) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemIconALT) == false)
 										{
 											writer.Write (ItemIconALT);
 										}
@@ -1642,7 +1642,7 @@ namespace Norsarex.PanelBar
 										writer.Write ("/>");
 										
 										//write client scripting
-										if ((Ox2C5.Ox949 (ItemURL) == false) || (Ox2C5.Ox949 (ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty (ItemURL) == false) || (Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
@@ -1653,10 +1653,10 @@ namespace Norsarex.PanelBar
 								
 								case IconPositionConstants.Left :
 									//write icon (left)
-									if (Ox2C5.Ox949 (ItemIconImage) == false)
+									if (Ox2C5.IsNullOrEmpty (ItemIconImage) == false)
 									{
 										//write client scripting
-										if ((Ox2C5.Ox949(ItemURL) == false) || (Ox2C5.Ox949(ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty(ItemURL) == false) || (Ox2C5.IsNullOrEmpty(ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("Collapse");
@@ -1664,7 +1664,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (Ox2C5.Ox949(ItemURL) == false)
+											if (Ox2C5.IsNullOrEmpty(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1672,7 +1672,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1681,7 +1681,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1704,7 +1704,7 @@ namespace Norsarex.PanelBar
 										
 										writer.Write (" ");
 										writer.Write ("alt=\"");
-										if (Ox2C5.Ox949 (ItemIconALT) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemIconALT) == false)
 										{
 											writer.Write (ItemIconALT);
 										}
@@ -1712,16 +1712,16 @@ namespace Norsarex.PanelBar
 										writer.Write ("/>");
 										
 										//write client scripting
-										if ((Ox2C5.Ox949(ItemURL) == false) || (Ox2C5.Ox949(ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty(ItemURL) == false) || (Ox2C5.IsNullOrEmpty(ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
 									}
 									//write caption (right)
-									if (Ox2C5.Ox949 (ItemCaption) == false)
+									if (Ox2C5.IsNullOrEmpty (ItemCaption) == false)
 									{
 										//write client scripting
-										if ((Ox2C5.Ox949(ItemURL) == false) || (Ox2C5.Ox949(ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty(ItemURL) == false) || (Ox2C5.IsNullOrEmpty(ItemOnClientClick) == false))
 										{
 											writer.Write ("<a class=\"");
 											writer.WritePrefixed ("ItemText");
@@ -1729,7 +1729,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write (" ");
 											writer.Write ("href=\"");
-											if (Ox2C5.Ox949(ItemURL) == false)
+											if (Ox2C5.IsNullOrEmpty(ItemURL) == false)
 											{
 												writer.Write (ItemURL);
 											}
@@ -1737,7 +1737,7 @@ namespace Norsarex.PanelBar
 											{
 												writer.Write ("#");
 											}
-											if ((Ox2C5.Ox949 (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemOnClientClick) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1746,7 +1746,7 @@ namespace Norsarex.PanelBar
 												writer.Write (ItemOnClientClick);
 												writer.Write (";");
 											}
-											if ((Ox2C5.Ox949 (ItemTarget) == false) && (control.IsDesignMode () == false))
+											if ((Ox2C5.IsNullOrEmpty (ItemTarget) == false) && (control.IsDesignMode () == false))
 											{
 												writer.Write ("\"");
 												
@@ -1757,7 +1757,7 @@ namespace Norsarex.PanelBar
 											
 											writer.Write ("\">");
 										}
-										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("<span class=\"");
 											writer.Write (ItemCaptionCssClass);
@@ -1765,12 +1765,12 @@ namespace Norsarex.PanelBar
 											writer.Write (">");
 										}
 										writer.Write (ItemCaption);
-										if (Ox2C5.Ox949 (ItemCaptionCssClass) == false)
+										if (Ox2C5.IsNullOrEmpty (ItemCaptionCssClass) == false)
 										{
 											writer.Write ("</span>");
 										}
 										//write client scripting
-										if ((Ox2C5.Ox949(ItemURL) == false) || (Ox2C5.Ox949(ItemOnClientClick) == false))
+										if ((Ox2C5.IsNullOrEmpty(ItemURL) == false) || (Ox2C5.IsNullOrEmpty(ItemOnClientClick) == false))
 										{
 											writer.Write ("</a>");
 										}
@@ -1789,7 +1789,7 @@ namespace Norsarex.PanelBar
 							isFirstItem = false;
 						}
 						
-						if (Ox2C5.Ox949 (HtmlBelowItems) == false)
+						if (Ox2C5.IsNullOrEmpty (HtmlBelowItems) == false)
 						{
 							writer.Write ("<div>");
 							writer.Write (HtmlBelowItems);

@@ -47,10 +47,10 @@ namespace Norsarex.WebMenu
         private string GetSourceFilePath()
         {
             string folder = Environment.GetEnvironmentVariable("allusersprofile");
-            if (Ox2C5.Ox949(folder))
+            if (Ox2C5.IsNullOrEmpty(folder))
             {
                 string program = GetStudioProgram();
-                if (Ox2C5.Ox949(program) || program.LastIndexOf('\\') == -1)
+                if (Ox2C5.IsNullOrEmpty(program) || program.LastIndexOf('\\') == -1)
                     return null;
                 folder = program.Substring(0, program.LastIndexOf('\\'));
             }
@@ -74,7 +74,7 @@ namespace Norsarex.WebMenu
                 hostForm = new DesignerHostForm(this);
             string program = GetStudioProgram();
             string sourceFile = GetSourceFilePath();
-            if (Ox2C5.Ox949(program) || Ox2C5.Ox949(sourceFile))
+            if (Ox2C5.IsNullOrEmpty(program) || Ox2C5.IsNullOrEmpty(sourceFile))
                 return;
             try
             {
@@ -111,7 +111,7 @@ namespace Norsarex.WebMenu
         {
             WebMenu menu = Component as WebMenu;
             string sourceFile = menu == null ? null : GetSourceFilePath();
-            if (Ox2C5.Ox949(sourceFile))
+            if (Ox2C5.IsNullOrEmpty(sourceFile))
                 return 0;
             try
             {

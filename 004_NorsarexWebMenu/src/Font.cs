@@ -28,7 +28,7 @@ namespace Norsarex.WebMenu
 			ushort build=0;
             // A failed read anywhere returns false at once; fields already read keep their new
             // values, so a failed Load can leave the object partly updated.
-            bool  res=Ox2C5.Ox2EB(stream, ref  signature, ref  major, ref  minor, ref  build);
+            bool  res=Ox2C5.ReadHeader(stream, ref  signature, ref  major, ref  minor, ref  build);
 			if(res==false)
 				return false;
 			// Only these header signatures are accepted; any other value makes Load fail before a
@@ -46,34 +46,34 @@ namespace Norsarex.WebMenu
 			// Fields are read in exactly the order Save writes them: four padding ints (left,
 			// right, top, bottom), then six strings. Reordering either side breaks loading of
 			// existing streams.
-			res=Ox2C5.OxDC3(stream,ref  paddingLeft);
+			res=Ox2C5.ReadInt32(stream,ref  paddingLeft);
 			if(res==false)
 				return false;
-			res=Ox2C5.OxDC3(stream, ref  paddingRight);
+			res=Ox2C5.ReadInt32(stream, ref  paddingRight);
 			if(res==false)
 				return false;
-			res=Ox2C5.OxDC3(stream, ref  paddingTop);
+			res=Ox2C5.ReadInt32(stream, ref  paddingTop);
 			if(res==false)
 				return false;
-			res=Ox2C5.OxDC3(stream, ref  paddingBottom);
+			res=Ox2C5.ReadInt32(stream, ref  paddingBottom);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox608(stream,  ref  color);
+			res=Ox2C5.ReadString(stream,  ref  color);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox608(stream, ref  size);
+			res=Ox2C5.ReadString(stream, ref  size);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox608(stream,ref  family);
+			res=Ox2C5.ReadString(stream,ref  family);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox608(stream, ref weight);
+			res=Ox2C5.ReadString(stream, ref weight);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox608(stream,ref  style);
+			res=Ox2C5.ReadString(stream,ref  style);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox608(stream, ref  textDecoration);
+			res=Ox2C5.ReadString(stream, ref  textDecoration);
 			if(res==false)
 				return false;
 
@@ -84,37 +84,37 @@ namespace Norsarex.WebMenu
 			
 			// Save always writes the second accepted signature, so a saved stream loads back
 			// through Load.
-			bool res=Ox2C5.Ox143(stream, 0x12d38c48,7,0);
+			bool res=Ox2C5.WriteHeader(stream, 0x12d38c48,7,0);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox0F8(stream,  paddingLeft);
+			res=Ox2C5.WriteInt32(stream,  paddingLeft);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox0F8(stream,  paddingRight);
+			res=Ox2C5.WriteInt32(stream,  paddingRight);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox0F8(stream, paddingTop);
+			res=Ox2C5.WriteInt32(stream, paddingTop);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox0F8(stream, paddingBottom);
+			res=Ox2C5.WriteInt32(stream, paddingBottom);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox748(stream, color);
+			res=Ox2C5.WriteString(stream, color);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox748(stream,size);
+			res=Ox2C5.WriteString(stream,size);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox748(stream,  family);
+			res=Ox2C5.WriteString(stream,  family);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox748(stream, weight);
+			res=Ox2C5.WriteString(stream, weight);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox748(stream,style);
+			res=Ox2C5.WriteString(stream,style);
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox748(stream,textDecoration);
+			res=Ox2C5.WriteString(stream,textDecoration);
 			if(res==false)
 				return false;
 			return true;
@@ -183,51 +183,51 @@ namespace Norsarex.WebMenu
 			else if(this.fontType == 2)
 				typeName = "ButtonFont-";
 
-			bool res=Ox2C5.Ox44A(writer,  color, typeName+"Color", "#000000");
+			bool res=Ox2C5.WriteStringAttribute(writer,  color, typeName+"Color", "#000000");
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox44A(writer,  family, typeName+"Family", "arial,helvetica,sans-serif");
+			res=Ox2C5.WriteStringAttribute(writer,  family, typeName+"Family", "arial,helvetica,sans-serif");
 			if(res==false)
 				return false;
 			// The defaults passed here must match the constructor and the DefaultValue attributes
 			// of the subclasses, or values equal to the default would still be written, or
 			// differing ones dropped.
 			if(fontType == 2)
-				res=Ox2C5.Ox124(writer, paddingBottom, typeName+"PaddingBottom", 4);
+				res=Ox2C5.WriteInt32Attribute(writer, paddingBottom, typeName+"PaddingBottom", 4);
 			else
-				res=Ox2C5.Ox124(writer, paddingBottom, typeName+"PaddingBottom", 3);
+				res=Ox2C5.WriteInt32Attribute(writer, paddingBottom, typeName+"PaddingBottom", 3);
 			if(res==false)
 				return false;
 			if(fontType == 2)
-				res=Ox2C5.Ox124(writer, paddingLeft, typeName+"PaddingLeft", 6);
+				res=Ox2C5.WriteInt32Attribute(writer, paddingLeft, typeName+"PaddingLeft", 6);
 			else
-				res=Ox2C5.Ox124(writer, paddingLeft, typeName+"PaddingLeft", 10);
+				res=Ox2C5.WriteInt32Attribute(writer, paddingLeft, typeName+"PaddingLeft", 10);
 			if(res==false)
 				return false;
 			if(fontType == 2)
-				res=Ox2C5.Ox124(writer, paddingRight, typeName+"PaddingRight", 6);
+				res=Ox2C5.WriteInt32Attribute(writer, paddingRight, typeName+"PaddingRight", 6);
 			else
-				res=Ox2C5.Ox124(writer, paddingRight, typeName+"PaddingRight", 10);
+				res=Ox2C5.WriteInt32Attribute(writer, paddingRight, typeName+"PaddingRight", 10);
 
 			if(res==false)
 				return false;
 			if(fontType == 2)
-				res=Ox2C5.Ox124(writer, paddingTop, typeName+"PaddingTop", 4);
+				res=Ox2C5.WriteInt32Attribute(writer, paddingTop, typeName+"PaddingTop", 4);
 			else
-				res=Ox2C5.Ox124(writer, paddingTop, typeName+"PaddingTop", 3);
+				res=Ox2C5.WriteInt32Attribute(writer, paddingTop, typeName+"PaddingTop", 3);
 
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox44A(writer,  size, typeName+"Size", "11px");
+			res=Ox2C5.WriteStringAttribute(writer,  size, typeName+"Size", "11px");
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox44A(writer,  style, typeName+"Style", "normal");
+			res=Ox2C5.WriteStringAttribute(writer,  style, typeName+"Style", "normal");
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox44A(writer,  textDecoration, typeName+"TextDecoration", "none");
+			res=Ox2C5.WriteStringAttribute(writer,  textDecoration, typeName+"TextDecoration", "none");
 			if(res==false)
 				return false;
-			res=Ox2C5.Ox44A(writer,  weight, typeName+"Weight", "normal");
+			res=Ox2C5.WriteStringAttribute(writer,  weight, typeName+"Weight", "normal");
 			if(res==false)
 				return false;
 			return true;
@@ -321,39 +321,39 @@ namespace Norsarex.WebMenu
 		public virtual string Color
 		{
 			get { return color;} 
-			// Every string setter passes the value through Ox2C5.OxBD8, so the stored
+			// Every string setter passes the value through Ox2C5.SpaceToEmpty, so the stored
 			// value may differ from the one assigned.
-			set { color = Ox2C5.OxBD8(value);}
+			set { color = Ox2C5.SpaceToEmpty(value);}
 		}
 		[Category("Appearance"),Description("Returns/sets the size of the font object."),DefaultValue("11px"),NotifyParentProperty(true)]
 		public virtual string Size
 		{
 			get { return size;} 
-			set { size = Ox2C5.OxBD8(value);}
+			set { size = Ox2C5.SpaceToEmpty(value);}
 		}
 		[Category("Appearance"),Description("Returns/sets the family of the font object."),DefaultValue("arial,helvetica,sans-serif"),NotifyParentProperty(true)]
 		public virtual string Family
 		{
 			get { return family;} 
-			set { family = Ox2C5.OxBD8(value);}
+			set { family = Ox2C5.SpaceToEmpty(value);}
 		}
 		[Category("Appearance"),Description("Returns/sets the weight of the font object."),DefaultValue("normal"),NotifyParentProperty(true)]
 		public virtual string Weight
 		{
 			get { return weight;} 
-			set { weight = Ox2C5.OxBD8(value);}
+			set { weight = Ox2C5.SpaceToEmpty(value);}
 		}
 		[Category("Appearance"),Description("Returns/sets the style of the font object."),DefaultValue("normal"),NotifyParentProperty(true)]
 		public virtual string Style
 		{
 			get { return style;} 
-			set { style = Ox2C5.OxBD8(value);}
+			set { style = Ox2C5.SpaceToEmpty(value);}
 		}
 		[Category("Appearance"),Description("Returns/sets the text decoration of the font object."),DefaultValue("none"),NotifyParentProperty(true)]
 		public virtual string TextDecoration
 		{
 			get { return textDecoration;} 
-			set { textDecoration = Ox2C5.OxBD8(value);}
+			set { textDecoration = Ox2C5.SpaceToEmpty(value);}
 		}
 	}
 

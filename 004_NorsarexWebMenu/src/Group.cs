@@ -80,7 +80,7 @@ namespace Norsarex.WebMenu
             ushort majorVersion = 0;
             ushort minorVersion = 0;
             ushort buildNumber = 0;
-            bool ok = Ox2C5.Ox2EB(stream, ref signature, ref majorVersion, ref minorVersion, ref buildNumber);
+            bool ok = Ox2C5.ReadHeader(stream, ref signature, ref majorVersion, ref minorVersion, ref buildNumber);
             if (!ok) { return false; }
             // Only these signatures are accepted; any other header makes the read fail before a
             // single field is consumed. The signature written by WriteToStream is one of them, so
@@ -96,7 +96,7 @@ namespace Norsarex.WebMenu
                 default:
                     return false;
             }
-            ok = Ox2C5.Ox608(stream, ref identifier);
+            ok = Ox2C5.ReadString(stream, ref identifier);
             if (!ok) { return false; }
             // Each optional block is keyed on buildNumber from the header; older streams lack
             // these fields, so the reader fills in the same defaults the constructor uses, and
@@ -114,19 +114,19 @@ namespace Norsarex.WebMenu
             }
             else
             {
-                ok = Ox2C5.Ox608(stream, ref outerHighlightColor);
+                ok = Ox2C5.ReadString(stream, ref outerHighlightColor);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref outerShadowColor);
+                ok = Ox2C5.ReadString(stream, ref outerShadowColor);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref innerHighlightColor);
+                ok = Ox2C5.ReadString(stream, ref innerHighlightColor);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref innerShadowColor);
+                ok = Ox2C5.ReadString(stream, ref innerShadowColor);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref backgroundColor);
+                ok = Ox2C5.ReadString(stream, ref backgroundColor);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref selectedColor);
+                ok = Ox2C5.ReadString(stream, ref selectedColor);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref backgroundImage);
+                ok = Ox2C5.ReadString(stream, ref backgroundImage);
                 if (!ok) { return false; }
             }
             // Streams below build 64 carry no caption, so the identifier becomes the caption. Such
@@ -138,9 +138,9 @@ namespace Norsarex.WebMenu
             }
             else
             {
-                ok = Ox2C5.Ox608(stream, ref caption);
+                ok = Ox2C5.ReadString(stream, ref caption);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref downLevelURL);
+                ok = Ox2C5.ReadString(stream, ref downLevelURL);
                 if (!ok) { return false; }
             }
             if (buildNumber < 66)
@@ -151,7 +151,7 @@ namespace Norsarex.WebMenu
             {
                 // Reading a boolean shares the same failure contract as the string reads: false
                 // aborts the whole load.
-                ok = Ox2C5.Ox9C7(stream, ref showMenuBarItem);
+                ok = Ox2C5.ReadInt16Boolean(stream, ref showMenuBarItem);
                 if (!ok) { return false; }
             }
             if (buildNumber < 71)
@@ -163,7 +163,7 @@ namespace Norsarex.WebMenu
                 // An empty user data string and a missing one both end up as null, matching how
                 // WriteToStream turns null or non-string user data into a null entry.
                 string userDataText = null;
-                ok = Ox2C5.Ox608(stream, ref userDataText);
+                ok = Ox2C5.ReadString(stream, ref userDataText);
                 if (!ok) { return false; }
                 if (userDataText == null || userDataText.Length == 0)
                 {
@@ -185,13 +185,13 @@ namespace Norsarex.WebMenu
             }
             else
             {
-                ok = Ox2C5.Ox608(stream, ref selectedHighlightColor);
+                ok = Ox2C5.ReadString(stream, ref selectedHighlightColor);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref selectedShadowColor);
+                ok = Ox2C5.ReadString(stream, ref selectedShadowColor);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref selectedBackgroundImage);
+                ok = Ox2C5.ReadString(stream, ref selectedBackgroundImage);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref onMenuBarClick);
+                ok = Ox2C5.ReadString(stream, ref onMenuBarClick);
                 if (!ok) { return false; }
             }
             if (buildNumber < 94)
@@ -207,17 +207,17 @@ namespace Norsarex.WebMenu
             {
                 // The three icon sizes are read as integers before the icon strings, the same
                 // order as the writer. Streams below build 94 get zero sizes and no icon.
-                ok = Ox2C5.OxDC3(stream, ref iconWidth);
+                ok = Ox2C5.ReadInt32(stream, ref iconWidth);
                 if (!ok) { return false; }
-                ok = Ox2C5.OxDC3(stream, ref iconHeight);
+                ok = Ox2C5.ReadInt32(stream, ref iconHeight);
                 if (!ok) { return false; }
-                ok = Ox2C5.OxDC3(stream, ref iconPaddingRight);
+                ok = Ox2C5.ReadInt32(stream, ref iconPaddingRight);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref iconImage);
+                ok = Ox2C5.ReadString(stream, ref iconImage);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref iconToolTip);
+                ok = Ox2C5.ReadString(stream, ref iconToolTip);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox9C7(stream, ref clickOnMouseDown);
+                ok = Ox2C5.ReadInt16Boolean(stream, ref clickOnMouseDown);
                 if (!ok) { return false; }
             }
             if (buildNumber < 106)
@@ -228,9 +228,9 @@ namespace Norsarex.WebMenu
             else
             {
                 // Streams below build 106 get no HTML above or below the items.
-                ok = Ox2C5.Ox608(stream, ref htmlAboveItems);
+                ok = Ox2C5.ReadString(stream, ref htmlAboveItems);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref htmlBelowItems);
+                ok = Ox2C5.ReadString(stream, ref htmlBelowItems);
                 if (!ok) { return false; }
             }
             if (buildNumber < 107)
@@ -240,9 +240,9 @@ namespace Norsarex.WebMenu
             }
             else
             {
-                ok = Ox2C5.Ox9C7(stream, ref enabled);
+                ok = Ox2C5.ReadInt16Boolean(stream, ref enabled);
                 if (!ok) { return false; }
-                ok = Ox2C5.Ox608(stream, ref disabledIconImage);
+                ok = Ox2C5.ReadString(stream, ref disabledIconImage);
                 if (!ok) { return false; }
             }
             return true;
@@ -259,29 +259,29 @@ namespace Norsarex.WebMenu
             // skips for old builds, so the build number written here must be at least 107.
             // Otherwise a reader would skip fields that are present and lose its place in the
             // stream.
-            bool ok = Ox2C5.Ox143(stream, 315853899u, 7, 0);
+            bool ok = Ox2C5.WriteHeader(stream, 315853899u, 7, 0);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, identifier);
+            ok = Ox2C5.WriteString(stream, identifier);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, outerHighlightColor);
+            ok = Ox2C5.WriteString(stream, outerHighlightColor);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, outerShadowColor);
+            ok = Ox2C5.WriteString(stream, outerShadowColor);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, innerHighlightColor);
+            ok = Ox2C5.WriteString(stream, innerHighlightColor);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, innerShadowColor);
+            ok = Ox2C5.WriteString(stream, innerShadowColor);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, backgroundColor);
+            ok = Ox2C5.WriteString(stream, backgroundColor);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, selectedColor);
+            ok = Ox2C5.WriteString(stream, selectedColor);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, backgroundImage);
+            ok = Ox2C5.WriteString(stream, backgroundImage);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, caption);
+            ok = Ox2C5.WriteString(stream, caption);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, downLevelURL);
+            ok = Ox2C5.WriteString(stream, downLevelURL);
             if (!ok) { return false; }
-            ok = Ox2C5.OxB1E(stream, showMenuBarItem);
+            ok = Ox2C5.WriteInt16Boolean(stream, showMenuBarItem);
             if (!ok) { return false; }
             // Only string user data survives a save; any other object, and an empty string, is
             // written as null. After a reload, UserData is either null or a non-empty string.
@@ -290,37 +290,37 @@ namespace Norsarex.WebMenu
             {
                 userDataText = userData.ToString();
             }
-            ok = Ox2C5.Ox748(stream, userDataText);
+            ok = Ox2C5.WriteString(stream, userDataText);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, selectedHighlightColor);
+            ok = Ox2C5.WriteString(stream, selectedHighlightColor);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, selectedShadowColor);
+            ok = Ox2C5.WriteString(stream, selectedShadowColor);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, selectedBackgroundImage);
+            ok = Ox2C5.WriteString(stream, selectedBackgroundImage);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, onMenuBarClick);
+            ok = Ox2C5.WriteString(stream, onMenuBarClick);
             if (!ok) { return false; }
             // Integers are written with a call of their own, so IconWidth, IconHeight and
             // IconPaddingRight must stay int to match the reader.
-            ok = Ox2C5.Ox0F8(stream, iconWidth);
+            ok = Ox2C5.WriteInt32(stream, iconWidth);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox0F8(stream, iconHeight);
+            ok = Ox2C5.WriteInt32(stream, iconHeight);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox0F8(stream, iconPaddingRight);
+            ok = Ox2C5.WriteInt32(stream, iconPaddingRight);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, iconImage);
+            ok = Ox2C5.WriteString(stream, iconImage);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, iconToolTip);
+            ok = Ox2C5.WriteString(stream, iconToolTip);
             if (!ok) { return false; }
-            ok = Ox2C5.OxB1E(stream, clickOnMouseDown);
+            ok = Ox2C5.WriteInt16Boolean(stream, clickOnMouseDown);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, htmlAboveItems);
+            ok = Ox2C5.WriteString(stream, htmlAboveItems);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, htmlBelowItems);
+            ok = Ox2C5.WriteString(stream, htmlBelowItems);
             if (!ok) { return false; }
-            ok = Ox2C5.OxB1E(stream, enabled);
+            ok = Ox2C5.WriteInt16Boolean(stream, enabled);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox748(stream, disabledIconImage);
+            ok = Ox2C5.WriteString(stream, disabledIconImage);
             if (!ok) { return false; }
             return true;
         }
@@ -396,67 +396,67 @@ namespace Norsarex.WebMenu
         /// </summary>
         internal bool WriteAttributes(XmlTextWriter writer, string format)
         {
-            bool ok = Ox2C5.Ox44A(writer, backgroundColor, "BackgroundColor", "Inherited");
+            bool ok = Ox2C5.WriteStringAttribute(writer, backgroundColor, "BackgroundColor", "Inherited");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, backgroundImage, "BackgroundImage", "Inherited");
+            ok = Ox2C5.WriteStringAttribute(writer, backgroundImage, "BackgroundImage", "Inherited");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, caption, "Caption", "");
+            ok = Ox2C5.WriteStringAttribute(writer, caption, "Caption", "");
             if (!ok) { return false; }
-            ok = Ox2C5.OxD40(writer, clickOnMouseDown, "ClickOnMouseDown", true);
+            ok = Ox2C5.WriteBooleanAttribute(writer, clickOnMouseDown, "ClickOnMouseDown", true);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, disabledIconImage, "DisabledIconImage", "");
+            ok = Ox2C5.WriteStringAttribute(writer, disabledIconImage, "DisabledIconImage", "");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, downLevelURL, "DownLevelURL", "");
+            ok = Ox2C5.WriteStringAttribute(writer, downLevelURL, "DownLevelURL", "");
             if (!ok) { return false; }
-            ok = Ox2C5.OxD40(writer, enabled, "Enabled", true);
+            ok = Ox2C5.WriteBooleanAttribute(writer, enabled, "Enabled", true);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, htmlAboveItems, "HtmlAboveItems", "");
+            ok = Ox2C5.WriteStringAttribute(writer, htmlAboveItems, "HtmlAboveItems", "");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, htmlBelowItems, "HtmlBelowItems", "");
+            ok = Ox2C5.WriteStringAttribute(writer, htmlBelowItems, "HtmlBelowItems", "");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox124(writer, iconHeight, "IconHeight", 0);
+            ok = Ox2C5.WriteInt32Attribute(writer, iconHeight, "IconHeight", 0);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, iconImage, "IconImage", "");
+            ok = Ox2C5.WriteStringAttribute(writer, iconImage, "IconImage", "");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox124(writer, iconPaddingRight, "IconPaddingRight", 0);
+            ok = Ox2C5.WriteInt32Attribute(writer, iconPaddingRight, "IconPaddingRight", 0);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, iconToolTip, "IconToolTip", "");
+            ok = Ox2C5.WriteStringAttribute(writer, iconToolTip, "IconToolTip", "");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox124(writer, iconWidth, "IconWidth", 0);
+            ok = Ox2C5.WriteInt32Attribute(writer, iconWidth, "IconWidth", 0);
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, identifier, "ID", "");
+            ok = Ox2C5.WriteStringAttribute(writer, identifier, "ID", "");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, innerHighlightColor, "InnerHighlightColor", "Inherited");
+            ok = Ox2C5.WriteStringAttribute(writer, innerHighlightColor, "InnerHighlightColor", "Inherited");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, innerShadowColor, "InnerShadowColor", "Inherited");
+            ok = Ox2C5.WriteStringAttribute(writer, innerShadowColor, "InnerShadowColor", "Inherited");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, onMenuBarClick, "OnMenuBarClick", "");
+            ok = Ox2C5.WriteStringAttribute(writer, onMenuBarClick, "OnMenuBarClick", "");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, outerHighlightColor, "OuterHighlightColor", "Inherited");
+            ok = Ox2C5.WriteStringAttribute(writer, outerHighlightColor, "OuterHighlightColor", "Inherited");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, outerShadowColor, "OuterShadowColor", "Inherited");
+            ok = Ox2C5.WriteStringAttribute(writer, outerShadowColor, "OuterShadowColor", "Inherited");
             if (!ok) { return false; }
             // Whether runat="server" is emitted depends on the format string.
-            if (!Ox2C5.Ox949(format))
+            if (!Ox2C5.IsNullOrEmpty(format))
             {
-                ok = Ox2C5.Ox44A(writer, "server", "runat", "");
+                ok = Ox2C5.WriteStringAttribute(writer, "server", "runat", "");
                 if (!ok) { return false; }
             }
-            ok = Ox2C5.Ox44A(writer, selectedBackgroundImage, "SelectedBackgroundImage", "Inherited");
+            ok = Ox2C5.WriteStringAttribute(writer, selectedBackgroundImage, "SelectedBackgroundImage", "Inherited");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, selectedColor, "SelectedColor", "Inherited");
+            ok = Ox2C5.WriteStringAttribute(writer, selectedColor, "SelectedColor", "Inherited");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, selectedHighlightColor, "SelectedHighlightColor", "Inherited");
+            ok = Ox2C5.WriteStringAttribute(writer, selectedHighlightColor, "SelectedHighlightColor", "Inherited");
             if (!ok) { return false; }
-            ok = Ox2C5.Ox44A(writer, selectedShadowColor, "SelectedShadowColor", "Inherited");
+            ok = Ox2C5.WriteStringAttribute(writer, selectedShadowColor, "SelectedShadowColor", "Inherited");
             if (!ok) { return false; }
-            ok = Ox2C5.OxD40(writer, showMenuBarItem, "ShowMenuBarItem", true);
+            ok = Ox2C5.WriteBooleanAttribute(writer, showMenuBarItem, "ShowMenuBarItem", true);
             if (!ok) { return false; }
             // Non-string or empty user data is not written, so it cannot be restored from markup.
             // This matches the binary writer.
             if (userData is string && userData.ToString().Length > 0)
             {
-                ok = Ox2C5.Ox44A(writer, userData.ToString(), "UserDataString", "");
+                ok = Ox2C5.WriteStringAttribute(writer, userData.ToString(), "UserDataString", "");
                 if (!ok) { return false; }
             }
             return true;
@@ -519,7 +519,7 @@ namespace Norsarex.WebMenu
             // path.
             set
             {
-                string text = Ox2C5.OxBD8(value);
+                string text = Ox2C5.SpaceToEmpty(value);
                 if (text == null || text.Length == 0)
                 {
                     userData = null;
@@ -552,7 +552,7 @@ namespace Norsarex.WebMenu
                         throw new Exception("Invalid property value");
                     }
                 }
-                identifier = Ox2C5.OxBD8(value);
+                identifier = Ox2C5.SpaceToEmpty(value);
             }
         }
 
@@ -562,7 +562,7 @@ namespace Norsarex.WebMenu
         public virtual string OuterHighlightColor
         {
             get { return outerHighlightColor; }
-            set { outerHighlightColor = Ox2C5.OxBD8(value); }
+            set { outerHighlightColor = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DescriptionAttribute("Returns/sets the outer shadow color of the group object.")]
@@ -571,7 +571,7 @@ namespace Norsarex.WebMenu
         public virtual string OuterShadowColor
         {
             get { return outerShadowColor; }
-            set { outerShadowColor = Ox2C5.OxBD8(value); }
+            set { outerShadowColor = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DescriptionAttribute("Returns/sets the inner highlight color of the group object.")]
@@ -580,7 +580,7 @@ namespace Norsarex.WebMenu
         public virtual string InnerHighlightColor
         {
             get { return innerHighlightColor; }
-            set { innerHighlightColor = Ox2C5.OxBD8(value); }
+            set { innerHighlightColor = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DescriptionAttribute("Returns/sets the inner shadow color of the group object.")]
@@ -589,7 +589,7 @@ namespace Norsarex.WebMenu
         public virtual string InnerShadowColor
         {
             get { return innerShadowColor; }
-            set { innerShadowColor = Ox2C5.OxBD8(value); }
+            set { innerShadowColor = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.CategoryAttribute("Appearance")]
@@ -598,7 +598,7 @@ namespace Norsarex.WebMenu
         public virtual string BackgroundColor
         {
             get { return backgroundColor; }
-            set { backgroundColor = Ox2C5.OxBD8(value); }
+            set { backgroundColor = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.CategoryAttribute("Appearance")]
@@ -607,7 +607,7 @@ namespace Norsarex.WebMenu
         public virtual string SelectedColor
         {
             get { return selectedColor; }
-            set { selectedColor = Ox2C5.OxBD8(value); }
+            set { selectedColor = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DescriptionAttribute("Returns/sets the background image for the group object.")]
@@ -616,7 +616,7 @@ namespace Norsarex.WebMenu
         public virtual string BackgroundImage
         {
             get { return backgroundImage; }
-            set { backgroundImage = Ox2C5.OxBD8(value); }
+            set { backgroundImage = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DefaultValueAttribute("")]
@@ -625,7 +625,7 @@ namespace Norsarex.WebMenu
         public virtual string Caption
         {
             get { return caption; }
-            set { caption = Ox2C5.OxBD8(value); }
+            set { caption = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DefaultValueAttribute("")]
@@ -634,7 +634,7 @@ namespace Norsarex.WebMenu
         public virtual string DownLevelURL
         {
             get { return downLevelURL; }
-            set { downLevelURL = Ox2C5.OxBD8(value); }
+            set { downLevelURL = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DescriptionAttribute("Returns/sets whether to show the group object in the menubar.")]
@@ -652,7 +652,7 @@ namespace Norsarex.WebMenu
         public virtual string SelectedHighlightColor
         {
             get { return selectedHighlightColor; }
-            set { selectedHighlightColor = Ox2C5.OxBD8(value); }
+            set { selectedHighlightColor = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DefaultValueAttribute("Inherited")]
@@ -661,7 +661,7 @@ namespace Norsarex.WebMenu
         public virtual string SelectedShadowColor
         {
             get { return selectedShadowColor; }
-            set { selectedShadowColor = Ox2C5.OxBD8(value); }
+            set { selectedShadowColor = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.CategoryAttribute("Appearance")]
@@ -670,7 +670,7 @@ namespace Norsarex.WebMenu
         public virtual string SelectedBackgroundImage
         {
             get { return selectedBackgroundImage; }
-            set { selectedBackgroundImage = Ox2C5.OxBD8(value); }
+            set { selectedBackgroundImage = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DescriptionAttribute("Returns/sets the on-menubar click action for the group object.")]
@@ -679,7 +679,7 @@ namespace Norsarex.WebMenu
         public virtual string OnMenuBarClick
         {
             get { return onMenuBarClick; }
-            set { onMenuBarClick = Ox2C5.OxBD8(value); }
+            set { onMenuBarClick = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DescriptionAttribute("Returns/sets the width of the icon image.")]
@@ -715,7 +715,7 @@ namespace Norsarex.WebMenu
         public virtual string IconImage
         {
             get { return iconImage; }
-            set { iconImage = Ox2C5.OxBD8(value); }
+            set { iconImage = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.CategoryAttribute("Behavior")]
@@ -724,7 +724,7 @@ namespace Norsarex.WebMenu
         public virtual string IconToolTip
         {
             get { return iconToolTip; }
-            set { iconToolTip = Ox2C5.OxBD8(value); }
+            set { iconToolTip = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DescriptionAttribute("Returns/sets whether the on-menubar click action happens on mouse-down.")]
@@ -742,7 +742,7 @@ namespace Norsarex.WebMenu
         public virtual string HtmlAboveItems
         {
             get { return htmlAboveItems; }
-            set { htmlAboveItems = Ox2C5.OxBD8(value); }
+            set { htmlAboveItems = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DefaultValueAttribute("")]
@@ -751,7 +751,7 @@ namespace Norsarex.WebMenu
         public virtual string HtmlBelowItems
         {
             get { return htmlBelowItems; }
-            set { htmlBelowItems = Ox2C5.OxBD8(value); }
+            set { htmlBelowItems = Ox2C5.SpaceToEmpty(value); }
         }
 
         [System.ComponentModel.DefaultValueAttribute(true)]
@@ -769,7 +769,7 @@ namespace Norsarex.WebMenu
         public virtual string DisabledIconImage
         {
             get { return disabledIconImage; }
-            set { disabledIconImage = Ox2C5.OxBD8(value); }
+            set { disabledIconImage = Ox2C5.SpaceToEmpty(value); }
         }
 
         /// <summary>
@@ -781,7 +781,7 @@ namespace Norsarex.WebMenu
         public virtual string Name
         {
             get { return name; }
-            set { name = Ox2C5.OxBD8(value); }
+            set { name = Ox2C5.SpaceToEmpty(value); }
         }
     }
 }

@@ -43,7 +43,7 @@ namespace Norsarex.WebMenu
 
 		// Reads the header first. The signature decides whether the record is accepted, and the
 		// build number decides which trailing fields exist.
-		result = Ox2C5.Ox2EB(stream, ref signature, ref versionMajor, ref versionMinor, ref versionBuild);
+		result = Ox2C5.ReadHeader(stream, ref signature, ref versionMajor, ref versionMinor, ref versionBuild);
 
 		if(!result)
 			return false;
@@ -67,41 +67,41 @@ namespace Norsarex.WebMenu
 
 		Int32 styleValue = 0;
 
-		result = Ox2C5.OxDC3(stream, ref styleValue);
+		result = Ox2C5.ReadInt32(stream, ref styleValue);
 
 		if(!result)
 			return false;
 
 		style = (StyleConstants)styleValue;
 
-		result = Ox2C5.OxDC3(stream, ref dividerHeight);
+		result = Ox2C5.ReadInt32(stream, ref dividerHeight);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox608(stream, ref dividerColor);
+		result = Ox2C5.ReadString(stream, ref dividerColor);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox608(stream, ref caption);
+		result = Ox2C5.ReadString(stream, ref caption);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox608(stream, ref url);
+		result = Ox2C5.ReadString(stream, ref url);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox608(stream, ref onClick);
+		result = Ox2C5.ReadString(stream, ref onClick);
 
 		if(!result)
 			return false;
 
 		bool hasGroup = false;
 
-		result = Ox2C5.Ox72E(stream, ref hasGroup);
+		result = Ox2C5.ReadInt32Boolean(stream, ref hasGroup);
 
 		if(!result)
 			return false;
@@ -133,7 +133,7 @@ namespace Norsarex.WebMenu
 			// reads no children.
 			Int32 itemCount = 0;
 			
-			result = Ox2C5.OxDC3(stream, ref itemCount);
+			result = Ox2C5.ReadInt32(stream, ref itemCount);
 
 			if(!result)
 				return false;
@@ -179,82 +179,82 @@ namespace Norsarex.WebMenu
 		}
 		else
 		{
-			result = Ox2C5.Ox9C7(stream, ref enabled);
+			result = Ox2C5.ReadInt16Boolean(stream, ref enabled);
 
 			if(!result)
 				return false;
 
-			result = Ox2C5.OxDC3(stream, ref iconWidth);
+			result = Ox2C5.ReadInt32(stream, ref iconWidth);
 
 			if(!result)
 				return false;
 
-			result = Ox2C5.OxDC3(stream, ref iconHeight);
+			result = Ox2C5.ReadInt32(stream, ref iconHeight);
 
 			if(!result)
 				return false;
 
-			result = Ox2C5.OxDC3(stream, ref iconPaddingRight);
-
-			if(!result)
-				return false;
-			
-			result = Ox2C5.Ox608(stream, ref iconImage);
-
-			if(!result)
-				return false;
-
-			result = Ox2C5.Ox608(stream, ref selectedIconImage);
-
-			if(!result)
-				return false;
-
-			result = Ox2C5.Ox608(stream, ref backgroundColor);
+			result = Ox2C5.ReadInt32(stream, ref iconPaddingRight);
 
 			if(!result)
 				return false;
 			
-			result = Ox2C5.Ox608(stream, ref selectedColor);
+			result = Ox2C5.ReadString(stream, ref iconImage);
+
+			if(!result)
+				return false;
+
+			result = Ox2C5.ReadString(stream, ref selectedIconImage);
+
+			if(!result)
+				return false;
+
+			result = Ox2C5.ReadString(stream, ref backgroundColor);
 
 			if(!result)
 				return false;
 			
-			result = Ox2C5.Ox608(stream, ref backgroundImage);
-
-			if(!result)
-				return false;
-
-			result = Ox2C5.Ox608(stream, ref cssClass);
+			result = Ox2C5.ReadString(stream, ref selectedColor);
 
 			if(!result)
 				return false;
 			
-			result = Ox2C5.Ox608(stream, ref dividerImage);
+			result = Ox2C5.ReadString(stream, ref backgroundImage);
 
 			if(!result)
 				return false;
 
-			result = Ox2C5.Ox608(stream, ref dividerImageAlignment);
-
-			if(!result)
-				return false;
-			
-			result = Ox2C5.Ox608(stream, ref dividerBackgroundImage);
-
-			if(!result)
-				return false;
-
-			result = Ox2C5.Ox608(stream, ref statusBar);
-
-			if(!result)
-				return false;
-
-			result = Ox2C5.Ox608(stream, ref onMouseOver);
+			result = Ox2C5.ReadString(stream, ref cssClass);
 
 			if(!result)
 				return false;
 			
-			result = Ox2C5.Ox608(stream, ref onMouseOut);
+			result = Ox2C5.ReadString(stream, ref dividerImage);
+
+			if(!result)
+				return false;
+
+			result = Ox2C5.ReadString(stream, ref dividerImageAlignment);
+
+			if(!result)
+				return false;
+			
+			result = Ox2C5.ReadString(stream, ref dividerBackgroundImage);
+
+			if(!result)
+				return false;
+
+			result = Ox2C5.ReadString(stream, ref statusBar);
+
+			if(!result)
+				return false;
+
+			result = Ox2C5.ReadString(stream, ref onMouseOver);
+
+			if(!result)
+				return false;
+			
+			result = Ox2C5.ReadString(stream, ref onMouseOut);
 
 			if(!result)
 				return false;
@@ -264,7 +264,7 @@ namespace Norsarex.WebMenu
 			disabledIconImage = null;
 		else
 		{
-			result = Ox2C5.Ox608(stream, ref disabledIconImage);
+			result = Ox2C5.ReadString(stream, ref disabledIconImage);
 
 			if(!result)
 				return false;
@@ -278,14 +278,14 @@ namespace Norsarex.WebMenu
 		}
 		else
 		{
-			result = Ox2C5.Ox608(stream, ref identifier);
+			result = Ox2C5.ReadString(stream, ref identifier);
 
 			if(!result)
 				return false;
 
 			string userDataText = null;
 
-			result = Ox2C5.Ox608(stream, ref userDataText);
+			result = Ox2C5.ReadString(stream, ref userDataText);
 
 			if(!result)
 				return false;
@@ -306,17 +306,17 @@ namespace Norsarex.WebMenu
 		}
 		else
 		{
-			result = Ox2C5.Ox608(stream, ref selectedHighlightColor);
+			result = Ox2C5.ReadString(stream, ref selectedHighlightColor);
 
 			if(!result)
 				return false;
 			
-			result = Ox2C5.Ox608(stream, ref selectedShadowColor);
+			result = Ox2C5.ReadString(stream, ref selectedShadowColor);
 
 			if(!result)
 				return false;
 			
-			result = Ox2C5.Ox608(stream, ref selectedBackgroundImage);
+			result = Ox2C5.ReadString(stream, ref selectedBackgroundImage);
 
 			if(!result)
 				return false;
@@ -335,37 +335,37 @@ namespace Norsarex.WebMenu
 		// including all version-gated ones, in the same order ReadBinary reads them. Adding a
 		// field means appending it here and adding a matching build-gated read at the end of
 		// ReadBinary.
-		bool result = Ox2C5.Ox143(stream, 315853897u, (UInt16)7, (UInt16)0);
+		bool result = Ox2C5.WriteHeader(stream, 315853897u, (UInt16)7, (UInt16)0);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox0F8(stream, (Int32)style);
+		result = Ox2C5.WriteInt32(stream, (Int32)style);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox0F8(stream, dividerHeight);
+		result = Ox2C5.WriteInt32(stream, dividerHeight);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, dividerColor);
+		result = Ox2C5.WriteString(stream, dividerColor);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, caption);
+		result = Ox2C5.WriteString(stream, caption);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, url);
+		result = Ox2C5.WriteString(stream, url);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, onClick);
+		result = Ox2C5.WriteString(stream, onClick);
 
 		if(!result)
 			return false;
@@ -377,7 +377,7 @@ namespace Norsarex.WebMenu
 		if(this.group != null)
 			hasGroup = true;
 
-		result = Ox2C5.Ox795(stream, hasGroup);
+		result = Ox2C5.WriteInt32Boolean(stream, hasGroup);
 
 		if(!result)
 			return false;
@@ -396,7 +396,7 @@ namespace Norsarex.WebMenu
 			Item  item;
 			itemCount = groupItems.Count;
 
-			result = Ox2C5.Ox0F8(stream, itemCount);
+			result = Ox2C5.WriteInt32(stream, itemCount);
 
 			if(!result)
 				return false;
@@ -412,92 +412,92 @@ namespace Norsarex.WebMenu
 			}
 		}
 		
-		result = Ox2C5.OxB1E(stream, this.enabled);
+		result = Ox2C5.WriteInt16Boolean(stream, this.enabled);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox0F8(stream, this.iconWidth);
+		result = Ox2C5.WriteInt32(stream, this.iconWidth);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox0F8(stream, this.iconHeight);
+		result = Ox2C5.WriteInt32(stream, this.iconHeight);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox0F8(stream, this.iconPaddingRight);
+		result = Ox2C5.WriteInt32(stream, this.iconPaddingRight);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, this.iconImage);
+		result = Ox2C5.WriteString(stream, this.iconImage);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, this.selectedIconImage);
+		result = Ox2C5.WriteString(stream, this.selectedIconImage);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, this.backgroundColor);
-
-		if(!result)
-			return false;
-		
-		result = Ox2C5.Ox748(stream, this.selectedColor);
+		result = Ox2C5.WriteString(stream, this.backgroundColor);
 
 		if(!result)
 			return false;
 		
-		result = Ox2C5.Ox748(stream, this.backgroundImage);
-
-		if(!result)
-			return false;
-
-		result = Ox2C5.Ox748(stream, this.cssClass);
+		result = Ox2C5.WriteString(stream, this.selectedColor);
 
 		if(!result)
 			return false;
 		
-		result = Ox2C5.Ox748(stream, this.dividerImage);
+		result = Ox2C5.WriteString(stream, this.backgroundImage);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, this.dividerImageAlignment);
-
-		if(!result)
-			return false;
-
-		result = Ox2C5.Ox748(stream, this.dividerBackgroundImage);
-
-		if(!result)
-			return false;
-
-		result = Ox2C5.Ox748(stream, this.statusBar);
-
-		if(!result)
-			return false;
-
-		result = Ox2C5.Ox748(stream, this.onMouseOver);
+		result = Ox2C5.WriteString(stream, this.cssClass);
 
 		if(!result)
 			return false;
 		
-		result = Ox2C5.Ox748(stream, this.onMouseOut);
+		result = Ox2C5.WriteString(stream, this.dividerImage);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, this.disabledIconImage);
+		result = Ox2C5.WriteString(stream, this.dividerImageAlignment);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, this.identifier);
+		result = Ox2C5.WriteString(stream, this.dividerBackgroundImage);
+
+		if(!result)
+			return false;
+
+		result = Ox2C5.WriteString(stream, this.statusBar);
+
+		if(!result)
+			return false;
+
+		result = Ox2C5.WriteString(stream, this.onMouseOver);
+
+		if(!result)
+			return false;
+		
+		result = Ox2C5.WriteString(stream, this.onMouseOut);
+
+		if(!result)
+			return false;
+
+		result = Ox2C5.WriteString(stream, this.disabledIconImage);
+
+		if(!result)
+			return false;
+
+		result = Ox2C5.WriteString(stream, this.identifier);
 
 		if(!result)
 			return false;
@@ -509,22 +509,22 @@ namespace Norsarex.WebMenu
 		if(this.userData is string && this.userData.ToString().Length > 0)
 			userDataText = this.userData.ToString();
 
-		result = Ox2C5.Ox748(stream, userDataText);
+		result = Ox2C5.WriteString(stream, userDataText);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, this.selectedHighlightColor);
+		result = Ox2C5.WriteString(stream, this.selectedHighlightColor);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, this.selectedShadowColor);
+		result = Ox2C5.WriteString(stream, this.selectedShadowColor);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox748(stream, this.selectedBackgroundImage);
+		result = Ox2C5.WriteString(stream, this.selectedBackgroundImage);
 
 		if(!result)
 			return false;
@@ -684,7 +684,7 @@ namespace Norsarex.WebMenu
 				}
 			}
 
-			if(Ox2C5.Ox6ED(reader, "Group"))
+			if(Ox2C5.IsEndElement(reader, "Group"))
 				break;
 		}
 
@@ -734,7 +734,7 @@ namespace Norsarex.WebMenu
 				}
 			}
 
-			if(Ox2C5.Ox6ED(reader, "Item"))
+			if(Ox2C5.IsEndElement(reader, "Item"))
 				break;
 		}
 
@@ -748,142 +748,142 @@ namespace Norsarex.WebMenu
 	/// </summary>
 	internal bool WriteXml(XmlTextWriter writer, string tagPrefix)
 	{
-		bool result = Ox2C5.Ox44A(writer, backgroundColor, "BackgroundColor", "Inherited");
+		bool result = Ox2C5.WriteStringAttribute(writer, backgroundColor, "BackgroundColor", "Inherited");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, backgroundImage, "BackgroundImage", "Inherited");
+		result = Ox2C5.WriteStringAttribute(writer, backgroundImage, "BackgroundImage", "Inherited");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, caption, "Caption", "");
+		result = Ox2C5.WriteStringAttribute(writer, caption, "Caption", "");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, cssClass, "CssClass", "");
+		result = Ox2C5.WriteStringAttribute(writer, cssClass, "CssClass", "");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, disabledIconImage, "DisabledIconImage", "");
+		result = Ox2C5.WriteStringAttribute(writer, disabledIconImage, "DisabledIconImage", "");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, dividerBackgroundImage, "DividerBackgroundImage", "");
+		result = Ox2C5.WriteStringAttribute(writer, dividerBackgroundImage, "DividerBackgroundImage", "");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, dividerColor, "DividerColor", "#000000");
+		result = Ox2C5.WriteStringAttribute(writer, dividerColor, "DividerColor", "#000000");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox124(writer, dividerHeight, "DividerHeight", ((Int32)1));
+		result = Ox2C5.WriteInt32Attribute(writer, dividerHeight, "DividerHeight", ((Int32)1));
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, dividerImage, "DividerImage", "");
+		result = Ox2C5.WriteStringAttribute(writer, dividerImage, "DividerImage", "");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, dividerImageAlignment, "DividerImageAlignment", "Left");
+		result = Ox2C5.WriteStringAttribute(writer, dividerImageAlignment, "DividerImageAlignment", "Left");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.OxD40(writer, enabled, "Enabled", true);
+		result = Ox2C5.WriteBooleanAttribute(writer, enabled, "Enabled", true);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox124(writer, iconHeight, "IconHeight", ((Int32)0));
+		result = Ox2C5.WriteInt32Attribute(writer, iconHeight, "IconHeight", ((Int32)0));
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, iconImage, "IconImage", "");
+		result = Ox2C5.WriteStringAttribute(writer, iconImage, "IconImage", "");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox124(writer, iconPaddingRight, "IconPaddingRight", ((Int32)0));
+		result = Ox2C5.WriteInt32Attribute(writer, iconPaddingRight, "IconPaddingRight", ((Int32)0));
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox124(writer, iconWidth, "IconWidth", ((Int32)0));
+		result = Ox2C5.WriteInt32Attribute(writer, iconWidth, "IconWidth", ((Int32)0));
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, identifier, "ID", "");
+		result = Ox2C5.WriteStringAttribute(writer, identifier, "ID", "");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, onClick, "OnClick", "");
+		result = Ox2C5.WriteStringAttribute(writer, onClick, "OnClick", "");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, onMouseOut, "OnMouseOut", "");
+		result = Ox2C5.WriteStringAttribute(writer, onMouseOut, "OnMouseOut", "");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, onMouseOver, "OnMouseOver", "");
+		result = Ox2C5.WriteStringAttribute(writer, onMouseOver, "OnMouseOver", "");
 
 		if(!result)
 			return false;
 
 		// The runat attribute is emitted only when a tag prefix is in use. The same test decides
 		// whether the prefix is put on the Group and Item tag names below.
-		if(!Ox2C5.Ox949(tagPrefix))
+		if(!Ox2C5.IsNullOrEmpty(tagPrefix))
 		{
-			result = Ox2C5.Ox44A(writer, "server", "runat", "");
+			result = Ox2C5.WriteStringAttribute(writer, "server", "runat", "");
 
 			if(!result)
 				return false;
 		}
 
-		result = Ox2C5.Ox44A(writer, selectedBackgroundImage, "SelectedBackgroundImage", "Inherited");
+		result = Ox2C5.WriteStringAttribute(writer, selectedBackgroundImage, "SelectedBackgroundImage", "Inherited");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, selectedColor, "SelectedColor", "Inherited");
+		result = Ox2C5.WriteStringAttribute(writer, selectedColor, "SelectedColor", "Inherited");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, selectedHighlightColor, "SelectedHighlightColor", "Inherited");
+		result = Ox2C5.WriteStringAttribute(writer, selectedHighlightColor, "SelectedHighlightColor", "Inherited");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, selectedIconImage, "SelectedIconImage", "");
+		result = Ox2C5.WriteStringAttribute(writer, selectedIconImage, "SelectedIconImage", "");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, selectedShadowColor, "SelectedShadowColor", "Inherited");
+		result = Ox2C5.WriteStringAttribute(writer, selectedShadowColor, "SelectedShadowColor", "Inherited");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, this.style.ToString(), "Style", "Normal");
+		result = Ox2C5.WriteStringAttribute(writer, this.style.ToString(), "Style", "Normal");
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.Ox44A(writer, url, "URL", "");
+		result = Ox2C5.WriteStringAttribute(writer, url, "URL", "");
 
 		if(!result)
 			return false;
@@ -891,7 +891,7 @@ namespace Norsarex.WebMenu
 		// Only non-empty string user data is written, matching the binary rule.
 		if(userData is string && userData.ToString().Length > 0)
 		{
-			result = Ox2C5.Ox44A(writer, userData.ToString(), "UserDataString", "");
+			result = Ox2C5.WriteStringAttribute(writer, userData.ToString(), "UserDataString", "");
 
 			if(!result)
 				return false;
@@ -908,14 +908,14 @@ namespace Norsarex.WebMenu
 
 			groupTag = "Group";
 
-			if(!Ox2C5.Ox949(tagPrefix))
+			if(!Ox2C5.IsNullOrEmpty(tagPrefix))
 				groupTag = tagPrefix + groupTag;
 
 			string itemTag;
 
 			itemTag = "Item";
 
-			if(!Ox2C5.Ox949(tagPrefix))
+			if(!Ox2C5.IsNullOrEmpty(tagPrefix))
 				itemTag = tagPrefix + itemTag;
 			
 			// The Group element is opened before the group writes itself and closed after its
@@ -1057,7 +1057,7 @@ namespace Norsarex.WebMenu
 		{
 			string text;
 
-			text = Ox2C5.OxBD8(value);
+			text = Ox2C5.SpaceToEmpty(value);
 
 			if(text == null || text.Length == 0)
 				this.userData = null;
@@ -1076,7 +1076,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.caption = Ox2C5.OxBD8(value);		
+			this.caption = Ox2C5.SpaceToEmpty(value);		
 		}
 	}
 
@@ -1122,7 +1122,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.dividerColor = Ox2C5.OxBD8(value);
+			this.dividerColor = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1136,7 +1136,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.url = Ox2C5.OxBD8(value);
+			this.url = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1150,7 +1150,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.onClick = Ox2C5.OxBD8(value);
+			this.onClick = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1244,7 +1244,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.iconImage = Ox2C5.OxBD8(value);
+			this.iconImage = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1258,7 +1258,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.selectedIconImage = Ox2C5.OxBD8(value);
+			this.selectedIconImage = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1272,7 +1272,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.backgroundColor = Ox2C5.OxBD8(value);
+			this.backgroundColor = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1286,7 +1286,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.selectedColor = Ox2C5.OxBD8(value);
+			this.selectedColor = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1300,7 +1300,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.backgroundImage = Ox2C5.OxBD8(value);
+			this.backgroundImage = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1314,7 +1314,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.cssClass = Ox2C5.OxBD8(value);
+			this.cssClass = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1328,7 +1328,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.dividerImage = Ox2C5.OxBD8(value);
+			this.dividerImage = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1342,7 +1342,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.dividerImageAlignment = Ox2C5.OxBD8(value);
+			this.dividerImageAlignment = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1356,7 +1356,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.dividerBackgroundImage = Ox2C5.OxBD8(value);
+			this.dividerBackgroundImage = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1370,7 +1370,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.statusBar = Ox2C5.OxBD8(value);
+			this.statusBar = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1384,7 +1384,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.onMouseOver = Ox2C5.OxBD8(value);
+			this.onMouseOver = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1398,7 +1398,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.onMouseOut = Ox2C5.OxBD8(value);
+			this.onMouseOut = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1412,7 +1412,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.disabledIconImage = Ox2C5.OxBD8(value);
+			this.disabledIconImage = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1426,7 +1426,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.identifier = Ox2C5.OxBD8(value);
+			this.identifier = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1440,7 +1440,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.selectedHighlightColor = Ox2C5.OxBD8(value);
+			this.selectedHighlightColor = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1454,7 +1454,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.selectedShadowColor = Ox2C5.OxBD8(value);
+			this.selectedShadowColor = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1468,7 +1468,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.selectedBackgroundImage = Ox2C5.OxBD8(value);
+			this.selectedBackgroundImage = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 
@@ -1482,7 +1482,7 @@ namespace Norsarex.WebMenu
 
 		set
 		{
-			this.name = Ox2C5.OxBD8(value);
+			this.name = Ox2C5.SpaceToEmpty(value);
 		}
 	}
 	}

@@ -24,7 +24,7 @@ namespace Norsarex.WebMenu
 			UInt16 majorVersion = 0;
 			UInt16 minorVersion = 0;
 			UInt16 buildVersion = 0;
-			bool success = Ox2C5.Ox2EB(stream,ref signature,ref majorVersion,ref minorVersion,ref buildVersion);
+			bool success = Ox2C5.ReadHeader(stream,ref signature,ref majorVersion,ref minorVersion,ref buildVersion);
 			if ((! success)) {
 				return false;
 			}
@@ -42,20 +42,20 @@ namespace Norsarex.WebMenu
 					}
 					break;
 			}
-			success = Ox2C5.Ox9C7(stream,ref this.absoluteDragEnabled);
+			success = Ox2C5.ReadInt16Boolean(stream,ref this.absoluteDragEnabled);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox9C7(stream,ref this.absoluteDockEnabled);
+			success = Ox2C5.ReadInt16Boolean(stream,ref this.absoluteDockEnabled);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox9C7(stream,ref this.absoluteDockPaddingAdjust);
+			success = Ox2C5.ReadInt16Boolean(stream,ref this.absoluteDockPaddingAdjust);
 			if ((! success)) {
 				return false;
 			}
 			Int32 value = 0;
-			success = Ox2C5.OxDC3(stream,ref value);
+			success = Ox2C5.ReadInt32(stream,ref value);
 			if ((! success)) {
 				return false;
 			}
@@ -63,88 +63,88 @@ namespace Norsarex.WebMenu
 			// DisplayMode setter applies, so a stream can hold a value the property would refuse.
 			this.displayMode = ((DisplayModeConstants) (value));
 			value = 0;
-			success = Ox2C5.OxDC3(stream,ref value);
+			success = Ox2C5.ReadInt32(stream,ref value);
 			if ((! success)) {
 				return false;
 			}
 			this.absoluteDockState = ((AbsoluteDockStateConstants) (value));
 			// Stored directly into the field, so the 0..2 limit enforced by BorderSize is not
 			// applied to loaded values.
-			success = Ox2C5.OxDC3(stream,ref this.borderSize);
+			success = Ox2C5.ReadInt32(stream,ref this.borderSize);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.OxDC3(stream,ref this.absoluteLeft);
+			success = Ox2C5.ReadInt32(stream,ref this.absoluteLeft);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.OxDC3(stream,ref this.absoluteTop);
+			success = Ox2C5.ReadInt32(stream,ref this.absoluteTop);
 			if ((! success)) {
 				return false;
 			}
 			// Colours and script actions are stored directly in their fields, so they skip the
-			// Ox2C5.OxBD8 step that every string setter runs.
-			success = Ox2C5.Ox608(stream,ref this.outerHighlightColor);
+			// Ox2C5.SpaceToEmpty step that every string setter runs.
+			success = Ox2C5.ReadString(stream,ref this.outerHighlightColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.outerShadowColor);
+			success = Ox2C5.ReadString(stream,ref this.outerShadowColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.innerHighlightColor);
+			success = Ox2C5.ReadString(stream,ref this.innerHighlightColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.innerShadowColor);
+			success = Ox2C5.ReadString(stream,ref this.innerShadowColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.backgroundColor);
+			success = Ox2C5.ReadString(stream,ref this.backgroundColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.selectedColor);
+			success = Ox2C5.ReadString(stream,ref this.selectedColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.selectedTextColor);
+			success = Ox2C5.ReadString(stream,ref this.selectedTextColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.selectedHighlightColor);
+			success = Ox2C5.ReadString(stream,ref this.selectedHighlightColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.selectedShadowColor);
+			success = Ox2C5.ReadString(stream,ref this.selectedShadowColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.hoverColor);
+			success = Ox2C5.ReadString(stream,ref this.hoverColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.hoverTextColor);
+			success = Ox2C5.ReadString(stream,ref this.hoverTextColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.hoverHighlightColor);
+			success = Ox2C5.ReadString(stream,ref this.hoverHighlightColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.hoverShadowColor);
+			success = Ox2C5.ReadString(stream,ref this.hoverShadowColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.onDragEnd);
+			success = Ox2C5.ReadString(stream,ref this.onDragEnd);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.onDock);
+			success = Ox2C5.ReadString(stream,ref this.onDock);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox608(stream,ref this.onUnDock);
+			success = Ox2C5.ReadString(stream,ref this.onUnDock);
 			if ((! success)) {
 				return false;
 			}
@@ -156,7 +156,7 @@ namespace Norsarex.WebMenu
 				this.showOnMouseOver = false;
 			}
 			else {
-				success = Ox2C5.Ox9C7(stream,ref this.showOnMouseOver);
+				success = Ox2C5.ReadInt16Boolean(stream,ref this.showOnMouseOver);
 				if ((! success)) {
 					return false;
 				}
@@ -167,7 +167,7 @@ namespace Norsarex.WebMenu
 			}
 			else {
 				value = 0;
-				success = Ox2C5.OxDC3(stream,ref value);
+				success = Ox2C5.ReadInt32(stream,ref value);
 				if ((! success)) {
 					return false;
 				}
@@ -179,7 +179,7 @@ namespace Norsarex.WebMenu
 				this.shiftWhenSelected = true;
 			}
 			else {
-				success = Ox2C5.Ox9C7(stream,ref this.shiftWhenSelected);
+				success = Ox2C5.ReadInt16Boolean(stream,ref this.shiftWhenSelected);
 				if ((! success)) {
 					return false;
 				}
@@ -195,119 +195,119 @@ namespace Norsarex.WebMenu
 		/// </summary>
 		internal bool WriteToStream(System.IO.Stream stream)
 		{
-			Boolean success = Ox2C5.Ox143(stream,315853901,7,0);
+			Boolean success = Ox2C5.WriteHeader(stream,315853901,7,0);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.OxB1E(stream,this.absoluteDragEnabled);
+			success = Ox2C5.WriteInt16Boolean(stream,this.absoluteDragEnabled);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.OxB1E(stream,this.absoluteDockEnabled);
+			success = Ox2C5.WriteInt16Boolean(stream,this.absoluteDockEnabled);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.OxB1E(stream,this.absoluteDockPaddingAdjust);
+			success = Ox2C5.WriteInt16Boolean(stream,this.absoluteDockPaddingAdjust);
 			if ((! success)) {
 				return false;
 			}
 			// Enums are stored as their underlying Int32. Renumbering a member would change the
 			// meaning of streams that have already been saved.
-			success = Ox2C5.Ox0F8(stream,((Int32) (displayMode)));
+			success = Ox2C5.WriteInt32(stream,((Int32) (displayMode)));
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox0F8(stream,((Int32) (absoluteDockState)));
+			success = Ox2C5.WriteInt32(stream,((Int32) (absoluteDockState)));
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox0F8(stream,this.borderSize);
+			success = Ox2C5.WriteInt32(stream,this.borderSize);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox0F8(stream,this.absoluteLeft);
+			success = Ox2C5.WriteInt32(stream,this.absoluteLeft);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox0F8(stream,this.absoluteTop);
+			success = Ox2C5.WriteInt32(stream,this.absoluteTop);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.outerHighlightColor);
+			success = Ox2C5.WriteString(stream,this.outerHighlightColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.outerShadowColor);
+			success = Ox2C5.WriteString(stream,this.outerShadowColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.innerHighlightColor);
+			success = Ox2C5.WriteString(stream,this.innerHighlightColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.innerShadowColor);
+			success = Ox2C5.WriteString(stream,this.innerShadowColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.backgroundColor);
+			success = Ox2C5.WriteString(stream,this.backgroundColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.selectedColor);
+			success = Ox2C5.WriteString(stream,this.selectedColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.selectedTextColor);
+			success = Ox2C5.WriteString(stream,this.selectedTextColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.selectedHighlightColor);
+			success = Ox2C5.WriteString(stream,this.selectedHighlightColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.selectedShadowColor);
+			success = Ox2C5.WriteString(stream,this.selectedShadowColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.hoverColor);
+			success = Ox2C5.WriteString(stream,this.hoverColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.hoverTextColor);
+			success = Ox2C5.WriteString(stream,this.hoverTextColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.hoverHighlightColor);
+			success = Ox2C5.WriteString(stream,this.hoverHighlightColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.hoverShadowColor);
+			success = Ox2C5.WriteString(stream,this.hoverShadowColor);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.onDragEnd);
+			success = Ox2C5.WriteString(stream,this.onDragEnd);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.onDock);
+			success = Ox2C5.WriteString(stream,this.onDock);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox748(stream,this.onUnDock);
+			success = Ox2C5.WriteString(stream,this.onUnDock);
 			if ((! success)) {
 				return false;
 			}
 			// These last three must stay in this order, because the reader reads them by build
 			// threshold in the same sequence.
-			success = Ox2C5.OxB1E(stream,this.showOnMouseOver);
+			success = Ox2C5.WriteInt16Boolean(stream,this.showOnMouseOver);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox0F8(stream,((Int32) (this.displayStyle)));
+			success = Ox2C5.WriteInt32(stream,((Int32) (this.displayStyle)));
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.OxB1E(stream,this.shiftWhenSelected);
+			success = Ox2C5.WriteInt16Boolean(stream,this.shiftWhenSelected);
 			if ((! success)) {
 				return false;
 			}
@@ -321,7 +321,7 @@ namespace Norsarex.WebMenu
 		/// <summary>
 		/// Applies one markup attribute by its exact, case-sensitive property name. A null name or
 		/// null value is ignored. An unknown name, including one whose first letter matches no
-		/// case, changes nothing. Values go through the public setters, so range checks and OxBD8
+		/// case, changes nothing. Values go through the public setters, so range checks and SpaceToEmpty
 		/// apply here. Conversion errors from Convert or Enum.Parse are not caught.
 		/// </summary>
 		internal void AssignFromAttribute(string name, string value)
@@ -471,115 +471,115 @@ namespace Norsarex.WebMenu
 		/// </summary>
 		internal bool WriteXml(System.Xml.XmlTextWriter writer)
 		{
-			Boolean success = Ox2C5.OxD40(writer,this.absoluteDockEnabled,"MenuBar-AbsoluteDockEnabled",true);
+			Boolean success = Ox2C5.WriteBooleanAttribute(writer,this.absoluteDockEnabled,"MenuBar-AbsoluteDockEnabled",true);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.OxD40(writer,this.absoluteDockPaddingAdjust,"MenuBar-AbsoluteDockPaddingAdjust",true);
+			success = Ox2C5.WriteBooleanAttribute(writer,this.absoluteDockPaddingAdjust,"MenuBar-AbsoluteDockPaddingAdjust",true);
 			if ((! success)) {
 				return false;
 			}
 			// Enums are written by name through ToString, which matches what Enum.Parse in
 			// AssignFromAttribute accepts.
-			success = Ox2C5.Ox44A(writer,this.absoluteDockState.ToString(),"MenuBar-AbsoluteDockState","UnDocked");
+			success = Ox2C5.WriteStringAttribute(writer,this.absoluteDockState.ToString(),"MenuBar-AbsoluteDockState","UnDocked");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.OxD40(writer,this.absoluteDragEnabled,"MenuBar-AbsoluteDragEnabled",true);
+			success = Ox2C5.WriteBooleanAttribute(writer,this.absoluteDragEnabled,"MenuBar-AbsoluteDragEnabled",true);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox124(writer,this.absoluteLeft,"MenuBar-AbsoluteLeft",10);
+			success = Ox2C5.WriteInt32Attribute(writer,this.absoluteLeft,"MenuBar-AbsoluteLeft",10);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox124(writer,this.absoluteTop,"MenuBar-AbsoluteTop",10);
+			success = Ox2C5.WriteInt32Attribute(writer,this.absoluteTop,"MenuBar-AbsoluteTop",10);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.backgroundColor,"MenuBar-BackgroundColor","#d4d0c8");
+			success = Ox2C5.WriteStringAttribute(writer,this.backgroundColor,"MenuBar-BackgroundColor","#d4d0c8");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox124(writer,this.borderSize,"MenuBar-BorderSize",2);
+			success = Ox2C5.WriteInt32Attribute(writer,this.borderSize,"MenuBar-BorderSize",2);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.displayMode.ToString(),"MenuBar-DisplayMode","Horizontal");
+			success = Ox2C5.WriteStringAttribute(writer,this.displayMode.ToString(),"MenuBar-DisplayMode","Horizontal");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.displayStyle.ToString(),"MenuBar-DisplayStyle","Normal");
+			success = Ox2C5.WriteStringAttribute(writer,this.displayStyle.ToString(),"MenuBar-DisplayStyle","Normal");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.hoverColor,"MenuBar-HoverColor","#d4d0c8");
+			success = Ox2C5.WriteStringAttribute(writer,this.hoverColor,"MenuBar-HoverColor","#d4d0c8");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.hoverHighlightColor,"MenuBar-HoverHighlightColor","#ffffff");
+			success = Ox2C5.WriteStringAttribute(writer,this.hoverHighlightColor,"MenuBar-HoverHighlightColor","#ffffff");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.hoverShadowColor,"MenuBar-HoverShadowColor","#808080");
+			success = Ox2C5.WriteStringAttribute(writer,this.hoverShadowColor,"MenuBar-HoverShadowColor","#808080");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.hoverTextColor,"MenuBar-HoverTextColor","#000000");
+			success = Ox2C5.WriteStringAttribute(writer,this.hoverTextColor,"MenuBar-HoverTextColor","#000000");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.innerHighlightColor,"MenuBar-InnerHighlightColor","#ffffff");
+			success = Ox2C5.WriteStringAttribute(writer,this.innerHighlightColor,"MenuBar-InnerHighlightColor","#ffffff");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.innerShadowColor,"MenuBar-InnerShadowColor","#808080");
+			success = Ox2C5.WriteStringAttribute(writer,this.innerShadowColor,"MenuBar-InnerShadowColor","#808080");
 			if ((! success)) {
 				return false;
 			}
 			// These defaults are empty strings, while the constructor leaves the script action
 			// fields null and their DefaultValue attributes say null.
-			success = Ox2C5.Ox44A(writer,this.onDock,"MenuBar-OnDock","");
+			success = Ox2C5.WriteStringAttribute(writer,this.onDock,"MenuBar-OnDock","");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.onDragEnd,"MenuBar-OnDragEnd","");
+			success = Ox2C5.WriteStringAttribute(writer,this.onDragEnd,"MenuBar-OnDragEnd","");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.onUnDock,"MenuBar-OnUnDock","");
+			success = Ox2C5.WriteStringAttribute(writer,this.onUnDock,"MenuBar-OnUnDock","");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.outerHighlightColor,"MenuBar-OuterHighlightColor","#d4d0c8");
+			success = Ox2C5.WriteStringAttribute(writer,this.outerHighlightColor,"MenuBar-OuterHighlightColor","#d4d0c8");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.outerShadowColor,"MenuBar-OuterShadowColor","#404040");
+			success = Ox2C5.WriteStringAttribute(writer,this.outerShadowColor,"MenuBar-OuterShadowColor","#404040");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.selectedColor,"MenuBar-SelectedColor","#d4d0c8");
+			success = Ox2C5.WriteStringAttribute(writer,this.selectedColor,"MenuBar-SelectedColor","#d4d0c8");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.selectedHighlightColor,"MenuBar-SelectedHighlightColor","#808080");
+			success = Ox2C5.WriteStringAttribute(writer,this.selectedHighlightColor,"MenuBar-SelectedHighlightColor","#808080");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.selectedShadowColor,"MenuBar-SelectedShadowColor","#ffffff");
+			success = Ox2C5.WriteStringAttribute(writer,this.selectedShadowColor,"MenuBar-SelectedShadowColor","#ffffff");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.Ox44A(writer,this.selectedTextColor,"MenuBar-SelectedTextColor","#000000");
+			success = Ox2C5.WriteStringAttribute(writer,this.selectedTextColor,"MenuBar-SelectedTextColor","#000000");
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.OxD40(writer,this.shiftWhenSelected,"MenuBar-ShiftWhenSelected",true);
+			success = Ox2C5.WriteBooleanAttribute(writer,this.shiftWhenSelected,"MenuBar-ShiftWhenSelected",true);
 			if ((! success)) {
 				return false;
 			}
-			success = Ox2C5.OxD40(writer,this.showOnMouseOver,"MenuBar-ShowOnMouseOver",false);
+			success = Ox2C5.WriteBooleanAttribute(writer,this.showOnMouseOver,"MenuBar-ShowOnMouseOver",false);
 			if ((! success)) {
 				return false;
 			}
@@ -605,7 +605,7 @@ namespace Norsarex.WebMenu
 			borderSize = 2;
 			absoluteLeft = 10;
 			absoluteTop = 10;
-			// Colours are assigned to the fields directly, so they bypass OxBD8 and are kept
+			// Colours are assigned to the fields directly, so they bypass SpaceToEmpty and are kept
 			// exactly as written here.
 			outerHighlightColor = "#d4d0c8";
 			outerShadowColor = "#404040";
@@ -822,9 +822,9 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				// Every string setter passes the value through Ox2C5.OxBD8 before storing it, so
+				// Every string setter passes the value through Ox2C5.SpaceToEmpty before storing it, so
 				// the getter may not return exactly what was assigned.
-				this.outerHighlightColor = Ox2C5.OxBD8(value);
+				this.outerHighlightColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -842,7 +842,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.outerShadowColor = Ox2C5.OxBD8(value);
+				this.outerShadowColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -860,7 +860,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.innerHighlightColor = Ox2C5.OxBD8(value);
+				this.innerHighlightColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -878,7 +878,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.innerShadowColor = Ox2C5.OxBD8(value);
+				this.innerShadowColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -896,7 +896,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.backgroundColor = Ox2C5.OxBD8(value);
+				this.backgroundColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -914,7 +914,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.selectedColor = Ox2C5.OxBD8(value);
+				this.selectedColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -932,7 +932,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.selectedTextColor = Ox2C5.OxBD8(value);
+				this.selectedTextColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -950,7 +950,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.selectedHighlightColor = Ox2C5.OxBD8(value);
+				this.selectedHighlightColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -968,7 +968,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.selectedShadowColor = Ox2C5.OxBD8(value);
+				this.selectedShadowColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -986,7 +986,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.hoverColor = Ox2C5.OxBD8(value);
+				this.hoverColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -1004,7 +1004,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.hoverTextColor = Ox2C5.OxBD8(value);
+				this.hoverTextColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -1022,7 +1022,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.hoverHighlightColor = Ox2C5.OxBD8(value);
+				this.hoverHighlightColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -1040,7 +1040,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.hoverShadowColor = Ox2C5.OxBD8(value);
+				this.hoverShadowColor = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -1058,7 +1058,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.onDragEnd = Ox2C5.OxBD8(value);
+				this.onDragEnd = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -1076,7 +1076,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.onDock = Ox2C5.OxBD8(value);
+				this.onDock = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		
@@ -1094,7 +1094,7 @@ namespace Norsarex.WebMenu
 			}
 			set
 			{
-				this.onUnDock = Ox2C5.OxBD8(value);
+				this.onUnDock = Ox2C5.SpaceToEmpty(value);
 			}
 		}
 		

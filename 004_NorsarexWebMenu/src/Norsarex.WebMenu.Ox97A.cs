@@ -45,11 +45,11 @@ namespace Norsarex.WebMenu {
 			// Images come from LocalImagePath under this condition and from ServerImagePath
 			// otherwise. imagePath stays null when the chosen path is empty.
 			if (menu.IsDesignMode() && !menu.IsOptionEnabled()) {
-				if (!Ox2C5.Ox949(localImagePath)) {
+				if (!Ox2C5.IsNullOrEmpty(localImagePath)) {
 					imagePath = localImagePath;
 				}
 			}
-			else if (!Ox2C5.Ox949(serverImagePath)) {
+			else if (!Ox2C5.IsNullOrEmpty(serverImagePath)) {
 				imagePath = serverImagePath;
 			}
 			Font buttonFont = menu.ButtonFont;
@@ -359,7 +359,7 @@ namespace Norsarex.WebMenu {
 			}
 			// The 1px padding leaves room for the script, which swaps it for a 1px border on hover
 			// when selection border colors are set. The item's size stays the same either way.
-			if (!Ox2C5.Ox949(selectedHighlightColor) || !Ox2C5.Ox949(selectedShadowColor)) {
+			if (!Ox2C5.IsNullOrEmpty(selectedHighlightColor) || !Ox2C5.IsNullOrEmpty(selectedShadowColor)) {
 				writer.Write("padding:1px;");
 			}
 			writer.Write("}.");
@@ -404,7 +404,7 @@ namespace Norsarex.WebMenu {
 			writer.Write(";}.");
 			writer.WritePrefixed("ItemIcon{display:inline-block;vertical-align:middle;}.");
 			writer.WritePrefixed("PopupIcon{background-image:");
-			if (!Ox2C5.Ox949(popupIcon)) {
+			if (!Ox2C5.IsNullOrEmpty(popupIcon)) {
 				writer.WriteUrl(imagePath, popupIcon);
 			}
 			else {
@@ -412,7 +412,7 @@ namespace Norsarex.WebMenu {
 			}
 			writer.Write(";display:inline-block;height:10px;margin-right:5px;vertical-align:middle;width:10px;}.");
 			writer.WritePrefixed("SelectedPopupIcon{background-image:");
-			if (!Ox2C5.Ox949(selectedPopupIcon)) {
+			if (!Ox2C5.IsNullOrEmpty(selectedPopupIcon)) {
 				writer.WriteUrl(imagePath, selectedPopupIcon);
 			}
 			else {
@@ -428,7 +428,7 @@ namespace Norsarex.WebMenu {
 			if (!scrollEnabled) {
 				writer.Write("none");
 			}
-			else if (!Ox2C5.Ox949(scrollUpActiveImage)) {
+			else if (!Ox2C5.IsNullOrEmpty(scrollUpActiveImage)) {
 				writer.WriteUrl(imagePath, scrollUpActiveImage);
 			}
 			else {
@@ -439,7 +439,7 @@ namespace Norsarex.WebMenu {
 			if (!scrollEnabled) {
 				writer.Write("none");
 			}
-			else if (!Ox2C5.Ox949(scrollUpEnabledImage)) {
+			else if (!Ox2C5.IsNullOrEmpty(scrollUpEnabledImage)) {
 				writer.WriteUrl(imagePath, scrollUpEnabledImage);
 			}
 			else {
@@ -450,7 +450,7 @@ namespace Norsarex.WebMenu {
 			if (!scrollEnabled) {
 				writer.Write("none");
 			}
-			else if (!Ox2C5.Ox949(scrollDownActiveImage)) {
+			else if (!Ox2C5.IsNullOrEmpty(scrollDownActiveImage)) {
 				writer.WriteUrl(imagePath, scrollDownActiveImage);
 			}
 			else {
@@ -461,7 +461,7 @@ namespace Norsarex.WebMenu {
 			if (!scrollEnabled) {
 				writer.Write("none");
 			}
-			else if (!Ox2C5.Ox949(scrollDownEnabledImage)) {
+			else if (!Ox2C5.IsNullOrEmpty(scrollDownEnabledImage)) {
 				writer.WriteUrl(imagePath, scrollDownEnabledImage);
 			}
 			else {
@@ -591,11 +591,11 @@ namespace Norsarex.WebMenu {
 			string serverImagePath = menu.ServerImagePath;
 			string imagePath = null;
 			if (menu.IsDesignMode() && !menu.IsOptionEnabled()) {
-				if (!Ox2C5.Ox949(localImagePath)) {
+				if (!Ox2C5.IsNullOrEmpty(localImagePath)) {
 					imagePath = localImagePath;
 				}
 			}
-			else if (!Ox2C5.Ox949(serverImagePath)) {
+			else if (!Ox2C5.IsNullOrEmpty(serverImagePath)) {
 				imagePath = serverImagePath;
 			}
 			string groupBackgroundColor = group.BackgroundColor;
@@ -614,43 +614,43 @@ namespace Norsarex.WebMenu {
 			// A group value overrides the menu only when it is empty or anything other than
 			// "inherited", compared case-insensitively. An empty string therefore counts as an
 			// override, and only the literal "inherited" falls back.
-			if (Ox2C5.Ox949(groupBackgroundColor) || groupBackgroundColor.ToLower() != "inherited") {
+			if (Ox2C5.IsNullOrEmpty(groupBackgroundColor) || groupBackgroundColor.ToLower() != "inherited") {
 				hasBackgroundColor = true;
 			}
 			bool hasBackgroundImage = false;
-			if (Ox2C5.Ox949(groupBackgroundImage) || groupBackgroundImage.ToLower() != "inherited") {
+			if (Ox2C5.IsNullOrEmpty(groupBackgroundImage) || groupBackgroundImage.ToLower() != "inherited") {
 				hasBackgroundImage = true;
 			}
 			bool hasOuterHighlight = false;
-			if (Ox2C5.Ox949(groupOuterHighlightColor) || groupOuterHighlightColor.ToLower() != "inherited") {
+			if (Ox2C5.IsNullOrEmpty(groupOuterHighlightColor) || groupOuterHighlightColor.ToLower() != "inherited") {
 				hasOuterHighlight = true;
 			}
 			bool hasOuterShadow = false;
-			if (Ox2C5.Ox949(groupOuterShadowColor) || groupOuterShadowColor.ToLower() != "inherited") {
+			if (Ox2C5.IsNullOrEmpty(groupOuterShadowColor) || groupOuterShadowColor.ToLower() != "inherited") {
 				hasOuterShadow = true;
 			}
 			bool hasInnerHighlight = false;
-			if (Ox2C5.Ox949(groupInnerHighlightColor) || groupInnerHighlightColor.ToLower() != "inherited") {
+			if (Ox2C5.IsNullOrEmpty(groupInnerHighlightColor) || groupInnerHighlightColor.ToLower() != "inherited") {
 				hasInnerHighlight = true;
 			}
 			bool hasInnerShadow = false;
-			if (Ox2C5.Ox949(groupInnerShadowColor) || groupInnerShadowColor.ToLower() != "inherited") {
+			if (Ox2C5.IsNullOrEmpty(groupInnerShadowColor) || groupInnerShadowColor.ToLower() != "inherited") {
 				hasInnerShadow = true;
 			}
 			bool hasSelectedColor = false;
-			if (Ox2C5.Ox949(groupSelectedColor) || groupSelectedColor.ToLower() != "inherited") {
+			if (Ox2C5.IsNullOrEmpty(groupSelectedColor) || groupSelectedColor.ToLower() != "inherited") {
 				hasSelectedColor = true;
 			}
 			bool hasSelectedBackgroundImage = false;
-			if (Ox2C5.Ox949(groupSelectedBackgroundImage) || groupSelectedBackgroundImage.ToLower() != "inherited") {
+			if (Ox2C5.IsNullOrEmpty(groupSelectedBackgroundImage) || groupSelectedBackgroundImage.ToLower() != "inherited") {
 				hasSelectedBackgroundImage = true;
 			}
 			bool hasSelectedHighlight = false;
-			if (Ox2C5.Ox949(groupSelectedHighlightColor) || groupSelectedHighlightColor.ToLower() != "inherited") {
+			if (Ox2C5.IsNullOrEmpty(groupSelectedHighlightColor) || groupSelectedHighlightColor.ToLower() != "inherited") {
 				hasSelectedHighlight = true;
 			}
 			bool hasSelectedShadow = false;
-			if (Ox2C5.Ox949(groupSelectedShadowColor) || groupSelectedShadowColor.ToLower() != "inherited") {
+			if (Ox2C5.IsNullOrEmpty(groupSelectedShadowColor) || groupSelectedShadowColor.ToLower() != "inherited") {
 				hasSelectedShadow = true;
 			}
 			Items items = group.Items;
@@ -708,7 +708,7 @@ namespace Norsarex.WebMenu {
 					}
 				}
 				writer.Write("\">");
-				if (!Ox2C5.Ox949(htmlAboveItems)) {
+				if (!Ox2C5.IsNullOrEmpty(htmlAboveItems)) {
 					writer.Write("<div class=\"");
 					writer.WritePrefixed("HtmlAbove\" onmouseover=\"iswmFX(");
 					writer.WritePrefixed("NX,");
@@ -765,31 +765,31 @@ namespace Norsarex.WebMenu {
 					bool itemHasBackgroundColor = false;
 					// Same rule for items: only "inherited" defers to the group. An empty item
 					// value still wins over the group value.
-					if (Ox2C5.Ox949(itemBackgroundColor) || itemBackgroundColor.ToLower() != "inherited") {
+					if (Ox2C5.IsNullOrEmpty(itemBackgroundColor) || itemBackgroundColor.ToLower() != "inherited") {
 						itemHasBackgroundColor = true;
 					}
 					bool itemHasBackgroundImage = false;
-					if (Ox2C5.Ox949(itemBackgroundImage) || itemBackgroundImage.ToLower() != "inherited") {
+					if (Ox2C5.IsNullOrEmpty(itemBackgroundImage) || itemBackgroundImage.ToLower() != "inherited") {
 						itemHasBackgroundImage = true;
 					}
 					bool itemHasSelectedColor = false;
-					if (Ox2C5.Ox949(itemSelectedColor) || itemSelectedColor.ToLower() != "inherited") {
+					if (Ox2C5.IsNullOrEmpty(itemSelectedColor) || itemSelectedColor.ToLower() != "inherited") {
 						itemHasSelectedColor = true;
 					}
 					bool itemHasSelectedBackgroundImage = false;
-					if (Ox2C5.Ox949(itemSelectedBackgroundImage) || itemSelectedBackgroundImage.ToLower() != "inherited") {
+					if (Ox2C5.IsNullOrEmpty(itemSelectedBackgroundImage) || itemSelectedBackgroundImage.ToLower() != "inherited") {
 						itemHasSelectedBackgroundImage = true;
 					}
 					bool itemHasSelectedHighlight = false;
-					if (Ox2C5.Ox949(itemSelectedHighlightColor) || itemSelectedHighlightColor.ToLower() != "inherited") {
+					if (Ox2C5.IsNullOrEmpty(itemSelectedHighlightColor) || itemSelectedHighlightColor.ToLower() != "inherited") {
 						itemHasSelectedHighlight = true;
 					}
 					bool itemHasSelectedShadow = false;
-					if (Ox2C5.Ox949(itemSelectedShadowColor) || itemSelectedShadowColor.ToLower() != "inherited") {
+					if (Ox2C5.IsNullOrEmpty(itemSelectedShadowColor) || itemSelectedShadowColor.ToLower() != "inherited") {
 						itemHasSelectedShadow = true;
 					}
 					string icon = null;
-					if (!enabled && !Ox2C5.Ox949(disabledIconImage)) {
+					if (!enabled && !Ox2C5.IsNullOrEmpty(disabledIconImage)) {
 						icon = disabledIconImage;
 					}
 					else {
@@ -810,7 +810,7 @@ namespace Norsarex.WebMenu {
 						// An item without its own ID is identified by group key, underscore and
 						// index, for example "3_0". The same id must be written again in the
 						// onclick call below.
-						if (!Ox2C5.Ox949(itemId)) {
+						if (!Ox2C5.IsNullOrEmpty(itemId)) {
 							writer.Write(itemId);
 						}
 						else {
@@ -864,7 +864,7 @@ namespace Norsarex.WebMenu {
 						// A selected icon is passed only when the item also shows a normal or
 						// disabled icon, because the script swaps the background of the existing
 						// ItemIcon element.
-						if (!Ox2C5.Ox949(icon) && !Ox2C5.Ox949(selectedIconImage)) {
+						if (!Ox2C5.IsNullOrEmpty(icon) && !Ox2C5.IsNullOrEmpty(selectedIconImage)) {
 							writer.Write(",'");
 							writer.Write(imagePath);
 							writer.Write(selectedIconImage);
@@ -874,21 +874,21 @@ namespace Norsarex.WebMenu {
 							writer.Write(",0");
 						}
 						writer.Write(")");
-						if (!Ox2C5.Ox949(onMouseOver)) {
+						if (!Ox2C5.IsNullOrEmpty(onMouseOver)) {
 							writer.Write(";");
 							writer.Write(onMouseOver);
 						}
 						writer.Write(";\" onmouseout=\"iswmWN(");
 						writer.WritePrefixed("NX)");
-						if (!Ox2C5.Ox949(onMouseOut)) {
+						if (!Ox2C5.IsNullOrEmpty(onMouseOut)) {
 							writer.Write(";");
 							writer.Write(onMouseOut);
 						}
 						writer.Write(";\"");
-						if (!Ox2C5.Ox949(clientClick)) {
+						if (!Ox2C5.IsNullOrEmpty(clientClick)) {
 							writer.Write(" onclick=\"iswmTL(");
 							writer.WritePrefixed("NX,'");
-							if (!Ox2C5.Ox949(itemId)) {
+							if (!Ox2C5.IsNullOrEmpty(itemId)) {
 								writer.Write(itemId);
 							}
 							else {
@@ -900,10 +900,10 @@ namespace Norsarex.WebMenu {
 							writer.WriteEscaped(clientClick);
 							writer.Write("');\"");
 						}
-						else if (!Ox2C5.Ox949(url)) {
+						else if (!Ox2C5.IsNullOrEmpty(url)) {
 							writer.Write(" onclick=\"iswmGX(");
 							writer.WritePrefixed("NX,'");
-							if (!Ox2C5.Ox949(itemId)) {
+							if (!Ox2C5.IsNullOrEmpty(itemId)) {
 								writer.Write(itemId);
 							}
 							else {
@@ -988,13 +988,13 @@ namespace Norsarex.WebMenu {
 							writer.WritePrefixed("DisabledItem");
 						}
 						writer.Write("\">");
-						if (!Ox2C5.Ox949(icon)) {
+						if (!Ox2C5.IsNullOrEmpty(icon)) {
 							writer.Write("<div class=\"");
 							writer.WritePrefixed("ItemIcon\"");
 							// Both icon URLs are stored only when enabled and disabled images both
 							// exist. The script's enable toggle reads these attributes and changes
 							// nothing when they are missing.
-							if (!Ox2C5.Ox949(iconImage) && !Ox2C5.Ox949(disabledIconImage)) {
+							if (!Ox2C5.IsNullOrEmpty(iconImage) && !Ox2C5.IsNullOrEmpty(disabledIconImage)) {
 								writer.Write(" data-iswmme=\"");
 								writer.Write(imagePath);
 								writer.Write(iconImage);
@@ -1023,7 +1023,7 @@ namespace Norsarex.WebMenu {
 							}
 							writer.Write("\"></div>");
 						}
-						if (!Ox2C5.Ox949(cssClass)) {
+						if (!Ox2C5.IsNullOrEmpty(cssClass)) {
 							writer.Write("<span class=\"");
 							writer.Write(cssClass);
 							writer.Write("\">");
@@ -1037,7 +1037,7 @@ namespace Norsarex.WebMenu {
 						else {
 							writer.Write(caption);
 						}
-						if (!Ox2C5.Ox949(cssClass)) {
+						if (!Ox2C5.IsNullOrEmpty(cssClass)) {
 							writer.Write("</span>");
 						}
 						writer.Write("</div>");
@@ -1065,7 +1065,7 @@ namespace Norsarex.WebMenu {
 						writer.Write(");");
 						writer.Write("\" onmouseout=\"iswmZL(");
 						writer.WritePrefixed("NX);\" style=\"");
-						if (!Ox2C5.Ox949(dividerBackgroundImage)) {
+						if (!Ox2C5.IsNullOrEmpty(dividerBackgroundImage)) {
 							writer.Write("background-image:");
 							writer.WriteUrl(imagePath, dividerBackgroundImage);
 							writer.Write(";");
@@ -1078,7 +1078,7 @@ namespace Norsarex.WebMenu {
 						// Without a divider image, DividerHeight sets the divider's thickness: its
 						// width in a horizontal popup and its height in a vertical one. With an
 						// image, the image decides the size.
-						if (Ox2C5.Ox949(dividerImage)) {
+						if (Ox2C5.IsNullOrEmpty(dividerImage)) {
 							if (popupMode == PopupModeConstants.Horizontal) {
 								writer.Write("width:");
 							}
@@ -1088,14 +1088,14 @@ namespace Norsarex.WebMenu {
 							writer.WriteInt(dividerHeight);
 							writer.Write("px;");
 						}
-						if (!Ox2C5.Ox949(dividerImageAlignment)) {
+						if (!Ox2C5.IsNullOrEmpty(dividerImageAlignment)) {
 							writer.Write("text-align:");
 							dividerImageAlignment = dividerImageAlignment.ToLower();
 							writer.Write(dividerImageAlignment);
 							writer.Write(";");
 						}
 						writer.Write("\">");
-						if (!Ox2C5.Ox949(dividerImage)) {
+						if (!Ox2C5.IsNullOrEmpty(dividerImage)) {
 							writer.Write("<img alt=\"\" src=\"");
 							writer.Write(imagePath);
 							writer.Write(dividerImage);
@@ -1104,7 +1104,7 @@ namespace Norsarex.WebMenu {
 					}
 					writer.Write("</div>");
 				}
-				if (!Ox2C5.Ox949(htmlBelowItems)) {
+				if (!Ox2C5.IsNullOrEmpty(htmlBelowItems)) {
 					writer.Write("<div class=\"");
 					writer.WritePrefixed("HtmlBelow\" onmouseover=\"iswmFX(");
 					writer.WritePrefixed("NX,");
@@ -1197,11 +1197,11 @@ namespace Norsarex.WebMenu {
 			int zIndex = menu.ZIndex;
 			string imagePath = null;
 			if (menu.IsDesignMode() && !menu.IsOptionEnabled()) {
-				if (!Ox2C5.Ox949(localImagePath)) {
+				if (!Ox2C5.IsNullOrEmpty(localImagePath)) {
 					imagePath = localImagePath;
 				}
 			}
-			else if (!Ox2C5.Ox949(serverImagePath)) {
+			else if (!Ox2C5.IsNullOrEmpty(serverImagePath)) {
 				imagePath = serverImagePath;
 			}
 			Font buttonFont = menu.ButtonFont;
@@ -1347,7 +1347,7 @@ namespace Norsarex.WebMenu {
 							return;
 						}
 						string icon = null;
-						if (!enabled && !Ox2C5.Ox949(disabledIconImage)) {
+						if (!enabled && !Ox2C5.IsNullOrEmpty(disabledIconImage)) {
 							icon = disabledIconImage;
 						}
 						else {
@@ -1373,7 +1373,7 @@ namespace Norsarex.WebMenu {
 							writer.Write("\" face=\"");
 							writer.Write(buttonFamily);
 							writer.Write("\">");
-							if (!Ox2C5.Ox949(icon)) {
+							if (!Ox2C5.IsNullOrEmpty(icon)) {
 								writer.Write("<span");
 								if (iconPaddingRight > 0) {
 									writer.Write(" style=\"margin-right:");
@@ -1398,7 +1398,7 @@ namespace Norsarex.WebMenu {
 							}
 							// An empty caption shows "X". A caption starting with '[' shows no
 							// text, and in the modern bar the button also gets line-height 0.
-							if (Ox2C5.Ox949(caption)) {
+							if (Ox2C5.IsNullOrEmpty(caption)) {
 								writer.Write("X");
 							}
 							else if (caption[0] != '[') {
@@ -1512,7 +1512,7 @@ namespace Norsarex.WebMenu {
 							return;
 						}
 						string icon = null;
-						if (!enabled && !Ox2C5.Ox949(disabledIconImage)) {
+						if (!enabled && !Ox2C5.IsNullOrEmpty(disabledIconImage)) {
 							icon = disabledIconImage;
 						}
 						else {
@@ -1536,7 +1536,7 @@ namespace Norsarex.WebMenu {
 							writer.Write("\" face=\"");
 							writer.Write(buttonFamily);
 							writer.Write("\">");
-							if (!Ox2C5.Ox949(icon)) {
+							if (!Ox2C5.IsNullOrEmpty(icon)) {
 								writer.Write("<span");
 								if (iconPaddingRight > 0) {
 									writer.Write(" style=\"margin-right:");
@@ -1559,7 +1559,7 @@ namespace Norsarex.WebMenu {
 								}
 								writer.Write("></span>");
 							}
-							if (Ox2C5.Ox949(caption)) {
+							if (Ox2C5.IsNullOrEmpty(caption)) {
 								writer.Write("X");
 							}
 							else if (caption[0] != '[') {
@@ -1657,7 +1657,7 @@ namespace Norsarex.WebMenu {
 							return;
 						}
 						string icon = null;
-						if (!enabled && !Ox2C5.Ox949(disabledIconImage)) {
+						if (!enabled && !Ox2C5.IsNullOrEmpty(disabledIconImage)) {
 							icon = disabledIconImage;
 						}
 						else {
@@ -1712,7 +1712,7 @@ namespace Norsarex.WebMenu {
 							else {
 								writer.Write(",1");
 							}
-							if (!Ox2C5.Ox949(onMenuBarClick)) {
+							if (!Ox2C5.IsNullOrEmpty(onMenuBarClick)) {
 								writer.Write(",'");
 								writer.WriteEscaped(onMenuBarClick);
 								writer.Write("'");
@@ -1721,7 +1721,7 @@ namespace Norsarex.WebMenu {
 								writer.Write(",0");
 							}
 							writer.Write(");");
-							if (!Ox2C5.Ox949(caption) && caption[0] == '[') {
+							if (!Ox2C5.IsNullOrEmpty(caption) && caption[0] == '[') {
 								writer.Write("\" style=\"line-height:0px;");
 							}
 							writer.Write("\"><div class=\"");
@@ -1732,10 +1732,10 @@ namespace Norsarex.WebMenu {
 								writer.WritePrefixed("DisabledButton");
 							}
 							writer.Write("\">");
-							if (!Ox2C5.Ox949(icon)) {
+							if (!Ox2C5.IsNullOrEmpty(icon)) {
 								writer.Write("<div class=\"");
 								writer.WritePrefixed("ButtonIcon\"");
-								if (!Ox2C5.Ox949(iconImage) && !Ox2C5.Ox949(disabledIconImage)) {
+								if (!Ox2C5.IsNullOrEmpty(iconImage) && !Ox2C5.IsNullOrEmpty(disabledIconImage)) {
 									writer.Write(" data-iswmme=\"");
 									writer.Write(imagePath);
 									writer.Write(iconImage);
@@ -1765,13 +1765,13 @@ namespace Norsarex.WebMenu {
 								// The tooltip closes the style attribute and opens a title
 								// attribute; the closing quote written after it ends whichever is
 								// open.
-								if (!Ox2C5.Ox949(iconToolTip)) {
+								if (!Ox2C5.IsNullOrEmpty(iconToolTip)) {
 									writer.Write("\" title=\"");
 									writer.Write(iconToolTip);
 								}
 								writer.Write("\"></div>");
 							}
-							if (Ox2C5.Ox949(caption)) {
+							if (Ox2C5.IsNullOrEmpty(caption)) {
 								writer.Write("X</div>");
 							}
 							else if (caption[0] != '[') {
@@ -1833,7 +1833,7 @@ namespace Norsarex.WebMenu {
 				}
 				// An empty color still counts as different from the default and is written out.
 				// Only an exact match with the default, ignoring case, is left out.
-				if (Ox2C5.Ox949(backgroundColor) || backgroundColor.ToLower() != "#d4d0c8") {
+				if (Ox2C5.IsNullOrEmpty(backgroundColor) || backgroundColor.ToLower() != "#d4d0c8") {
 					writer.Write(",&quot;iswmEA&quot;:&quot;");
 					writer.WriteEncoded(backgroundColor);
 					writer.Write("&quot;");
@@ -1842,7 +1842,7 @@ namespace Norsarex.WebMenu {
 					writer.Write(",&quot;iswmSW&quot;:");
 					writer.WriteInt(borderSize);
 				}
-				if (Ox2C5.Ox949(buttonColor) || buttonColor.ToLower() != "#000000") {
+				if (Ox2C5.IsNullOrEmpty(buttonColor) || buttonColor.ToLower() != "#000000") {
 					writer.Write(",&quot;iswmQL&quot;:&quot;");
 					writer.WriteEncoded(buttonColor);
 					writer.Write("&quot;");
@@ -1862,7 +1862,7 @@ namespace Norsarex.WebMenu {
 					writer.Write(",&quot;iswmFF&quot;:");
 					writer.WriteInt((int) effect);
 				}
-				if (!Ox2C5.Ox949(groupSelected)) {
+				if (!Ox2C5.IsNullOrEmpty(groupSelected)) {
 					writer.Write(",&quot;iswmGT&quot;:&quot;");
 					writer.WriteEncoded(groupSelected);
 					writer.Write("&quot;");
@@ -1879,12 +1879,12 @@ namespace Norsarex.WebMenu {
 					writer.Write(",&quot;iswmPR&quot;:");
 					writer.WriteBool(insertHandlers);
 				}
-				if (Ox2C5.Ox949(itemColor) || itemColor.ToLower() != "#000000") {
+				if (Ox2C5.IsNullOrEmpty(itemColor) || itemColor.ToLower() != "#000000") {
 					writer.Write(",&quot;iswmPJ&quot;:&quot;");
 					writer.WriteEncoded(itemColor);
 					writer.Write("&quot;");
 				}
-				if (!Ox2C5.Ox949(localImagePath)) {
+				if (!Ox2C5.IsNullOrEmpty(localImagePath)) {
 					writer.Write(",&quot;iswmUH&quot;:&quot;");
 					writer.WriteEncoded(localImagePath);
 					writer.Write("&quot;");
@@ -1913,7 +1913,7 @@ namespace Norsarex.WebMenu {
 					writer.Write(",&quot;iswmJN&quot;:");
 					writer.WriteInt(absoluteTop);
 				}
-				if (Ox2C5.Ox949(barBackgroundColor) || barBackgroundColor.ToLower() != "#d4d0c8") {
+				if (Ox2C5.IsNullOrEmpty(barBackgroundColor) || barBackgroundColor.ToLower() != "#d4d0c8") {
 					writer.Write(",&quot;iswmIY&quot;:&quot;");
 					writer.WriteEncoded(barBackgroundColor);
 					writer.Write("&quot;");
@@ -1926,57 +1926,57 @@ namespace Norsarex.WebMenu {
 					writer.Write(",&quot;iswmJJ&quot;:");
 					writer.WriteInt((int) displayStyle);
 				}
-				if (Ox2C5.Ox949(hoverColor) || hoverColor.ToLower() != "#d4d0c8") {
+				if (Ox2C5.IsNullOrEmpty(hoverColor) || hoverColor.ToLower() != "#d4d0c8") {
 					writer.Write(",&quot;iswmOZ&quot;:&quot;");
 					writer.WriteEncoded(hoverColor);
 					writer.Write("&quot;");
 				}
-				if (Ox2C5.Ox949(hoverHighlightColor) || hoverHighlightColor.ToLower() != "#ffffff") {
+				if (Ox2C5.IsNullOrEmpty(hoverHighlightColor) || hoverHighlightColor.ToLower() != "#ffffff") {
 					writer.Write(",&quot;iswmPS&quot;:&quot;");
 					writer.WriteEncoded(hoverHighlightColor);
 					writer.Write("&quot;");
 				}
-				if (Ox2C5.Ox949(hoverShadowColor) || hoverShadowColor.ToLower() != "#808080") {
+				if (Ox2C5.IsNullOrEmpty(hoverShadowColor) || hoverShadowColor.ToLower() != "#808080") {
 					writer.Write(",&quot;iswmEC&quot;:&quot;");
 					writer.WriteEncoded(hoverShadowColor);
 					writer.Write("&quot;");
 				}
-				if (Ox2C5.Ox949(hoverTextColor) || hoverTextColor.ToLower() != "#000000") {
+				if (Ox2C5.IsNullOrEmpty(hoverTextColor) || hoverTextColor.ToLower() != "#000000") {
 					writer.Write(",&quot;iswmUU&quot;:&quot;");
 					writer.WriteEncoded(hoverTextColor);
 					writer.Write("&quot;");
 				}
-				if (!Ox2C5.Ox949(onDragEnd)) {
+				if (!Ox2C5.IsNullOrEmpty(onDragEnd)) {
 					writer.Write(",&quot;iswmRC&quot;:&quot;");
 					writer.WriteEncoded(onDragEnd);
 					writer.Write("&quot;");
 				}
-				if (!Ox2C5.Ox949(onDock)) {
+				if (!Ox2C5.IsNullOrEmpty(onDock)) {
 					writer.Write(",&quot;iswmTH&quot;:&quot;");
 					writer.WriteEncoded(onDock);
 					writer.Write("&quot;");
 				}
-				if (!Ox2C5.Ox949(onUnDock)) {
+				if (!Ox2C5.IsNullOrEmpty(onUnDock)) {
 					writer.Write(",&quot;iswmYV&quot;:&quot;");
 					writer.WriteEncoded(onUnDock);
 					writer.Write("&quot;");
 				}
-				if (Ox2C5.Ox949(barSelectedColor) || barSelectedColor.ToLower() != "#d4d0c8") {
+				if (Ox2C5.IsNullOrEmpty(barSelectedColor) || barSelectedColor.ToLower() != "#d4d0c8") {
 					writer.Write(",&quot;iswmQD&quot;:&quot;");
 					writer.WriteEncoded(barSelectedColor);
 					writer.Write("&quot;");
 				}
-				if (Ox2C5.Ox949(barSelectedHighlightColor) || barSelectedHighlightColor.ToLower() != "#808080") {
+				if (Ox2C5.IsNullOrEmpty(barSelectedHighlightColor) || barSelectedHighlightColor.ToLower() != "#808080") {
 					writer.Write(",&quot;iswmXU&quot;:&quot;");
 					writer.WriteEncoded(barSelectedHighlightColor);
 					writer.Write("&quot;");
 				}
-				if (Ox2C5.Ox949(barSelectedShadowColor) || barSelectedShadowColor.ToLower() != "#ffffff") {
+				if (Ox2C5.IsNullOrEmpty(barSelectedShadowColor) || barSelectedShadowColor.ToLower() != "#ffffff") {
 					writer.Write(",&quot;iswmYK&quot;:&quot;");
 					writer.WriteEncoded(barSelectedShadowColor);
 					writer.Write("&quot;");
 				}
-				if (Ox2C5.Ox949(barSelectedTextColor) || barSelectedTextColor.ToLower() != "#000000") {
+				if (Ox2C5.IsNullOrEmpty(barSelectedTextColor) || barSelectedTextColor.ToLower() != "#000000") {
 					writer.Write(",&quot;iswmUT&quot;:&quot;");
 					writer.WriteEncoded(barSelectedTextColor);
 					writer.Write("&quot;");
@@ -1989,12 +1989,12 @@ namespace Norsarex.WebMenu {
 					writer.Write(",&quot;iswmPK&quot;:");
 					writer.WriteBool(showOnMouseOver);
 				}
-				if (!Ox2C5.Ox949(onHide)) {
+				if (!Ox2C5.IsNullOrEmpty(onHide)) {
 					writer.Write(",&quot;iswmWU&quot;:&quot;");
 					writer.WriteEncoded(onHide);
 					writer.Write("&quot;");
 				}
-				if (!Ox2C5.Ox949(onShow)) {
+				if (!Ox2C5.IsNullOrEmpty(onShow)) {
 					writer.Write(",&quot;iswmUG&quot;:&quot;");
 					writer.WriteEncoded(onShow);
 					writer.Write("&quot;");
@@ -2003,32 +2003,32 @@ namespace Norsarex.WebMenu {
 					writer.Write(",&quot;iswmVG&quot;:");
 					writer.WriteInt((int) popupMode);
 				}
-				if (Ox2C5.Ox949(selectedColor) || selectedColor.ToLower() != "#0a246a") {
+				if (Ox2C5.IsNullOrEmpty(selectedColor) || selectedColor.ToLower() != "#0a246a") {
 					writer.Write(",&quot;iswmIR&quot;:&quot;");
 					writer.WriteEncoded(selectedColor);
 					writer.Write("&quot;");
 				}
-				if (!Ox2C5.Ox949(selectedBackgroundImage)) {
+				if (!Ox2C5.IsNullOrEmpty(selectedBackgroundImage)) {
 					writer.Write(",&quot;iswmLC&quot;:&quot;");
 					writer.WriteEncoded(selectedBackgroundImage);
 					writer.Write("&quot;");
 				}
-				if (!Ox2C5.Ox949(selectedHighlightColor)) {
+				if (!Ox2C5.IsNullOrEmpty(selectedHighlightColor)) {
 					writer.Write(",&quot;iswmGI&quot;:&quot;");
 					writer.WriteEncoded(selectedHighlightColor);
 					writer.Write("&quot;");
 				}
-				if (!Ox2C5.Ox949(selectedShadowColor)) {
+				if (!Ox2C5.IsNullOrEmpty(selectedShadowColor)) {
 					writer.Write(",&quot;iswmBV&quot;:&quot;");
 					writer.WriteEncoded(selectedShadowColor);
 					writer.Write("&quot;");
 				}
-				if (Ox2C5.Ox949(selectedTextColor) || selectedTextColor.ToLower() != "#ffffff") {
+				if (Ox2C5.IsNullOrEmpty(selectedTextColor) || selectedTextColor.ToLower() != "#ffffff") {
 					writer.Write(",&quot;iswmNM&quot;:&quot;");
 					writer.WriteEncoded(selectedTextColor);
 					writer.Write("&quot;");
 				}
-				if (!Ox2C5.Ox949(serverImagePath)) {
+				if (!Ox2C5.IsNullOrEmpty(serverImagePath)) {
 					writer.Write(",&quot;iswmZF&quot;:&quot;");
 					writer.WriteEncoded(serverImagePath);
 					writer.Write("&quot;");

@@ -97,7 +97,7 @@ ushort buildNumber = 0;
 // The header gives a format id and a three-part version. Only the build number decides below which
 // fields are present, so each version check must stay in the same order as the fields appear in
 // the stream.
-bool success = Ox2C5.Ox2EB(stream, ref formatId, ref majorVersion, ref minorVersion, ref buildNumber);
+bool success = Ox2C5.ReadHeader(stream, ref formatId, ref majorVersion, ref minorVersion, ref buildNumber);
 if (!success) {
 return false;
 }
@@ -122,7 +122,7 @@ bool skippedFlag;
 // and then discarded.
 if (buildNumber < 65) {
 skippedFlag = false;
-success = Ox2C5.Ox9C7(stream, ref skippedFlag);
+success = Ox2C5.ReadInt16Boolean(stream, ref skippedFlag);
 if (!success) {
 return false;
 }
@@ -132,80 +132,80 @@ bool skippedFlagA, skippedFlagB;
 // that follow stay aligned.
 if (buildNumber < 64) {
 skippedFlagA = false;
-success = Ox2C5.Ox9C7(stream, ref skippedFlagA);
+success = Ox2C5.ReadInt16Boolean(stream, ref skippedFlagA);
 if (!success) {
 return false;
 }
 skippedFlagB = false;
-success = Ox2C5.Ox9C7(stream, ref skippedFlagB);
+success = Ox2C5.ReadInt16Boolean(stream, ref skippedFlagB);
 if (!success) {
 return false;
 }
 }
 int enumValue = 0;
-success = Ox2C5.OxDC3(stream, ref enumValue);
+success = Ox2C5.ReadInt32(stream, ref enumValue);
 if (!success) {
 return false;
 }
 effect = (EffectConstants) enumValue;
-success = Ox2C5.OxDC3(stream, ref zIndex);
+success = Ox2C5.ReadInt32(stream, ref zIndex);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxDC3(stream, ref maxTextLength);
+success = Ox2C5.ReadInt32(stream, ref maxTextLength);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxDC3(stream, ref borderSize);
+success = Ox2C5.ReadInt32(stream, ref borderSize);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxDC3(stream, ref hideTimer);
+success = Ox2C5.ReadInt32(stream, ref hideTimer);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref outerHighlightColor);
+success = Ox2C5.ReadString(stream, ref outerHighlightColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref outerShadowColor);
+success = Ox2C5.ReadString(stream, ref outerShadowColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref innerHighlightColor);
+success = Ox2C5.ReadString(stream, ref innerHighlightColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref innerShadowColor);
+success = Ox2C5.ReadString(stream, ref innerShadowColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref backgroundColor);
+success = Ox2C5.ReadString(stream, ref backgroundColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref clearPixelImage);
+success = Ox2C5.ReadString(stream, ref clearPixelImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref selectedColor);
+success = Ox2C5.ReadString(stream, ref selectedColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref selectedTextColor);
+success = Ox2C5.ReadString(stream, ref selectedTextColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref popupIcon);
+success = Ox2C5.ReadString(stream, ref popupIcon);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref selectedPopupIcon);
+success = Ox2C5.ReadString(stream, ref selectedPopupIcon);
 if (!success) {
 return false;
 }
 int groupCount = 0;
-success = Ox2C5.OxDC3(stream, ref groupCount);
+success = Ox2C5.ReadInt32(stream, ref groupCount);
 if (!success) {
 return false;
 }
@@ -223,7 +223,7 @@ if (!success) {
 return false;
 }
 int itemCount = 0;
-success = Ox2C5.OxDC3(stream, ref itemCount);
+success = Ox2C5.ReadInt32(stream, ref itemCount);
 if (!success) {
 return false;
 }
@@ -245,11 +245,11 @@ backgroundImage = null;
 disabledTextColor = "#808080";
 }
 else {
-success = Ox2C5.Ox608(stream, ref backgroundImage);
+success = Ox2C5.ReadString(stream, ref backgroundImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref disabledTextColor);
+success = Ox2C5.ReadString(stream, ref disabledTextColor);
 if (!success) {
 return false;
 }
@@ -265,35 +265,35 @@ onShow = null;
 onHide = null;
 }
 else {
-success = Ox2C5.Ox9C7(stream, ref hideSelectBoxes);
+success = Ox2C5.ReadInt16Boolean(stream, ref hideSelectBoxes);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox9C7(stream, ref shadowEnabled);
+success = Ox2C5.ReadInt16Boolean(stream, ref shadowEnabled);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxDC3(stream, ref shadowStrength);
+success = Ox2C5.ReadInt32(stream, ref shadowStrength);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxDC3(stream, ref shadowXOffset);
+success = Ox2C5.ReadInt32(stream, ref shadowXOffset);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxDC3(stream, ref shadowYOffset);
+success = Ox2C5.ReadInt32(stream, ref shadowYOffset);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref shadowColor);
+success = Ox2C5.ReadString(stream, ref shadowColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref onShow);
+success = Ox2C5.ReadString(stream, ref onShow);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref onHide);
+success = Ox2C5.ReadString(stream, ref onHide);
 if (!success) {
 return false;
 }
@@ -307,27 +307,27 @@ loaderFile = "loader.js";
 snippetsFile = "snippets.txt";
 }
 else {
-success = Ox2C5.Ox608(stream, ref localImagePath);
+success = Ox2C5.ReadString(stream, ref localImagePath);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref serverImagePath);
+success = Ox2C5.ReadString(stream, ref serverImagePath);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref localCompilePath);
+success = Ox2C5.ReadString(stream, ref localCompilePath);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref serverIncludePath);
+success = Ox2C5.ReadString(stream, ref serverIncludePath);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref loaderFile);
+success = Ox2C5.ReadString(stream, ref loaderFile);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref snippetsFile);
+success = Ox2C5.ReadString(stream, ref snippetsFile);
 if (!success) {
 return false;
 }
@@ -336,40 +336,40 @@ return false;
 // they were written, so they must not be merged or reordered.
 if (buildNumber < 83) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
 }
 if (buildNumber < 97) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
 }
 if (buildNumber < 101) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
 }
 if (buildNumber < 98) {
 string skippedTextA = "";
-success = Ox2C5.Ox608(stream, ref skippedTextA);
+success = Ox2C5.ReadString(stream, ref skippedTextA);
 if (!success) {
 return false;
 }
 string skippedTextB = "";
-success = Ox2C5.Ox608(stream, ref skippedTextB);
+success = Ox2C5.ReadString(stream, ref skippedTextB);
 if (!success) {
 return false;
 }
 }
 if (buildNumber < 106) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
@@ -381,12 +381,12 @@ showTimer = 350;
 }
 else {
 int flags = 0;
-success = Ox2C5.OxDC3(stream, ref flags);
+success = Ox2C5.ReadInt32(stream, ref flags);
 if (!success) {
 return false;
 }
 behaviorFlags = (BehaviorConstants) flags;
-success = Ox2C5.OxDC3(stream, ref showTimer);
+success = Ox2C5.ReadInt32(stream, ref showTimer);
 if (!success) {
 return false;
 }
@@ -395,7 +395,7 @@ return false;
 // 106 has nothing at this point.
 if (buildNumber >= 58 && buildNumber < 106) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
@@ -411,25 +411,25 @@ menuBar = new MenuBar();
 menuBar.DisplayMode = DisplayModeConstants.None;
 }
 else {
-success = Ox2C5.Ox9C7(stream, ref includeScript);
+success = Ox2C5.ReadInt16Boolean(stream, ref includeScript);
 if (!success) {
 return false;
 }
 // Builds 64 to 84 have one more flag between includeScript and serverEvents.
 if (buildNumber < 85) {
 bool skippedBool = false;
-success = Ox2C5.Ox9C7(stream, ref skippedBool);
+success = Ox2C5.ReadInt16Boolean(stream, ref skippedBool);
 if (!success) {
 return false;
 }
 }
 enumValue = 0;
-success = Ox2C5.OxDC3(stream, ref enumValue);
+success = Ox2C5.ReadInt32(stream, ref enumValue);
 if (!success) {
 return false;
 }
 serverEvents = (ServerEventsConstants) enumValue;
-success = Ox2C5.Ox9C7(stream, ref overlayIEObjects);
+success = Ox2C5.ReadInt16Boolean(stream, ref overlayIEObjects);
 if (!success) {
 return false;
 }
@@ -450,16 +450,16 @@ hideOnMouseOut = true;
 groups.Counter = 0;
 }
 else {
-success = Ox2C5.Ox608(stream, ref generatedPrefix);
+success = Ox2C5.ReadString(stream, ref generatedPrefix);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox9C7(stream, ref hideOnMouseOut);
+success = Ox2C5.ReadInt16Boolean(stream, ref hideOnMouseOut);
 if (!success) {
 return false;
 }
 int counter = 0;
-success = Ox2C5.OxDC3(stream, ref counter);
+success = Ox2C5.ReadInt32(stream, ref counter);
 if (!success) {
 return false;
 }
@@ -474,33 +474,33 @@ scrollDownActiveImage = null;
 localURLPath = null;
 }
 else {
-success = Ox2C5.Ox9C7(stream, ref scrollEnabled);
+success = Ox2C5.ReadInt16Boolean(stream, ref scrollEnabled);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref scrollUpEnabledImage);
+success = Ox2C5.ReadString(stream, ref scrollUpEnabledImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref scrollUpActiveImage);
+success = Ox2C5.ReadString(stream, ref scrollUpActiveImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref scrollDownEnabledImage);
+success = Ox2C5.ReadString(stream, ref scrollDownEnabledImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref scrollDownActiveImage);
+success = Ox2C5.ReadString(stream, ref scrollDownActiveImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref localURLPath);
+success = Ox2C5.ReadString(stream, ref localURLPath);
 if (!success) {
 return false;
 }
 if (buildNumber < 106) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
@@ -511,7 +511,7 @@ docType = DocTypeConstants.None;
 }
 else {
 enumValue = 0;
-success = Ox2C5.OxDC3(stream, ref enumValue);
+success = Ox2C5.ReadInt32(stream, ref enumValue);
 if (!success) {
 return false;
 }
@@ -523,15 +523,15 @@ selectedShadowColor = null;
 selectedBackgroundImage = null;
 }
 else {
-success = Ox2C5.Ox608(stream, ref selectedHighlightColor);
+success = Ox2C5.ReadString(stream, ref selectedHighlightColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref selectedShadowColor);
+success = Ox2C5.ReadString(stream, ref selectedShadowColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref selectedBackgroundImage);
+success = Ox2C5.ReadString(stream, ref selectedBackgroundImage);
 if (!success) {
 return false;
 }
@@ -540,7 +540,7 @@ return false;
 // fields that were written only within those build ranges.
 if (buildNumber >= 83 && buildNumber < 106) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
@@ -550,12 +550,12 @@ accessorKeyCode = 0;
 accessorModifier = AccessorModifierConstants.None;
 }
 else {
-success = Ox2C5.OxDC3(stream, ref accessorKeyCode);
+success = Ox2C5.ReadInt32(stream, ref accessorKeyCode);
 if (!success) {
 return false;
 }
 enumValue = 0;
-success = Ox2C5.OxDC3(stream, ref enumValue);
+success = Ox2C5.ReadInt32(stream, ref enumValue);
 if (!success) {
 return false;
 }
@@ -565,19 +565,19 @@ if (buildNumber < 87) {
 dataSourceID = "";
 }
 else {
-success = Ox2C5.Ox608(stream, ref dataSourceID);
+success = Ox2C5.ReadString(stream, ref dataSourceID);
 if (!success) {
 return false;
 }
 }
 if (buildNumber >= 91 && buildNumber < 106) {
 string skippedTextA = "";
-success = Ox2C5.Ox608(stream, ref skippedTextA);
+success = Ox2C5.ReadString(stream, ref skippedTextA);
 if (!success) {
 return false;
 }
 string skippedTextB = "";
-success = Ox2C5.Ox608(stream, ref skippedTextB);
+success = Ox2C5.ReadString(stream, ref skippedTextB);
 if (!success) {
 return false;
 }
@@ -586,13 +586,13 @@ if (buildNumber < 94) {
 mouseCursor = "default";
 }
 else {
-success = Ox2C5.Ox608(stream, ref mouseCursor);
+success = Ox2C5.ReadString(stream, ref mouseCursor);
 if (!success) {
 return false;
 }
 if (buildNumber < 106) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
@@ -604,18 +604,18 @@ groupSelected = "";
 }
 else {
 enumValue = 0;
-success = Ox2C5.OxDC3(stream, ref enumValue);
+success = Ox2C5.ReadInt32(stream, ref enumValue);
 if (!success) {
 return false;
 }
 popupMode = (PopupModeConstants) enumValue;
-success = Ox2C5.Ox608(stream, ref groupSelected);
+success = Ox2C5.ReadString(stream, ref groupSelected);
 if (!success) {
 return false;
 }
 if (buildNumber < 106) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
@@ -625,13 +625,13 @@ if (buildNumber < 100) {
 name = "WebMenu1";
 }
 else {
-success = Ox2C5.Ox608(stream, ref name);
+success = Ox2C5.ReadString(stream, ref name);
 if (!success) {
 return false;
 }
 if (buildNumber < 106) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
@@ -639,7 +639,7 @@ return false;
 }
 if (buildNumber >= 101 && buildNumber < 106) {
 string skippedText = "";
-success = Ox2C5.Ox608(stream, ref skippedText);
+success = Ox2C5.ReadString(stream, ref skippedText);
 if (!success) {
 return false;
 }
@@ -653,19 +653,19 @@ coreLibraryFile = "webmenu.js";
 instanceScript = false;
 }
 else {
-success = Ox2C5.Ox608(stream, ref basicHTMLFile);
+success = Ox2C5.ReadString(stream, ref basicHTMLFile);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref modernDHTMLFile);
+success = Ox2C5.ReadString(stream, ref modernDHTMLFile);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox608(stream, ref coreLibraryFile);
+success = Ox2C5.ReadString(stream, ref coreLibraryFile);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox9C7(stream, ref instanceScript);
+success = Ox2C5.ReadInt16Boolean(stream, ref instanceScript);
 if (!success) {
 return false;
 }
@@ -675,11 +675,11 @@ return true;
 private bool WriteState(System.IO.Stream stream)
 {
 // WriteState always writes the current layout with version 7.0. The third version part passes to
-// Ox143 as 0, and ReadState reads fields in this same order.
+// WriteHeader as 0, and ReadState reads fields in this same order.
 if (itemsWithdrawn) {
 return false;
 }
-bool success = Ox2C5.Ox143(stream, 315853902U, 7, 0);
+bool success = Ox2C5.WriteHeader(stream, 315853902U, 7, 0);
 if (!success) {
 return false;
 }
@@ -687,68 +687,68 @@ success = itemFont.Save(stream);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, (int) effect);
+success = Ox2C5.WriteInt32(stream, (int) effect);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, zIndex);
+success = Ox2C5.WriteInt32(stream, zIndex);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, maxTextLength);
+success = Ox2C5.WriteInt32(stream, maxTextLength);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, borderSize);
+success = Ox2C5.WriteInt32(stream, borderSize);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, hideTimer);
+success = Ox2C5.WriteInt32(stream, hideTimer);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, outerHighlightColor);
+success = Ox2C5.WriteString(stream, outerHighlightColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, outerShadowColor);
+success = Ox2C5.WriteString(stream, outerShadowColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, innerHighlightColor);
+success = Ox2C5.WriteString(stream, innerHighlightColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, innerShadowColor);
+success = Ox2C5.WriteString(stream, innerShadowColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, backgroundColor);
+success = Ox2C5.WriteString(stream, backgroundColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, clearPixelImage);
+success = Ox2C5.WriteString(stream, clearPixelImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, selectedColor);
+success = Ox2C5.WriteString(stream, selectedColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, selectedTextColor);
+success = Ox2C5.WriteString(stream, selectedTextColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, popupIcon);
+success = Ox2C5.WriteString(stream, popupIcon);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, selectedPopupIcon);
+success = Ox2C5.WriteString(stream, selectedPopupIcon);
 if (!success) {
 return false;
 }
 int groupCount = groups.Count;
-success = Ox2C5.Ox0F8(stream, groupCount);
+success = Ox2C5.WriteInt32(stream, groupCount);
 if (!success) {
 return false;
 }
@@ -765,7 +765,7 @@ int itemCount = items.Count;
 // Example: 5 items whose last 2 match write a count of 3.
 for (; itemCount > 0 && items[itemCount - 1].IsMarked(); itemCount--) {
 }
-success = Ox2C5.Ox0F8(stream, itemCount);
+success = Ox2C5.WriteInt32(stream, itemCount);
 if (!success) {
 return false;
 }
@@ -777,87 +777,87 @@ return false;
 }
 }
 }
-success = Ox2C5.Ox748(stream, backgroundImage);
+success = Ox2C5.WriteString(stream, backgroundImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, disabledTextColor);
+success = Ox2C5.WriteString(stream, disabledTextColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxB1E(stream, hideSelectBoxes);
+success = Ox2C5.WriteInt16Boolean(stream, hideSelectBoxes);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxB1E(stream, shadowEnabled);
+success = Ox2C5.WriteInt16Boolean(stream, shadowEnabled);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, shadowStrength);
+success = Ox2C5.WriteInt32(stream, shadowStrength);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, shadowXOffset);
+success = Ox2C5.WriteInt32(stream, shadowXOffset);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, shadowYOffset);
+success = Ox2C5.WriteInt32(stream, shadowYOffset);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, shadowColor);
+success = Ox2C5.WriteString(stream, shadowColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, onShow);
+success = Ox2C5.WriteString(stream, onShow);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, onHide);
+success = Ox2C5.WriteString(stream, onHide);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, localImagePath);
+success = Ox2C5.WriteString(stream, localImagePath);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, serverImagePath);
+success = Ox2C5.WriteString(stream, serverImagePath);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, localCompilePath);
+success = Ox2C5.WriteString(stream, localCompilePath);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, serverIncludePath);
+success = Ox2C5.WriteString(stream, serverIncludePath);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, loaderFile);
+success = Ox2C5.WriteString(stream, loaderFile);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, snippetsFile);
+success = Ox2C5.WriteString(stream, snippetsFile);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, (int) behaviorFlags);
+success = Ox2C5.WriteInt32(stream, (int) behaviorFlags);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, showTimer);
+success = Ox2C5.WriteInt32(stream, showTimer);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxB1E(stream, includeScript);
+success = Ox2C5.WriteInt16Boolean(stream, includeScript);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, (int) serverEvents);
+success = Ox2C5.WriteInt32(stream, (int) serverEvents);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxB1E(stream, overlayIEObjects);
+success = Ox2C5.WriteInt16Boolean(stream, overlayIEObjects);
 if (!success) {
 return false;
 }
@@ -869,100 +869,100 @@ success = menuBar.WriteToStream(stream);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, generatedPrefix);
+success = Ox2C5.WriteString(stream, generatedPrefix);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxB1E(stream, hideOnMouseOut);
+success = Ox2C5.WriteInt16Boolean(stream, hideOnMouseOut);
 if (!success) {
 return false;
 }
 int counter = groups.Counter;
-success = Ox2C5.Ox0F8(stream, counter);
+success = Ox2C5.WriteInt32(stream, counter);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxB1E(stream, scrollEnabled);
+success = Ox2C5.WriteInt16Boolean(stream, scrollEnabled);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, scrollUpEnabledImage);
+success = Ox2C5.WriteString(stream, scrollUpEnabledImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, scrollUpActiveImage);
+success = Ox2C5.WriteString(stream, scrollUpActiveImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, scrollDownEnabledImage);
+success = Ox2C5.WriteString(stream, scrollDownEnabledImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, scrollDownActiveImage);
+success = Ox2C5.WriteString(stream, scrollDownActiveImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, localURLPath);
+success = Ox2C5.WriteString(stream, localURLPath);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, (int) docType);
+success = Ox2C5.WriteInt32(stream, (int) docType);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, selectedHighlightColor);
+success = Ox2C5.WriteString(stream, selectedHighlightColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, selectedShadowColor);
+success = Ox2C5.WriteString(stream, selectedShadowColor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, selectedBackgroundImage);
+success = Ox2C5.WriteString(stream, selectedBackgroundImage);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, accessorKeyCode);
+success = Ox2C5.WriteInt32(stream, accessorKeyCode);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, (int) accessorModifier);
+success = Ox2C5.WriteInt32(stream, (int) accessorModifier);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, dataSourceID);
+success = Ox2C5.WriteString(stream, dataSourceID);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, mouseCursor);
+success = Ox2C5.WriteString(stream, mouseCursor);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox0F8(stream, (int) popupMode);
+success = Ox2C5.WriteInt32(stream, (int) popupMode);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, groupSelected);
+success = Ox2C5.WriteString(stream, groupSelected);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, name);
+success = Ox2C5.WriteString(stream, name);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, basicHTMLFile);
+success = Ox2C5.WriteString(stream, basicHTMLFile);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, modernDHTMLFile);
+success = Ox2C5.WriteString(stream, modernDHTMLFile);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox748(stream, coreLibraryFile);
+success = Ox2C5.WriteString(stream, coreLibraryFile);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxB1E(stream, instanceScript);
+success = Ox2C5.WriteInt16Boolean(stream, instanceScript);
 if (!success) {
 return false;
 }
@@ -1278,9 +1278,9 @@ return false;
 }
 }
 }
-// Ox6ED ends the loop at the closing tag of the enclosing element, so each nesting level reads
+// IsEndElement ends the loop at the closing tag of the enclosing element, so each nesting level reads
 // only its own children.
-if (Ox2C5.Ox6ED(reader, "Group")) {
+if (Ox2C5.IsEndElement(reader, "Group")) {
 break;
 }
 }
@@ -1309,7 +1309,7 @@ return false;
 }
 }
 }
-if (Ox2C5.Ox6ED(reader, "WebMenu")) {
+if (Ox2C5.IsEndElement(reader, "WebMenu")) {
 break;
 }
 }
@@ -1358,7 +1358,7 @@ if (!success) {
 return false;
 }
 }
-if (Ox2C5.Ox6ED(reader, "WebMenu")) {
+if (Ox2C5.IsEndElement(reader, "WebMenu")) {
 break;
 }
 }
@@ -1372,241 +1372,241 @@ private bool WriteXml(XmlTextWriter writer)
 writer.Formatting = Formatting.Indented;
 writer.WriteStartDocument();
 writer.WriteStartElement("WebMenu");
-bool success = Ox2C5.Ox124(writer, accessorKeyCode, "AccessorKeyCode", 0);
+bool success = Ox2C5.WriteInt32Attribute(writer, accessorKeyCode, "AccessorKeyCode", 0);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, accessorModifier.ToString(), "AccessorModifier", "None");
+success = Ox2C5.WriteStringAttribute(writer, accessorModifier.ToString(), "AccessorModifier", "None");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, backgroundColor, "BackgroundColor", "#d4d0c8");
+success = Ox2C5.WriteStringAttribute(writer, backgroundColor, "BackgroundColor", "#d4d0c8");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, backgroundImage, "BackgroundImage", "");
+success = Ox2C5.WriteStringAttribute(writer, backgroundImage, "BackgroundImage", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, basicHTMLFile, "BasicHTMLFile", "basic.js");
+success = Ox2C5.WriteStringAttribute(writer, basicHTMLFile, "BasicHTMLFile", "basic.js");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, behaviorFlags.ToString(), "BehaviorFlags", "None");
+success = Ox2C5.WriteStringAttribute(writer, behaviorFlags.ToString(), "BehaviorFlags", "None");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox124(writer, borderSize, "BorderSize", 2);
+success = Ox2C5.WriteInt32Attribute(writer, borderSize, "BorderSize", 2);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, coreLibraryFile, "CoreLibraryFile", "webmenu.js");
+success = Ox2C5.WriteStringAttribute(writer, coreLibraryFile, "CoreLibraryFile", "webmenu.js");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, dataSourceID, "DataSourceID", "");
+success = Ox2C5.WriteStringAttribute(writer, dataSourceID, "DataSourceID", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, disabledTextColor, "DisabledTextColor", "#808080");
+success = Ox2C5.WriteStringAttribute(writer, disabledTextColor, "DisabledTextColor", "#808080");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, docType.ToString(), "DocType", "None");
+success = Ox2C5.WriteStringAttribute(writer, docType.ToString(), "DocType", "None");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, effect.ToString(), "Effect", "None");
+success = Ox2C5.WriteStringAttribute(writer, effect.ToString(), "Effect", "None");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, generatedPrefix, "GeneratedPrefix", "cswm");
+success = Ox2C5.WriteStringAttribute(writer, generatedPrefix, "GeneratedPrefix", "cswm");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, groupSelected, "GroupSelected", "");
+success = Ox2C5.WriteStringAttribute(writer, groupSelected, "GroupSelected", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.OxD40(writer, hideOnMouseOut, "HideOnMouseOut", true);
+success = Ox2C5.WriteBooleanAttribute(writer, hideOnMouseOut, "HideOnMouseOut", true);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxD40(writer, hideSelectBoxes, "HideSelectBoxes", false);
+success = Ox2C5.WriteBooleanAttribute(writer, hideSelectBoxes, "HideSelectBoxes", false);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox124(writer, hideTimer, "HideTimer", 350);
+success = Ox2C5.WriteInt32Attribute(writer, hideTimer, "HideTimer", 350);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxD40(writer, includeScript, "IncludeScript", false);
+success = Ox2C5.WriteBooleanAttribute(writer, includeScript, "IncludeScript", false);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, innerHighlightColor, "InnerHighlightColor", "#ffffff");
+success = Ox2C5.WriteStringAttribute(writer, innerHighlightColor, "InnerHighlightColor", "#ffffff");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, innerShadowColor, "InnerShadowColor", "#808080");
+success = Ox2C5.WriteStringAttribute(writer, innerShadowColor, "InnerShadowColor", "#808080");
 if (!success) {
 return false;
 }
-success = Ox2C5.OxD40(writer, insertHandlers, "InsertHandlers", true);
+success = Ox2C5.WriteBooleanAttribute(writer, insertHandlers, "InsertHandlers", true);
 if (!success) {
 return false;
 }
-success = Ox2C5.OxD40(writer, instanceScript, "InstanceScript", false);
+success = Ox2C5.WriteBooleanAttribute(writer, instanceScript, "InstanceScript", false);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, loaderFile, "LoaderFile", "loader.js");
+success = Ox2C5.WriteStringAttribute(writer, loaderFile, "LoaderFile", "loader.js");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, localCompilePath, "LocalCompilePath", "");
+success = Ox2C5.WriteStringAttribute(writer, localCompilePath, "LocalCompilePath", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, localImagePath, "LocalImagePath", "");
+success = Ox2C5.WriteStringAttribute(writer, localImagePath, "LocalImagePath", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, localURLPath, "LocalURLPath", "");
+success = Ox2C5.WriteStringAttribute(writer, localURLPath, "LocalURLPath", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox124(writer, maxTextLength, "MaxTextLength", 0);
+success = Ox2C5.WriteInt32Attribute(writer, maxTextLength, "MaxTextLength", 0);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, modernDHTMLFile, "ModernDHTMLFile", "modern.js");
+success = Ox2C5.WriteStringAttribute(writer, modernDHTMLFile, "ModernDHTMLFile", "modern.js");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, mouseCursor, "MouseCursor", "default");
+success = Ox2C5.WriteStringAttribute(writer, mouseCursor, "MouseCursor", "default");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, name, "Name", "WebMenu1");
+success = Ox2C5.WriteStringAttribute(writer, name, "Name", "WebMenu1");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, onHide, "OnHide", "");
+success = Ox2C5.WriteStringAttribute(writer, onHide, "OnHide", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, onShow, "OnShow", "");
+success = Ox2C5.WriteStringAttribute(writer, onShow, "OnShow", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, outerHighlightColor, "OuterHighlightColor", "#d4d0c8");
+success = Ox2C5.WriteStringAttribute(writer, outerHighlightColor, "OuterHighlightColor", "#d4d0c8");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, outerShadowColor, "OuterShadowColor", "#404040");
+success = Ox2C5.WriteStringAttribute(writer, outerShadowColor, "OuterShadowColor", "#404040");
 if (!success) {
 return false;
 }
-success = Ox2C5.OxD40(writer, overlayIEObjects, "OverlayIEObjects", true);
+success = Ox2C5.WriteBooleanAttribute(writer, overlayIEObjects, "OverlayIEObjects", true);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, popupIcon, "PopupIcon", "");
+success = Ox2C5.WriteStringAttribute(writer, popupIcon, "PopupIcon", "");
 if (!success) {
 return false;
 }
 // This uses the property getter, while the other enums use their fields; both return the same
 // value.
-success = Ox2C5.Ox44A(writer, PopupMode.ToString(), "PopupMode", "Vertical");
+success = Ox2C5.WriteStringAttribute(writer, PopupMode.ToString(), "PopupMode", "Vertical");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, scrollDownActiveImage, "ScrollDownActiveImage", "");
+success = Ox2C5.WriteStringAttribute(writer, scrollDownActiveImage, "ScrollDownActiveImage", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, scrollDownEnabledImage, "ScrollDownEnabledImage", "");
+success = Ox2C5.WriteStringAttribute(writer, scrollDownEnabledImage, "ScrollDownEnabledImage", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.OxD40(writer, scrollEnabled, "ScrollEnabled", false);
+success = Ox2C5.WriteBooleanAttribute(writer, scrollEnabled, "ScrollEnabled", false);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, scrollUpActiveImage, "ScrollUpActiveImage", "");
+success = Ox2C5.WriteStringAttribute(writer, scrollUpActiveImage, "ScrollUpActiveImage", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, scrollUpEnabledImage, "ScrollUpEnabledImage", "");
+success = Ox2C5.WriteStringAttribute(writer, scrollUpEnabledImage, "ScrollUpEnabledImage", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, selectedBackgroundImage, "SelectedBackgroundImage", "");
+success = Ox2C5.WriteStringAttribute(writer, selectedBackgroundImage, "SelectedBackgroundImage", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, selectedColor, "SelectedColor", "#0a246a");
+success = Ox2C5.WriteStringAttribute(writer, selectedColor, "SelectedColor", "#0a246a");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, selectedHighlightColor, "SelectedHighlightColor", "");
+success = Ox2C5.WriteStringAttribute(writer, selectedHighlightColor, "SelectedHighlightColor", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, selectedPopupIcon, "SelectedPopupIcon", "");
+success = Ox2C5.WriteStringAttribute(writer, selectedPopupIcon, "SelectedPopupIcon", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, selectedShadowColor, "SelectedShadowColor", "");
+success = Ox2C5.WriteStringAttribute(writer, selectedShadowColor, "SelectedShadowColor", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, selectedTextColor, "SelectedTextColor", "#ffffff");
+success = Ox2C5.WriteStringAttribute(writer, selectedTextColor, "SelectedTextColor", "#ffffff");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, serverEvents.ToString(), "ServerEvents", "Automatic");
+success = Ox2C5.WriteStringAttribute(writer, serverEvents.ToString(), "ServerEvents", "Automatic");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, serverImagePath, "ServerImagePath", "");
+success = Ox2C5.WriteStringAttribute(writer, serverImagePath, "ServerImagePath", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, serverIncludePath, "ServerIncludePath", "");
+success = Ox2C5.WriteStringAttribute(writer, serverIncludePath, "ServerIncludePath", "");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, shadowColor, "ShadowColor", "#000000");
+success = Ox2C5.WriteStringAttribute(writer, shadowColor, "ShadowColor", "#000000");
 if (!success) {
 return false;
 }
-success = Ox2C5.OxD40(writer, shadowEnabled, "ShadowEnabled", false);
+success = Ox2C5.WriteBooleanAttribute(writer, shadowEnabled, "ShadowEnabled", false);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox124(writer, shadowStrength, "ShadowStrength", 6);
+success = Ox2C5.WriteInt32Attribute(writer, shadowStrength, "ShadowStrength", 6);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox124(writer, shadowXOffset, "ShadowXOffset", 4);
+success = Ox2C5.WriteInt32Attribute(writer, shadowXOffset, "ShadowXOffset", 4);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox124(writer, shadowYOffset, "ShadowYOffset", 4);
+success = Ox2C5.WriteInt32Attribute(writer, shadowYOffset, "ShadowYOffset", 4);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox124(writer, showTimer, "ShowTimer", 350);
+success = Ox2C5.WriteInt32Attribute(writer, showTimer, "ShowTimer", 350);
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox44A(writer, snippetsFile, "SnippetsFile", "snippets.txt");
+success = Ox2C5.WriteStringAttribute(writer, snippetsFile, "SnippetsFile", "snippets.txt");
 if (!success) {
 return false;
 }
-success = Ox2C5.Ox124(writer, zIndex, "ZIndex", 999);
+success = Ox2C5.WriteInt32Attribute(writer, zIndex, "ZIndex", 999);
 if (!success) {
 return false;
 }
@@ -1623,7 +1623,7 @@ if (!success) {
 return false;
 }
 int counter = groups.Counter;
-success = Ox2C5.Ox124(writer, counter, "Groups-Counter", 0);
+success = Ox2C5.WriteInt32Attribute(writer, counter, "Groups-Counter", 0);
 if (!success) {
 return false;
 }
@@ -1840,14 +1840,14 @@ return;
 private string GetStyleValue(string styleName)
 {
 string result = null;
-if (Ox2C5.Ox949(styleName)) {
+if (Ox2C5.IsNullOrEmpty(styleName)) {
 return result;
 }
 if (Attributes.Count == 0) {
 return result;
 }
 String style = Attributes["style"];
-if (Ox2C5.Ox949(style)) {
+if (Ox2C5.IsNullOrEmpty(style)) {
 return result;
 }
 style = style.ToLower();
@@ -1874,12 +1874,12 @@ private void DetectBrowser(ref GenerateConstants type)
 {
 // An explicitly set UserAgent takes precedence over the request header. Once the header has been
 // read, it is cached in the field.
-if (Ox2C5.Ox949(userAgent)) {
+if (Ox2C5.IsNullOrEmpty(userAgent)) {
 if (Page == null) {
 return;
 }
 userAgent = Page.Request.UserAgent;
-if (Ox2C5.Ox949(userAgent)) {
+if (Ox2C5.IsNullOrEmpty(userAgent)) {
 return;
 }
 }
@@ -2429,11 +2429,11 @@ if (groupCount == 0) {
 return false;
 }
 String groupElement = "Group";
-if (!Ox2C5.Ox949(prefix)) {
+if (!Ox2C5.IsNullOrEmpty(prefix)) {
 groupElement = prefix + groupElement;
 }
 String itemElement = "Item";
-if (!Ox2C5.Ox949(prefix)) {
+if (!Ox2C5.IsNullOrEmpty(prefix)) {
 itemElement = prefix + itemElement;
 }
 for (int groupIndex = 0; groupIndex < groupCount; groupIndex++) {
@@ -2900,7 +2900,7 @@ get {
 return outerHighlightColor;
 }
 set {
-outerHighlightColor = Ox2C5.OxBD8(value);
+outerHighlightColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -2916,7 +2916,7 @@ get {
 return outerShadowColor;
 }
 set {
-outerShadowColor = Ox2C5.OxBD8(value);
+outerShadowColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -2932,7 +2932,7 @@ get {
 return innerHighlightColor;
 }
 set {
-innerHighlightColor = Ox2C5.OxBD8(value);
+innerHighlightColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -2948,7 +2948,7 @@ get {
 return innerShadowColor;
 }
 set {
-innerShadowColor = Ox2C5.OxBD8(value);
+innerShadowColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -2964,7 +2964,7 @@ get {
 return backgroundColor;
 }
 set {
-backgroundColor = Ox2C5.OxBD8(value);
+backgroundColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -2979,7 +2979,7 @@ get {
 return clearPixelImage;
 }
 set {
-clearPixelImage = Ox2C5.OxBD8(value);
+clearPixelImage = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -2995,7 +2995,7 @@ get {
 return selectedColor;
 }
 set {
-selectedColor = Ox2C5.OxBD8(value);
+selectedColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3011,7 +3011,7 @@ get {
 return selectedTextColor;
 }
 set {
-selectedTextColor = Ox2C5.OxBD8(value);
+selectedTextColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3027,7 +3027,7 @@ get {
 return popupIcon;
 }
 set {
-popupIcon = Ox2C5.OxBD8(value);
+popupIcon = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3043,7 +3043,7 @@ get {
 return selectedPopupIcon;
 }
 set {
-selectedPopupIcon = Ox2C5.OxBD8(value);
+selectedPopupIcon = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3118,7 +3118,7 @@ public virtual void LoadState(string file)
 /* May Throw Exceptions */
 using (System.IO.FileStream stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
 int signature = 0;
-bool success = Ox2C5.OxDC3(stream, ref signature);
+bool success = Ox2C5.ReadInt32(stream, ref signature);
 // The file must start with this signature, or nothing is read. SaveState writes the same value as
 // an int.
 if (success && signature == 878350050) {
@@ -3141,7 +3141,7 @@ Description("Loads the webmenu state from the specified stream.")
 public virtual void LoadState(System.IO.Stream stream)
 {
 int signature = 0;
-bool success = Ox2C5.OxDC3(stream, ref signature);
+bool success = Ox2C5.ReadInt32(stream, ref signature);
 if (success && signature == 878350050) {
 success = ReadState(stream);
 }
@@ -3163,7 +3163,7 @@ public virtual void SaveState(string file)
 /* May Throw Exceptions */
 using (System.IO.FileStream stream = new FileStream(file, FileMode.Create, FileAccess.Write, FileShare.ReadWrite)) {
 uint signature = 878350050;
-bool success = Ox2C5.Ox0F8(stream, (int) signature);
+bool success = Ox2C5.WriteInt32(stream, (int) signature);
 if (success) {
 success = WriteState(stream);
 }
@@ -3181,7 +3181,7 @@ Description("Saves the webmenu state to the specified stream.")
 public virtual void SaveState(System.IO.Stream stream)
 {
 uint signature = 878350050;
-bool success = Ox2C5.Ox0F8(stream, (int) signature);
+bool success = Ox2C5.WriteInt32(stream, (int) signature);
 if (success) {
 success = WriteState(stream);
 }
@@ -3351,7 +3351,7 @@ Description("Notifies the server control that caused the postback that it should
 ]
 public virtual void RaisePostBackEvent(string eventArgument)
 {
-if (Ox2C5.Ox949(eventArgument)) {
+if (Ox2C5.IsNullOrEmpty(eventArgument)) {
 return;
 }
 int itemIndex;
@@ -3438,7 +3438,7 @@ protected override void Render(HtmlTextWriter writer)
 {
 bool designMode = IsDesignMode();
 if (designMode) {
-Ox2C5.Ox0E2(this, writer);
+Ox2C5.RenderPlaceholder(this, writer);
 return;
 }
 ScriptWriter output = new ScriptWriter(writer, generatedPrefix);
@@ -3482,7 +3482,7 @@ get {
 return userAgent;
 }
 set {
-userAgent = Ox2C5.OxBD8(value);
+userAgent = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3498,7 +3498,7 @@ get {
 return backgroundImage;
 }
 set {
-backgroundImage = Ox2C5.OxBD8(value);
+backgroundImage = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3514,7 +3514,7 @@ get {
 return disabledTextColor;
 }
 set {
-disabledTextColor = Ox2C5.OxBD8(value);
+disabledTextColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 [
@@ -3610,7 +3610,7 @@ get {
 return shadowColor;
 }
 set {
-shadowColor = Ox2C5.OxBD8(value);
+shadowColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3626,7 +3626,7 @@ get {
 return onShow;
 }
 set {
-onShow = Ox2C5.OxBD8(value);
+onShow = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3642,7 +3642,7 @@ get {
 return onHide;
 }
 set {
-onHide = Ox2C5.OxBD8(value);
+onHide = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3784,7 +3784,7 @@ if (char.IsWhiteSpace(value[index])) {
 throw new System.Exception("Invalid property value");
 }
 }
-generatedPrefix = Ox2C5.OxBD8(value);
+generatedPrefix = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3836,7 +3836,7 @@ get {
 return scrollUpEnabledImage;
 }
 set {
-scrollUpEnabledImage = Ox2C5.OxBD8(value);
+scrollUpEnabledImage = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3852,7 +3852,7 @@ get {
 return scrollUpActiveImage;
 }
 set {
-scrollUpActiveImage = Ox2C5.OxBD8(value);
+scrollUpActiveImage = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3868,7 +3868,7 @@ get {
 return scrollDownEnabledImage;
 }
 set {
-scrollDownEnabledImage = Ox2C5.OxBD8(value);
+scrollDownEnabledImage = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3884,7 +3884,7 @@ get {
 return scrollDownActiveImage;
 }
 set {
-scrollDownActiveImage = Ox2C5.OxBD8(value);
+scrollDownActiveImage = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3976,7 +3976,7 @@ get {
 return selectedHighlightColor;
 }
 set {
-selectedHighlightColor = Ox2C5.OxBD8(value);
+selectedHighlightColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -3992,7 +3992,7 @@ get {
 return selectedShadowColor;
 }
 set {
-selectedShadowColor = Ox2C5.OxBD8(value);
+selectedShadowColor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4008,7 +4008,7 @@ get {
 return selectedBackgroundImage;
 }
 set {
-selectedBackgroundImage = Ox2C5.OxBD8(value);
+selectedBackgroundImage = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4080,7 +4080,7 @@ set {
 if (value.Length == 0) {
 throw new System.Exception("Invalid property value");
 }
-mouseCursor = Ox2C5.OxBD8(value);
+mouseCursor = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4115,7 +4115,7 @@ get {
 return groupSelected;
 }
 set {
-groupSelected = Ox2C5.OxBD8(value);
+groupSelected = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4139,7 +4139,7 @@ if (char.IsWhiteSpace(value[index])) {
 throw new System.Exception("Invalid property value");
 }
 }
-name = Ox2C5.OxBD8(value);
+name = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4225,7 +4225,7 @@ get {
 return localImagePath;
 }
 set {
-localImagePath = Ox2C5.OxBD8(value);
+localImagePath = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4241,7 +4241,7 @@ get {
 return serverImagePath;
 }
 set {
-serverImagePath = Ox2C5.OxBD8(value);
+serverImagePath = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4257,7 +4257,7 @@ get {
 return localURLPath;
 }
 set {
-localURLPath = Ox2C5.OxBD8(value);
+localURLPath = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4273,7 +4273,7 @@ get {
 return localCompilePath;
 }
 set {
-localCompilePath = Ox2C5.OxBD8(value);
+localCompilePath = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4289,7 +4289,7 @@ get {
 return serverIncludePath;
 }
 set {
-serverIncludePath = Ox2C5.OxBD8(value);
+serverIncludePath = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4305,7 +4305,7 @@ get {
 return loaderFile;
 }
 set {
-loaderFile = Ox2C5.OxBD8(value);
+loaderFile = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4321,7 +4321,7 @@ get {
 return snippetsFile;
 }
 set {
-snippetsFile = Ox2C5.OxBD8(value);
+snippetsFile = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4337,7 +4337,7 @@ get {
 return basicHTMLFile;
 }
 set {
-basicHTMLFile = Ox2C5.OxBD8(value);
+basicHTMLFile = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4353,7 +4353,7 @@ get {
 return modernDHTMLFile;
 }
 set {
-modernDHTMLFile = Ox2C5.OxBD8(value);
+modernDHTMLFile = Ox2C5.SpaceToEmpty(value);
 }
 }
 /// <summary>
@@ -4369,7 +4369,7 @@ get {
 return coreLibraryFile;
 }
 set {
-coreLibraryFile = Ox2C5.OxBD8(value);
+coreLibraryFile = Ox2C5.SpaceToEmpty(value);
 }
 }
 }
