@@ -40,8 +40,8 @@ internal static readonly ushort OxB13 = 0;
 
 
 
-internal static readonly object Ox1A5 = new object();
-internal static readonly object Ox6B6 = new object();
+internal static readonly object ServerGroupClickEvent = new object();
+internal static readonly object ServerItemClickEvent = new object();
 
 internal const int Ox486 = 0x5F5;
 internal const int Ox9D4 = 0x5F6;

@@ -1733,10 +1733,10 @@ namespace Norsarex.PanelBar
             bool serverGroupClick = false;
             bool serverItemClick = false;
             if (serverEvents == ServerEventsConstants.Automatic) {
-                if (Events[Ox2C5.Ox1A5] as EventHandler != null) {
+                if (Events[Ox2C5.ServerGroupClickEvent] as EventHandler != null) {
                     serverGroupClick = true;
                 }
-                if (Events[Ox2C5.Ox6B6] as EventHandler != null) {
+                if (Events[Ox2C5.ServerItemClickEvent] as EventHandler != null) {
                     serverItemClick = true;
                 }
             } else if (serverEvents == ServerEventsConstants.Enabled) {
@@ -2495,10 +2495,10 @@ namespace Norsarex.PanelBar
         public virtual event System.EventHandler ServerGroupClick
         {
             add {
-                Events.AddHandler(Ox2C5.Ox1A5, value);
+                Events.AddHandler(Ox2C5.ServerGroupClickEvent, value);
             }
             remove {
-                Events.RemoveHandler(Ox2C5.Ox1A5, value);
+                Events.RemoveHandler(Ox2C5.ServerGroupClickEvent, value);
             }
         }
 
@@ -2507,10 +2507,10 @@ namespace Norsarex.PanelBar
         public virtual event System.EventHandler ServerItemClick
         {
             add {
-                Events.AddHandler(Ox2C5.Ox6B6, value);
+                Events.AddHandler(Ox2C5.ServerItemClickEvent, value);
             }
             remove {
-                Events.RemoveHandler(Ox2C5.Ox6B6, value);
+                Events.RemoveHandler(Ox2C5.ServerItemClickEvent, value);
             }
         }
 
@@ -2828,7 +2828,7 @@ namespace Norsarex.PanelBar
         [System.ComponentModel.DescriptionAttribute("Raises the ServerGroupClick event.")]
         protected virtual void OnServerGroupClick(ServerGroupClickEventArgs eventArgs)
         {
-            EventHandler eventHandler = Events[Ox2C5.Ox1A5] as EventHandler;
+            EventHandler eventHandler = Events[Ox2C5.ServerGroupClickEvent] as EventHandler;
             if (eventHandler == null) {
                 return;
             }
@@ -2838,7 +2838,7 @@ namespace Norsarex.PanelBar
         [System.ComponentModel.DescriptionAttribute("Raises the ServerItemClick event.")]
         protected virtual void OnServerItemClick(ServerItemClickEventArgs eventArgs)
         {
-            EventHandler eventHandler = Events[Ox2C5.Ox6B6] as EventHandler;
+            EventHandler eventHandler = Events[Ox2C5.ServerItemClickEvent] as EventHandler;
             if (eventHandler == null) {
                 return;
             }

@@ -1776,7 +1776,7 @@ bool insertPostBack = false;
 // In Automatic mode, postbacks are inserted only when a ServerItemClick handler is attached. In
 // Enabled mode they are always inserted.
 if (serverEvents == ServerEventsConstants.Automatic) {
-EventHandler handler = Events[Ox2C5.Ox6B6] as EventHandler;
+EventHandler handler = Events[Ox2C5.ServerItemClickEvent] as EventHandler;
 if (handler != null) {
 insertPostBack = true;
 }
@@ -3337,10 +3337,10 @@ Description("Fires when an item object is clicked.")
 ]
 public virtual event System.EventHandler ServerItemClick {
 add {
-Events.AddHandler(Ox2C5.Ox6B6, value);
+Events.AddHandler(Ox2C5.ServerItemClickEvent, value);
 }
 remove {
-Events.RemoveHandler(Ox2C5.Ox6B6, value);
+Events.RemoveHandler(Ox2C5.ServerItemClickEvent, value);
 }
 }
 /// <summary>
@@ -3452,7 +3452,7 @@ Description("Raises the ServerItemClick event.")
 ]
 protected virtual void OnServerItemClick(ServerItemClickEventArgs eventArgs)
 {
-EventHandler handler = Events[Ox2C5.Ox6B6] as EventHandler;
+EventHandler handler = Events[Ox2C5.ServerItemClickEvent] as EventHandler;
 if (handler == null) {
 return;
 }
