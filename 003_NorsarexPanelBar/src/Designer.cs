@@ -295,7 +295,7 @@ OnStudioVerb
 
 internal
 int
-Ox386
+OnStudioOpened
  (
     int wParam,
     int lParam
@@ -309,12 +309,12 @@ Ox386
 
    RefreshDesignTimeHtml ();
 
-   return Ox2C5.Ox294;
+   return Ox2C5.MessageHandled;
 }
 
 internal
 int
-Ox8D2
+OnStudioSaved
  (
     int wParam,
     int lParam
@@ -343,7 +343,7 @@ Ox8D2
 
    catch
     {
-      // Returning 0 instead of Ox294 reports that the message was not handled.
+      // Returning 0 instead of MessageHandled reports that the message was not handled.
       return 0;
     }
 
@@ -353,7 +353,7 @@ Ox8D2
 
    RefreshDesignTimeHtml ();
 
-   return Ox2C5.Ox294;
+   return Ox2C5.MessageHandled;
 }
 
 [DllImport("user32.d" + "ll", EntryPoint = "SetForegroundWindow")]
@@ -403,8 +403,8 @@ Dispose
 
       if (studioWindow != 0)
        {
-         // Sends OxFF4 to the studio before the handle is dropped.
-         SendMessageA (studioWindow, Ox2C5.OxFF4, 0, 0);
+         // Sends CloseStudioMessage to the studio before the handle is dropped.
+         SendMessageA (studioWindow, Ox2C5.CloseStudioMessage, 0, 0);
          studioWindow = 0;
        }
     }

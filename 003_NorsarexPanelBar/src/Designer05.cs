@@ -82,10 +82,10 @@ namespace Norsarex.PanelBar {
 				case FirstDesignerMessage:
 					// WParam and LParam are cast to int, which throws on a 64-bit process if
 					// either holds a value beyond the int range.
-					m.Result=(IntPtr)designer.OxA2E916A6((int) m.WParam, (int) m.LParam);
+					m.Result=(IntPtr)designer.OnStudioOpened((int) m.WParam, (int) m.LParam);
 					break;
 				case SecondDesignerMessage:
-					m.Result=(IntPtr)designer.Ox70B655A4((int) m.WParam, (int) m.LParam);
+					m.Result=(IntPtr)designer.OnStudioSaved((int) m.WParam, (int) m.LParam);
 					break;
 			}
 		}

@@ -43,13 +43,13 @@ internal static readonly ushort OxB13 = 0;
 internal static readonly object ServerGroupClickEvent = new object();
 internal static readonly object ServerItemClickEvent = new object();
 
-internal const int Ox486 = 0x5F5;
-internal const int Ox9D4 = 0x5F6;
-internal const int OxFF4 = 0x5F7;
+internal const int StudioOpenedMessage = 0x5F5;
+internal const int StudioSavedMessage = 0x5F6;
+internal const int CloseStudioMessage = 0x5F7;
 /// <summary>
-/// Ox294 is the value the designer's message handlers return once they have handled a message.
+/// MessageHandled is the value the designer's message handlers return once they have handled a message.
 /// </summary>
-internal const int Ox294 = 0x354FD26C;
+internal const int MessageHandled = 0x354FD26C;
 
 /// <summary>
 /// Reads three strings from the registry and accepts them only when the validator's number, as

@@ -16,21 +16,19 @@ namespace Norsarex.PanelBar
             this.designer = designer;
         }
         /// <summary>
-        /// The base handler runs first, then the result for messages 1525 and 1526 is taken from
+        /// The base handler runs first, then the result for the studio's two messages is taken from
         /// the designer, overwriting whatever the base set.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            Message message = m;
-            base.WndProc(ref message);
-            m = message;
+            base.WndProc(ref m);
             switch (m.Msg)
             {
-                case 1525:
-                    m.Result = (IntPtr)this.designer.Ox386((int)m.WParam, (int)m.LParam);
+                case Ox2C5.StudioOpenedMessage:
+                    m.Result = (IntPtr)this.designer.OnStudioOpened((int)m.WParam, (int)m.LParam);
                     break;
-                case 1526:
-                    m.Result = (IntPtr)this.designer.Ox8D2((int)m.WParam, (int)m.LParam);
+                case Ox2C5.StudioSavedMessage:
+                    m.Result = (IntPtr)this.designer.OnStudioSaved((int)m.WParam, (int)m.LParam);
                     break;
                 default:
 

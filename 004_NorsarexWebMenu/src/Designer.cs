@@ -91,7 +91,7 @@ namespace Norsarex.WebMenu
         /// The studio has opened: wParam is its window. The licence is checked again, since the
         /// studio may have registered the product.
         /// </summary>
-        internal int OxA2E916A6(int wParam, int lParam)
+        internal int OnStudioOpened(int wParam, int lParam)
         {
             studioWindow = wParam;
             WebMenu menu = Component as WebMenu;
@@ -101,13 +101,13 @@ namespace Norsarex.WebMenu
                 if (menu.IsLicensed())
                     UpdateDesignTimeHtml();
             }
-            return Ox2C5.Ox294;
+            return Ox2C5.MessageHandled;
         }
 
         /// <summary>
         /// The studio has saved: the menu reloads the state file and the page is told it changed.
         /// </summary>
-        internal int Ox70B655A4(int wParam, int lParam)
+        internal int OnStudioSaved(int wParam, int lParam)
         {
             WebMenu menu = Component as WebMenu;
             string sourceFile = menu == null ? null : GetSourceFilePath();
@@ -124,7 +124,7 @@ namespace Norsarex.WebMenu
                 return 0;
             }
             UpdateDesignTimeHtml();
-            return Ox2C5.Ox294;
+            return Ox2C5.MessageHandled;
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace Norsarex.WebMenu
                 hostForm = null;
                 // The studio is told to close before its handle is dropped.
                 if (studioWindow != 0)
-                    SendMessageA(studioWindow, Ox2C5.OxFF4, 0, 0);
+                    SendMessageA(studioWindow, Ox2C5.CloseStudioMessage, 0, 0);
                 studioWindow = 0;
             }
             base.Dispose(disposing);

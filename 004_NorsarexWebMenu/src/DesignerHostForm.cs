@@ -1,17 +1,15 @@
 using System;
 using System.Windows.Forms;
+using Norsarex.PanelBar;
 
 namespace Norsarex.WebMenu
 {
     /// <summary>
-    /// Hidden form that relays menu node clicks and right-clicks, sent as window messages, to the
+    /// Hidden form that relays the studio's opened and saved messages to the
     /// designer and returns its answer as the message result.
     /// </summary>
     internal class DesignerHostForm : System.Windows.Forms.Form   
     {
-        private const int NodeClickMessage = 1525;
-        private const int NodeRightClickMessage = 1526;
-
         Designer designer;
 
         internal DesignerHostForm(Designer designer) : base()
@@ -27,16 +25,16 @@ namespace Norsarex.WebMenu
 
             switch (m.Msg)
             {
-                case NodeClickMessage:
+                case Ox2C5.StudioOpenedMessage:
                     {
                         // WParam and LParam are both narrowed to int before being passed to the
                         // designer.
-                        m.Result = (System.IntPtr)this.designer.OxA2E916A6((int)m.WParam, (int)m.LParam);                  
+                        m.Result = (System.IntPtr)this.designer.OnStudioOpened((int)m.WParam, (int)m.LParam);                  
                         break;
                     }
-                case NodeRightClickMessage:
+                case Ox2C5.StudioSavedMessage:
                     {
-                        m.Result = (System.IntPtr)this.designer.Ox70B655A4((int)m.WParam, (int)m.LParam);
+                        m.Result = (System.IntPtr)this.designer.OnStudioSaved((int)m.WParam, (int)m.LParam);
                         break;
                     }
             }
