@@ -36,7 +36,7 @@ GetStudioProgram()
     {
       // The path ends in the major version, for example "...\7.0".
       string keyPath = "Software\\Norsarex\\" +
-                     "CSPanelBar" + ".NE" + "T" + "\\" + Ox2C5.Ox9D3 + ".0";
+                     "CSPanelBar" + ".NE" + "T" + "\\" + Ox2C5.MajorVersion + ".0";
 
       key = Registry.LocalMachine.OpenSubKey (keyPath);
       if (key == null)

@@ -19,10 +19,10 @@ class Ox2C5
 
 
 /// <summary>
-/// Ox9D3 supplies the major number of the registry key path the designer reads, for example "7.0".
+/// MajorVersion supplies the major number of the registry key path the designer reads, for example "7.0".
 /// </summary>
 internal const string Ox990 = "ASP" + ".NE" + "T";
-internal const ushort Ox9D3 = 0x07;
+internal const ushort MajorVersion = 0x07;
 internal const ushort OxC0F = 0x00;
 internal const ushort BuildNumber = 0x78;
 internal const ushort Ox7DE = 0x01;

@@ -28,7 +28,7 @@ namespace Norsarex.WebMenu
         {
             try
             {
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\Norsarex\\CSWebMenu.NET\\" + Ox2C5.Ox9D3 + ".0"))
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\Norsarex\\CSWebMenu.NET\\" + Ox2C5.MajorVersion + ".0"))
                 {
                     object program = key == null ? null : key.GetValue("StudioProgram");
                     return program as string;

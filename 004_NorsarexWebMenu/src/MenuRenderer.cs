@@ -9,7 +9,7 @@ namespace Norsarex.WebMenu {
 	internal class MenuRenderer {
 		
 		/// <summary>
-		/// Writes the menu's style sheet. Every class name is prefixed through OxD61, and the
+		/// Writes the menu's style sheet. Every class name is prefixed through WritePrefixed, and the
 		/// script builds the same names with iswmGE(prefix, name). Renaming a class needs changes
 		/// in both places.
 		/// </summary>

@@ -760,7 +760,7 @@ return false;
 }
 Items items = group.Items;
 int itemCount = items.Count;
-// Trailing items for which OxA35 is true are trimmed from the count before it is written. As a
+// Trailing items for which IsMarked is true are trimmed from the count before it is written. As a
 // result, the marker items that ApplyLicenseState appends at the end of a group are not saved.
 // Example: 5 items whose last 2 match write a count of 3.
 for (; itemCount > 0 && items[itemCount - 1].IsMarked(); itemCount--) {
@@ -1744,7 +1744,7 @@ hiddenMode = true;
 /// Numbers the items depth first across all groups and their submenus. The resulting postback
 /// argument is "I" followed by the number. Example: with two plain items followed by an item with a
 /// two-item submenu, the submenu items get I3 and I4. Only items of style Item are counted, and
-/// items matching OxA35 get no number.
+/// marked items (IsMarked) get no number.
 /// </summary>
 private void AssignItemHandlers(Group group, bool insertPostBack, ref int itemIndex)
 {
