@@ -23,7 +23,7 @@ namespace Norsarex.WebDrillDown
 		private static void WriteItems(JsonWriter writer,IHierarchicalEnumerable data)
 		{
 			writer.BeginArray("Items");
-			foreach (object entry in (IEnumerable)data)
+			foreach (object entry in data)
 			{
 				IHierarchyData node=data.GetHierarchyData(entry);
 				INavigateUIData navigation=node as INavigateUIData;

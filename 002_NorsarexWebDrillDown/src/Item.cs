@@ -114,7 +114,7 @@ namespace Norsarex.WebDrillDown
 		/// <summary>
 		/// Gets or sets the shared properties structure.
 		/// </summary>
-		internal SharedProperties ParentProp
+		internal SharedProperties Shared
 		{
 			get
 			{
@@ -335,7 +335,7 @@ namespace Norsarex.WebDrillDown
 					this.shared.Next=item.Next;
 				}
 				// Every attached item shares one object, so Next stays the same across siblings.
-				item.ParentProp=this.shared;
+				item.Shared=this.shared;
 			}
 		}
 
@@ -352,7 +352,7 @@ namespace Norsarex.WebDrillDown
 				{
 					// A removed item gets its own copy made from the shared Next, so later changes
 					// to either side no longer affect the other.
-					item.ParentProp=new SharedProperties(item.Next);
+					item.Shared=new SharedProperties(item.Next);
 				}
 			}
 		}

@@ -49,7 +49,7 @@ namespace Norsarex.WebDrillDown
 
         private ItemCollection items;
 
-        private bool undesigned;
+        private bool forceFlatten;
 
         #endregion Fields
 
@@ -78,7 +78,7 @@ namespace Norsarex.WebDrillDown
                 {
                     // Only the exact value "flatten" sets this flag, and nothing here clears it
                     // again.
-                    undesigned = true;
+                    forceFlatten = true;
                 }
             }
         }
@@ -563,33 +563,33 @@ namespace Norsarex.WebDrillDown
 
         // Internal Methods
 
-        internal T ViewStateGetT<T>(string prefix, string en, T df)
+        internal T ViewStateGetT<T>(string prefix, string name, T defaultValue)
         {
-            string name = en;
+            string key = name;
             if (!String.IsNullOrEmpty(prefix))
             {
                 // A prefix is joined with an underscore: prefix "Popup" and name "Width" give the
                 // key "Popup_Width".
-                name = String.Format("{0}_{1}", prefix, en);
+                key = String.Format("{0}_{1}", prefix, name);
             }
             // A missing entry yields the default. A stored value of another type makes the cast
             // throw InvalidCastException.
-            object value = this.ViewState[name];
+            object value = this.ViewState[key];
             if (value == null)
             {
-                value = df;
+                value = defaultValue;
             }
             return ((T)value);
         }
 
-        internal void ViewStateSet<T>(string prefix, string en, T value)
+        internal void ViewStateSet<T>(string prefix, string name, T value)
         {
-            string name = en;
+            string key = name;
             if (!String.IsNullOrEmpty(prefix))
             {
-                name = String.Format("{0}_{1}", prefix, en);
+                key = String.Format("{0}_{1}", prefix, name);
             }
-            this.ViewState[name] = value;
+            this.ViewState[key] = value;
         }
 
         internal string ResolveClientImageUrl(string path)
@@ -1160,7 +1160,7 @@ namespace Norsarex.WebDrillDown
                     stream, System.Text.Encoding.UTF8);
                 // UserData set to "flatten" switches the saved state to writer mode 0, the mode
                 // RenderSettings always uses. Otherwise mode 1 is used.
-                JsonWriter writer = new JsonWriter(undesigned ? 0 : 1);
+                JsonWriter writer = new JsonWriter(forceFlatten ? 0 : 1);
                 WriteSettings(writer, true, false, true);
                 string content = writer.ToJson();
                 streamWriter.Write(content);
@@ -1340,8 +1340,7 @@ namespace Norsarex.WebDrillDown
             RenderOpening(writer);
             RenderSettings(writer);
             RenderClosing(writer);
-            string html = writer.GetText();
-            return html;
+            return writer.GetText();
         }
 
         protected override void PerformDataBinding()

@@ -9,7 +9,7 @@ namespace Norsarex.WebObjectTree
     internal static class TreeBuilder
     {   
         //提供給KeyValue:[][]使用
-        private static string[] _fnGetSelavalue(string inputString)
+        private static string[] SplitBracketedKey(string inputString)
         {
             // Index 0 holds the bracketed name and index 1 the text after the closing bracket;
             // both stay empty when the input does not match.
@@ -18,11 +18,11 @@ namespace Norsarex.WebObjectTree
             // empty strings.
             if (inputString.Length > 2 && inputString[0] == '[')
             {
-                int indexLR = inputString.IndexOf(']',1);
-                if (indexLR != -1)
+                int closeBracketIndex = inputString.IndexOf(']',1);
+                if (closeBracketIndex != -1)
                 {
-                    returnString[0] = inputString.Substring(1, indexLR-1);
-                    returnString[1] = inputString.Substring(indexLR + 1);
+                    returnString[0] = inputString.Substring(1, closeBracketIndex-1);
+                    returnString[1] = inputString.Substring(closeBracketIndex + 1);
                 }
             }
             return returnString;
@@ -46,7 +46,7 @@ namespace Norsarex.WebObjectTree
                     // Drops the 9 characters of "KeyValue:" and keeps the opening bracket, e.g.
                     // "KeyValue:[a]b" becomes "[a]b".
                     returnString= returnString.Substring(9);
-                    tmpArr = _fnGetSelavalue(returnString);
+                    tmpArr = SplitBracketedKey(returnString);
                     returnString = tmpArr[index];
                 }
                 else if (pointKeyValue != -1)
@@ -58,8 +58,7 @@ namespace Norsarex.WebObjectTree
                     int tmpStrArrLength = tmpStrArr.Length;
                     for (pointKeyValue = 1; pointKeyValue < tmpStrArrLength; pointKeyValue++)
                     {
-                        string temp = tmpStrArr[pointKeyValue];
-                        tmpArr = _fnGetSelavalue(temp);
+                        tmpArr = SplitBracketedKey(tmpStrArr[pointKeyValue]);
                         returnString = returnString + "/" + tmpArr[index];
                     }
                 }

@@ -635,13 +635,13 @@ namespace Norsarex.WebObjectTree
     [Description("Adds a new item to the items collection.")]
     public Item AddItem()
     {
-      return AddItem((string)null, (string)null);
+      return AddItem(null, null);
     }
 
     [Description("Adds a new item to the items collection.")]
     public Item AddItem(string text)
     {
-      return AddItem(text, (string)null);
+      return AddItem(text, null);
     }
 
     /// <summary>
@@ -705,13 +705,13 @@ namespace Norsarex.WebObjectTree
     }
 
     public WebObjectTree()
-      : this((string)null)
+      : this(null)
     {
       
     }
 
     public WebObjectTree(string id)
-      : this(id, (NameValueCollection)null)
+      : this(id, null)
     {
       
     }
@@ -998,8 +998,7 @@ namespace Norsarex.WebObjectTree
 
     /// <summary>
     /// Each setting is assigned only when its TryGet call succeeds, so keys missing from the JSON
-    /// leave the current values in place. Items from ItemsCollection are added to the existing
-    /// collection rather than replacing it.
+    /// leave the current values in place. Items from ItemsCollection replace the control's items.
     /// </summary>
     private void LoadSettings(JsonObject settings)
     {
@@ -1565,8 +1564,7 @@ namespace Norsarex.WebObjectTree
       RenderOpening(buffer);
       RenderSettings(buffer);
       RenderClosing(buffer);
-      string markup = buffer.GetText();
-      return markup;
+      return buffer.GetText();
     }
 
     /// <summary>

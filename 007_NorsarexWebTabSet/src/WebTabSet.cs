@@ -607,7 +607,7 @@ namespace Norsarex.WebTabSet
         /// This compares by href so that several instances on one page add each style sheet link
         /// only once. It requires Page.Header to be non-null, which both callers check first.
         /// </summary>
-        private bool IsLinkRegisteredPC(string href)
+        private bool IsStyleSheetLinked(string href)
         {
             bool result = false;
             ControlCollection controls = Page.Header.Controls;
@@ -626,14 +626,14 @@ namespace Norsarex.WebTabSet
             return result;
         }
 
-        private void RenderResetStyleSheetPC()
+        private void RegisterResetStyleSheet()
         {
             if (Page != null && Page.ClientScript != null && Page.Header != null && Page.Header.Controls != null)
             {
                 Type type = this.GetType();
                 string resourceName = string.Format("{0}.Reset.css", type.Namespace);
                 string href = Page.ClientScript.GetWebResourceUrl(type, resourceName);
-                bool registered = IsLinkRegisteredPC(href);
+                bool registered = IsStyleSheetLinked(href);
                 if (!registered)
                 {
                     HtmlLink link = new HtmlLink();
@@ -648,14 +648,14 @@ namespace Norsarex.WebTabSet
             }
         }
 
-        private void RenderDefaultStyleSheetPC()
+        private void RegisterDefaultStyleSheet()
         {
             if (Page != null && Page.ClientScript != null && Page.Header != null && Page.Header.Controls != null)
             {
                 Type type = this.GetType();
                 string resourceName = string.Format("{0}.css", type.FullName);
                 string href = Page.ClientScript.GetWebResourceUrl(type, resourceName);
-                bool registered = IsLinkRegisteredPC(href);
+                bool registered = IsStyleSheetLinked(href);
                 if (!registered)
                 {
                     HtmlLink link = new HtmlLink();
@@ -995,7 +995,7 @@ namespace Norsarex.WebTabSet
         /// hint nor children becomes a bare string. Any other item becomes a map with "Item", an
         /// optional "Hint" and a nested "Items" list. Null entries are skipped.
         /// </summary>
-        private void CacheItems(JsonWriter serializer, IList<Item> items)
+        private void SaveItems(JsonWriter serializer, IList<Item> items)
         {
             serializer.BeginArray("Items");
             foreach (Item item in items)
@@ -1019,7 +1019,7 @@ namespace Norsarex.WebTabSet
                     map.WriteString("Hint", hint, null);
                     if (hasChildren)
                     {
-                        CacheItems(map, children);
+                        SaveItems(map, children);
                     }
                     serializer.AddArrayObject(map);
                 }
@@ -1031,7 +1031,7 @@ namespace Norsarex.WebTabSet
             serializer.EndArray();
         }
 
-        private void CacheFont(JsonWriter serializer)
+        private void SaveFont(JsonWriter serializer)
         {
             JsonWriter font = serializer.CreateChild();
             font.WriteBool("Bold", this.Font.Bold, false);
@@ -1074,7 +1074,7 @@ namespace Norsarex.WebTabSet
             serializer.WriteColor("ExpandedForeColor", ExpandedForeColor);
             serializer.WriteString("ExpandedItemImageUrl", ExpandedItemImageUrl, null);
             serializer.WriteString("ExpandedChildrenImageUrl", ExpandedChildrenImageUrl, null);
-            CacheFont(serializer);
+            SaveFont(serializer);
             serializer.WriteColor("ForeColor", this.ForeColor);
             serializer.WriteString("FullPath", m_fullPath, null);
             serializer.WriteUnit("Height", this.Height);
@@ -1083,7 +1083,7 @@ namespace Norsarex.WebTabSet
             if (m_items.Count > 0)
             {
                 JsonWriter items = serializer.CreateChild();
-                CacheItems(items, m_items);
+                SaveItems(items, m_items);
                 serializer.WriteObject("ItemsCollection", items);
             }
             if (saveInternal)
@@ -1238,15 +1238,15 @@ namespace Norsarex.WebTabSet
             RenderClientScriptReferences();
             if (RenderResetStyleSheet)
             {
-                RenderResetStyleSheetPC();
+                RegisterResetStyleSheet();
             }
             if (RenderDefaultStyleSheet)
             {
-                RenderDefaultStyleSheetPC();
+                RegisterDefaultStyleSheet();
             }
         }
 
-        private void RenderBeginTagPC(ScriptWriter output)
+        private void RenderOpening(ScriptWriter output)
         {
             output.Write("\r\n");
             string about = m_license.GetAboutText(true);
@@ -1274,7 +1274,7 @@ namespace Norsarex.WebTabSet
         public override void RenderBeginTag(HtmlTextWriter output)
         {
             ScriptWriter writer = new ScriptWriter(output, null);
-            RenderBeginTagPC(writer);
+            RenderOpening(writer);
             bool isDesignMode = IsDesignMode();
             // In design mode the base tag is also rendered inside the custom div. RenderEndTag
             // closes it before closing the div, so the two stay nested.
@@ -1284,7 +1284,7 @@ namespace Norsarex.WebTabSet
             }
         }
 
-        private void RenderContentsPC(ScriptWriter output)
+        private void RenderSettings(ScriptWriter output)
         {
             JsonWriter serializer = new JsonWriter(0);
             // The rendered settings include the data and the resolved client URLs but leave out
@@ -1305,10 +1305,10 @@ namespace Norsarex.WebTabSet
                 return;
             }
             ScriptWriter writer = new ScriptWriter(output, null);
-            RenderContentsPC(writer);
+            RenderSettings(writer);
         }
 
-        private void RenderEndTagPC(ScriptWriter output)
+        private void RenderClosing(ScriptWriter output)
         {
             output.Write("</div>");
             output.Write("\r\n");
@@ -1321,12 +1321,12 @@ namespace Norsarex.WebTabSet
             bool isDesignMode = IsDesignMode();
             if (isDesignMode)
             {
-                // The base end tag must come before RenderEndTagPC to match the order used in
+                // The base end tag must come before RenderClosing to match the order used in
                 // RenderBeginTag.
                 base.RenderEndTag(output);
             }
             ScriptWriter writer = new ScriptWriter(output, null);
-            RenderEndTagPC(writer);
+            RenderClosing(writer);
         }
 
         /// <summary>
@@ -1337,11 +1337,10 @@ namespace Norsarex.WebTabSet
         public string RenderControl()
         {
             ScriptWriter writer = new ScriptWriter(null, null);
-            RenderBeginTagPC(writer);
-            RenderContentsPC(writer);
-            RenderEndTagPC(writer);
-            string result = writer.GetText();
-            return result;
+            RenderOpening(writer);
+            RenderSettings(writer);
+            RenderClosing(writer);
+            return writer.GetText();
         }
 
         /// <summary>
