@@ -18,14 +18,14 @@ namespace Samples.BasicFeatures.ChildrenKeyValuePairs
             string notSelected = "Not selected";
             string[] keys = new string[] { };
 
-            string kvPair = WebObjectTree1.FullPath;
+            string fullPath = WebObjectTree1.FullPath;
             // "/" means nothing is selected. In that case keys stays empty and every line reports
             // "Not selected".
-            if (kvPair != rootData)
+            if (fullPath != rootData)
             {
-                // StringText Parts separated with "/" is available, it meens selection exists or some
+                // StringText Parts separated with "/" is available, it means selection exists or some
                 // item selected through code
-                selectedPath = WebObjectTree.ExtractKeys(kvPair);
+                selectedPath = WebObjectTree.ExtractKeys(fullPath);
                 // Now you have all keys without individual innerText.
                 keys = selectedPath.Split(new char[] { '/' });
             }

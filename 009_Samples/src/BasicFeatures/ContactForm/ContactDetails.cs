@@ -218,7 +218,7 @@ namespace Samples.BasicFeatures.ContactForm
             // exactly "ddd-ddd-dddd", e.g. "555-555-1234", and rejects spaces and brackets.
             set
             {
-                // Check fthe value is missing.
+                // Check the value is missing.
                 // If (so), Then...
                 CheckRequiredValue(value, "Please enter your phone number.");
 

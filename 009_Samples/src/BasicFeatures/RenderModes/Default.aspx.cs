@@ -20,7 +20,6 @@ namespace Samples.BasicFeatures.RenderModes
         /// </summary>
         public static string BoxDetails_Results(BoxDetails boxDetails)
         {
-            string result;
             StringBuilder builder = new StringBuilder();
             builder.Append("<div style=\"display:inline-block;");  // Inline required to avoid 100% width.
             if (!boxDetails.BackColor.IsEmpty)
@@ -29,7 +28,7 @@ namespace Samples.BasicFeatures.RenderModes
             if (!boxDetails.BorderColor.IsEmpty)
                 builder.AppendFormat("border-color:{0};", ColorTranslator.ToHtml(boxDetails.BorderColor).ToLower());
             if (boxDetails.BorderStyle != BorderStyle.NotSet)
-                builder.AppendFormat("border-style:{0};", ((BorderStyle)boxDetails.BorderStyle).ToString().ToLower());
+                builder.AppendFormat("border-style:{0};", boxDetails.BorderStyle.ToString().ToLower());
             if (!boxDetails.BorderWidth.IsEmpty)
                 builder.AppendFormat("border-width:{0};", boxDetails.BorderWidth.ToString());
 
@@ -64,8 +63,7 @@ namespace Samples.BasicFeatures.RenderModes
             // only the font name is attribute-encoded.
             builder.Append(HttpUtility.HtmlEncode(boxDetails.Text));
             builder.Append("</div>");
-            result = builder.ToString();
-            return result;
+            return builder.ToString();
         }
     }
 

@@ -17,12 +17,12 @@ namespace Samples.BasicFeatures.ScrollMode
 
             // The variable reads the "scrollmode" parameter. Any value other than "1" or "2" keeps
             // the layout's mode.
-            string expandMode = Request.QueryString["scrollmode"];
-            if (expandMode == "1")
+            string scrollMode = Request.QueryString["scrollmode"];
+            if (scrollMode == "1")
             {
                 this.PanelBar1.ScrollMode = ScrollModeConstants.BuiltIn;
             }
-            else if (expandMode == "2")
+            else if (scrollMode == "2")
             {
                 this.PanelBar1.ScrollMode = ScrollModeConstants.ScrollControls;
             }

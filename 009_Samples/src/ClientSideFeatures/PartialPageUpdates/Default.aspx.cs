@@ -15,16 +15,16 @@ namespace Samples.ClientSideFeatures.PartialPageUpdates
         protected void Page_Load(object sender, EventArgs e)
         {
             // Build data
-            string append = DateTime.UtcNow.ToLongTimeString() + " (UTC)<br /><br />";
+            string timeStamp = DateTime.UtcNow.ToLongTimeString() + " (UTC)<br /><br />";
 
             // Update all date labels with the appropriate times
-            Label1.Text = "Control 1 Refreshed: " + append;
+            Label1.Text = "Control 1 Refreshed: " + timeStamp;
             // All labels share one timestamp, so only labels that are actually redrawn on a
             // partial refresh show a newer time.
-            Label2.Text = "Control 2 Refreshed: " + append;
+            Label2.Text = "Control 2 Refreshed: " + timeStamp;
             // Label3 sits outside both update panels in the control list, so it shows a new time
             // only after a full page refresh.
-            Label3.Text = "Page Refreshed: " + append;
+            Label3.Text = "Page Refreshed: " + timeStamp;
         }
     }
 }

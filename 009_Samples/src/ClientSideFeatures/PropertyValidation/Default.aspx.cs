@@ -40,10 +40,10 @@ namespace Samples.ClientSideFeatures.PropertyValidation
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            SomeConverter sc = new SomeConverter();
+            SomeConverter converter = new SomeConverter();
             // The nested object is shown as a single string through the same converter the grid
             // uses for it.
-            String ht = (String) sc.ConvertTo(this.dataTypes.Object, typeof(String));
+            String objectText = (String) converter.ConvertTo(this.dataTypes.Object, typeof(String));
             // Every value is HTML-encoded because the visitor typed it and it goes straight into
             // markup.
             this.Literal1.Text = String.Format("Boolean = {0}<br />" +
@@ -55,7 +55,7 @@ namespace Samples.ClientSideFeatures.PropertyValidation
                                                 HttpUtility.HtmlEncode(this.dataTypes.Date),
                                                 HttpUtility.HtmlEncode(this.dataTypes.Number),
                                                 HttpUtility.HtmlEncode(this.dataTypes.String),
-                                                HttpUtility.HtmlEncode(ht));
+                                                HttpUtility.HtmlEncode(objectText));
         }
     }
 }

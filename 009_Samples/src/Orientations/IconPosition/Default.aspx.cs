@@ -27,7 +27,7 @@ namespace Samples.Orientations.IconPosition
                 this.PanelBar1.IconPosition = IconPositionConstants.Left;
                 this.PanelBar1.IconWidth = 16;
                 this.PanelBar1.IconHeight = 16;
-                ((Font)this.PanelBar1.ItemFont).Alignment = "left";
+                this.PanelBar1.ItemFont.Alignment = "left";
             }
             else if (iconposition == "3")
             {
@@ -35,7 +35,7 @@ namespace Samples.Orientations.IconPosition
                 this.PanelBar1.IconPosition = IconPositionConstants.Right;
                 this.PanelBar1.IconWidth = 16;
                 this.PanelBar1.IconHeight = 16;
-                ((Font)this.PanelBar1.ItemFont).Alignment = "right";
+                this.PanelBar1.ItemFont.Alignment = "right";
             }
         }
     }

@@ -13,8 +13,8 @@ namespace Samples.StatePersistence.UsingDirectoryPath
             string physicalPath = server.MapPath(".");
 
             // The shared layout file sits one folder above each page's folder.
-            string systemPath = Directory.GetParent(physicalPath).FullName;
-            panelbar.LoadState(Path.Combine(systemPath, "UsingDirectoryPath.pbs"));
+            string parentPath = Directory.GetParent(physicalPath).FullName;
+            panelbar.LoadState(Path.Combine(parentPath, "UsingDirectoryPath.pbs"));
 
             // Lower-casing makes the folder-name match case-insensitive.
             physicalPath = physicalPath.ToLower();
