@@ -18,7 +18,7 @@ namespace Tests
 		static WebMenu Menu()
 		{
 			WebMenu menu = new WebMenu();
-			menu.UserAgent = "Mozilla/5.0 (X11; Linux x86_64; rv:120.0) Gecko/20100101 Firefox/120.0";
+			menu.UserAgent = Gecko;
 			Group file = menu.Groups.Add();
 			file.Caption = "File";
 			file.Items.Add().Caption = "Open";

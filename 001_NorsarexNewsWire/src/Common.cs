@@ -73,7 +73,7 @@ internal static bool IsNullOrEmpty(string text)
 			ok = WriteInt16(stream, (short)minor);
 			if (!ok)
 				return false;
-			ok = WriteInt16(stream, 93);
+			ok = WriteInt16(stream, (short)BuildNumber);
 			if (!ok)
 				return false;
 			return true;

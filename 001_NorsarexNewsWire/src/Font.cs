@@ -73,7 +73,7 @@ namespace Norsarex.NewsWire
 			if (strikethrough)
 				buffer[0] += 8;
 			stream.Write(buffer, 0, 1);
-			short weight = (short)400;
+			short weight = 400;
 			if (bold)
 				weight += 300;
 			ok = Common.WriteInt16(stream, weight);

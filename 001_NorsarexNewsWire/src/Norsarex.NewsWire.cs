@@ -358,7 +358,7 @@ return true;
 private bool SaveData(Stream stream, bool fullState) {
 
 // The header signature must match the one LoadData checks for.
-if(!Common.WriteHeader(stream, 0x12D98C43, 1, 2)) {
+if(!Common.WriteHeader(stream, 0x12D98C43, Common.MajorVersion, Common.MinorVersion)) {
   return false;
 }
 
