@@ -151,9 +151,7 @@ NotifyPropertyChanges
       if (oldText != newText)
        {
          RaiseComponentChanging (property);
-         object oldValue = oldValues[index];
-         object newValue = value;
-         RaiseComponentChanged (property, oldValue, newValue);
+         RaiseComponentChanged (property, oldValues[index], value);
        }
     }
 

@@ -18,7 +18,7 @@ namespace Norsarex.PanelBar
 		/// 3 = ItemHoverFont
 		/// 4 = ButtonHoverFont
 		/// </summary>
-		private int iProp;
+		private int fontType;
 		/// <summary>
 		/// Carried for the caller only; it is neither copied, saved to binary nor exported to XML.
 		/// </summary>
@@ -60,13 +60,13 @@ namespace Norsarex.PanelBar
 			bool bRet = false;
 
 			uint fourCC = 0;		
-			ushort wVer = 0;
-			ushort wReserved = 0;
-			ushort wDataSize = 0;
+			ushort majorVersion = 0;
+			ushort minorVersion = 0;
+			ushort buildNumber = 0;
 
 			// Stops on the first failed read, so a false result can leave earlier fields
 			// overwritten and later ones unchanged.
-			bRet = Ox2C5.ReadHeader(fpIn, ref fourCC, ref wVer, ref wReserved, ref wDataSize);
+			bRet = Ox2C5.ReadHeader(fpIn, ref fourCC, ref majorVersion, ref minorVersion, ref buildNumber);
 			if(bRet == false)
 				return false;
 
@@ -126,7 +126,7 @@ namespace Norsarex.PanelBar
 
 			// The header code written here must stay in LoadBinary's accepted list, or saved data
 			// cannot be read back.
-			bRet = Ox2C5.WriteHeader(fpOut, 315657287u, 7, 0);
+			bRet = Ox2C5.WriteHeader(fpOut, 315657287u, Ox2C5.MajorVersion, 0);
 			if(bRet == false)
 				return false;
 
@@ -224,19 +224,19 @@ namespace Norsarex.PanelBar
 		/// Writes each property under a name prefixed by the font kind, passing the kind's default
 		/// alongside the value.
 		/// </summary>
-		internal bool SaveSlif(XmlTextWriter xmlOut)
+		internal bool WriteXml(XmlTextWriter xmlOut)
 		{
 			string prefix = "";
 
 			// A kind outside 1 to 4 leaves the prefix empty, so the names become bare ones such as
 			// "Color".
-			if(this.iProp == 1)
+			if(this.fontType == 1)
 				prefix = "ButtonFont-";
-			else if(this.iProp == 2)
+			else if(this.fontType == 2)
 				prefix = "ItemFont-";
-			else if(this.iProp == 3)
+			else if(this.fontType == 3)
 				prefix = "ItemHoverFont-";
-			else if(this.iProp == 4)
+			else if(this.fontType == 4)
 				prefix = "ButtonHoverFont-";
 
 			bool bRet = Ox2C5.WriteStringAttribute(xmlOut, this.alignment, prefix + "Alignment", "center");
@@ -245,7 +245,7 @@ namespace Norsarex.PanelBar
 
 			// These per-kind defaults must match the constructor and each subclass's DefaultValue
 			// attribute.
-			if((this.iProp == 1) || (this.iProp == 4))
+			if((this.fontType == 1) || (this.fontType == 4))
 				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.color, prefix + "Color", "#000000");
 			else
 				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.color, prefix + "Color", "#ffffff");
@@ -264,7 +264,7 @@ namespace Norsarex.PanelBar
 			if(bRet == false) 
 				return false;
 
-			if((this.iProp == 1) || (this.iProp == 4))
+			if((this.fontType == 1) || (this.fontType == 4))
 				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.size, prefix + "Size", "13px");
 			else
 				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.size, prefix + "Size", "11px");
@@ -277,7 +277,7 @@ namespace Norsarex.PanelBar
 
 			// Only the item hover kind (3) defaults to underline; every other kind defaults to
 			// none.
-			if(this.iProp == 3)
+			if(this.fontType == 3)
 				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.textDecoration, prefix + "TextDecoration", "underline");
 			else
 				bRet = Ox2C5.WriteStringAttribute(xmlOut, this.textDecoration, prefix + "TextDecoration", "none");
@@ -296,24 +296,24 @@ namespace Norsarex.PanelBar
 		/// </summary>
 		public Font(int type)
 		{
-			this.iProp = type;
+			this.fontType = type;
 			this.paddingLeft = 0;
 			this.paddingRight = 0;
 			this.alignment = "center";
 			// Button kinds (1 and 4) default to black 13px text; item kinds (2 and 3) default to
 			// white 11px text.
-			if((this.iProp == 1) || (this.iProp == 4))
+			if((this.fontType == 1) || (this.fontType == 4))
 				this.color = "#000000";
 			else
 				this.color = "#ffffff";				
-			if((this.iProp == 1) || (this.iProp == 4))
+			if((this.fontType == 1) || (this.fontType == 4))
 				this.size = "13px";
 			else
 				this.size = "11px";
 			this.family = "arial,helvetica,sans-serif";
 			this.weight = "normal";
 			this.style = "normal";
-			if(this.iProp == 3)
+			if(this.fontType == 3)
 				this.textDecoration = "underline";
 			else
 				this.textDecoration = "none";

@@ -22,7 +22,7 @@ namespace Norsarex.PanelBar {
 		/// Holds the script for the server-side click; getInvocation appends it after the user's
 		/// OnClick.
 		/// </summary>
-		internal void SubscribeEvent (string OClick) { varSubscribeEvent = OClick; }
+		internal void SubscribeEvent (string script) { varSubscribeEvent = script; }
 	
 		/// <summary>
 		/// Escapes the caption so it can sit inside a quoted script string: newline, carriage
@@ -73,16 +73,16 @@ namespace Norsarex.PanelBar {
 		
 		/// <summary>
 		/// Reads one group record. Any short read or unknown object id returns false and may leave
-		/// some fields already overwritten. Older records are told apart by the header Size: a
-		/// field missing from the smaller format is reset to its default instead of being read.
+		/// some fields already overwritten. Older records are told apart by the header's build number: a
+		/// field missing from the older format is reset to its default instead of being read.
 		/// </summary>
 		internal bool readFromStream(System.IO.Stream stm)
 		{
 			uint	ObjID = 0;
-			ushort	Version = 0, Flags = 0, Size = 0;
+			ushort	majorVersion = 0, minorVersion = 0, buildNumber = 0;
 			bool	HasData;
 			
-			HasData = Ox2C5.ReadHeader(stm, ref ObjID, ref Version, ref Flags, ref Size);
+			HasData = Ox2C5.ReadHeader(stm, ref ObjID, ref majorVersion, ref minorVersion, ref buildNumber);
 			if (!HasData)
 				return false;
 			
@@ -99,16 +99,16 @@ namespace Norsarex.PanelBar {
 			HasData = Ox2C5.ReadString(stm, ref caption);
 			if (!HasData)
 				return false;
-			// Below size 49 the record has no button image field.
-			if (Size < 49)
+			// Below build 49 the record has no button image field.
+			if (buildNumber < 49)
 			{
 				buttonImage = null;
 			}
 			else
 			{
-				// Sizes 49 to 70 carry a number and a string ahead of the button image that no
+				// Builds 49 to 70 carry a number and a string ahead of the button image that no
 				// property keeps; they are read and dropped so the stream stays aligned.
-				if (Size < 71) {
+				if (buildNumber < 71) {
 					int iGarbage = 0;
 					HasData = Ox2C5.ReadInt32(stm, ref iGarbage);
 					if (!HasData)
@@ -122,7 +122,7 @@ namespace Norsarex.PanelBar {
 				if (!HasData)
 					return false;
 			}
-			if (Size < 54)
+			if (buildNumber < 54)
 			{
 				onClick = null;
 			}
@@ -132,8 +132,8 @@ namespace Norsarex.PanelBar {
 				if (!HasData)
 					return false;
 			}
-			// Expanded only exists from size 68; older records load collapsed.
-			if (Size < 68)
+			// Expanded only exists from build 68; older records load collapsed.
+			if (buildNumber < 68)
 			{
 				expanded = false;
 			}
@@ -143,9 +143,9 @@ namespace Norsarex.PanelBar {
 				if (!HasData)
 					return false;
 			}
-			// The identifier, css class, html and user data fields only exist from size 71, and
+			// The identifier, css class, html and user data fields only exist from build 71, and
 			// must be read in this exact order.
-			if (Size < 71)
+			if (buildNumber < 71)
 			{
 				identifier = null;
 				captionCssClass = null;
@@ -186,12 +186,12 @@ namespace Norsarex.PanelBar {
 		}
 		
 		/// <summary>
-		/// Always writes the newest layout, so the field order here must match the size 71 and up
+		/// Always writes the newest layout, so the field order here must match the build 71 and up
 		/// branch of readFromStream.
 		/// </summary>
 		internal bool writeToStream(System.IO.Stream stm)
 		{
-			bool Success = Ox2C5.WriteHeader(stm, 315657290, 7, 0);
+			bool Success = Ox2C5.WriteHeader(stm, 315657290, Ox2C5.MajorVersion, 0);
 			if (!Success)
 				return false;
 			Success = Ox2C5.WriteString(stm, caption);

@@ -95,9 +95,9 @@ namespace Norsarex.PanelBar
 		{
 			// Index may equal Count, which appends at the end.
 			if (index<0 || index>Count) throw new Exception("Index out of bounds");
-			Group tmpItem = new Group();
-			groups.Insert(index, tmpItem);
-			return tmpItem;
+			Group group = new Group();
+			groups.Insert(index, group);
+			return group;
 		}
 		
 		[DescriptionAttribute("Adds a group object at the last index.")]

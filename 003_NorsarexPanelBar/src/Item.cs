@@ -15,20 +15,20 @@ namespace Norsarex.PanelBar {
 	
 		internal bool HasChanges () { return varHasChanges; }
 		internal void MarkChanges () { varHasChanges = true; }		
-		internal void SubscribeEvent (string OClick) { varSubscribeEvent = OClick; }
+		internal void SubscribeEvent (string script) { varSubscribeEvent = script; }
 	
 		/// <summary>
 		/// Reads one item record. Any short read or unknown id returns false, possibly with some
 		/// fields already overwritten. Caption, URL, target, icon image and alt text exist in every
-		/// format; later fields depend on the header Size.
+		/// format; later fields depend on the header's build number.
 		/// </summary>
 		internal bool readFromStream(System.IO.Stream stm)
 		{
 			uint	ObjID = 0;
-			ushort	Version = 0, Flags = 0, Size = 0;
+			ushort	majorVersion = 0, minorVersion = 0, buildNumber = 0;
 			bool	HasData;
 			
-			HasData = Ox2C5.ReadHeader(stm, ref ObjID, ref Version, ref Flags, ref Size);
+			HasData = Ox2C5.ReadHeader(stm, ref ObjID, ref majorVersion, ref minorVersion, ref buildNumber);
 			if (!HasData)
 				return false;
 			
@@ -56,8 +56,8 @@ namespace Norsarex.PanelBar {
 			HasData = Ox2C5.ReadString(stm, ref iconALT);
 			if (!HasData)
 				return false;
-			// OnClick only exists from size 54; older records get null.
-			if (Size < 54)
+			// OnClick only exists from build 54; older records get null.
+			if (buildNumber < 54)
 			{
 				onClick = null;
 			}
@@ -67,8 +67,8 @@ namespace Norsarex.PanelBar {
 				if (!HasData)
 					return false;
 			}
-			// The identifier, css class and user data fields only exist from size 71.
-			if (Size < 71)
+			// The identifier, css class and user data fields only exist from build 71.
+			if (buildNumber < 71)
 			{
 				identifier = null;
 				captionCssClass = null;
@@ -101,12 +101,12 @@ namespace Norsarex.PanelBar {
 		}
 		
 		/// <summary>
-		/// Always writes the newest layout; the field order must match the size 71 and up path in
+		/// Always writes the newest layout; the field order must match the build 71 and up path in
 		/// readFromStream.
 		/// </summary>
 		internal bool writeToStream(System.IO.Stream stm)
 		{
-			bool Success = Ox2C5.WriteHeader(stm, 315657288, 7, 0);
+			bool Success = Ox2C5.WriteHeader(stm, 315657288, Ox2C5.MajorVersion, 0);
 			if (!Success)
 				return false;
 			Success = Ox2C5.WriteString(stm, caption);

@@ -19,7 +19,8 @@ class Ox2C5
 
 
 /// <summary>
-/// MajorVersion supplies the major number of the registry key path the designer reads, for example "7.0".
+/// MajorVersion is the product's major version: the state headers carry it, and the registry key path
+/// the designer reads ends in it, for example "7.0".
 /// </summary>
 internal const string Ox990 = "ASP" + ".NE" + "T";
 internal const ushort MajorVersion = 0x07;

@@ -89,7 +89,7 @@ namespace Norsarex.PanelBar
         private bool initialized;
         private int status;
         private bool detected;
-        private bool activated;
+        private bool forceDesignMode;
 
         #endregion
 
@@ -273,12 +273,12 @@ namespace Norsarex.PanelBar
                 if (result == false) {
                     return false;
                 }
-                int count2 = 0;
-                result = Ox2C5.ReadInt32(stream, ref count2);
+                int itemCount = 0;
+                result = Ox2C5.ReadInt32(stream, ref itemCount);
                 if (result == false) {
                     return false;
                 }
-                for (int j = 0; j < count2; j++) {
+                for (int j = 0; j < itemCount; j++) {
                     Item item = items.Add();
                     if (item == null) {
                         return false;
@@ -677,7 +677,7 @@ namespace Norsarex.PanelBar
         private bool WriteBinary(Stream stream)
         {
             // The id written here must be one that ReadBinary accepts.
-            bool result = Ox2C5.WriteHeader(stream, 315657292u, 7, 0);
+            bool result = Ox2C5.WriteHeader(stream, 315657292u, Ox2C5.MajorVersion, 0);
             if (result == false) {
                 return false;
             }
@@ -812,15 +812,15 @@ namespace Norsarex.PanelBar
                 if (result == false) {
                     return false;
                 }
-                int count2 = 0;
+                int itemCount = 0;
                 // Item objects
                 Items items = group.Items;
-                count2 = items.Count;
-                result = Ox2C5.WriteInt32(stream, count2);
+                itemCount = items.Count;
+                result = Ox2C5.WriteInt32(stream, itemCount);
                 if (result == false) {
                     return false;
                 }
-                for (int j = 0; j < count2; j++) {
+                for (int j = 0; j < itemCount; j++) {
                     Item item = items[j];
                     // Serialize Item object #1
                     result = item.writeToStream(stream);
@@ -1011,9 +1011,8 @@ namespace Norsarex.PanelBar
                     } else if (fieldName == "BasicHTMLFile") {
                         this.BasicHTMLFile = fieldValue;
                     } else if (fieldName == "BehaviorFlags") {
-                        // Enum.Parse takes either a member name or a number. A combined flag value
-                        // written by ToString, such as "ShowHintImages, HideFocus", parses back to
-                        // the same bits.
+                        // Enum.Parse takes either a member name or a number. A flag value written
+                        // by ToString, such as "MixedScript", parses back to the same bits.
                         this.BehaviorFlags = (BehaviorConstants)Enum.Parse(this.behaviorFlags.GetType(), fieldValue);
                     } else if (fieldName == "BorderSize") {
                         this.BorderSize = Convert.ToInt32(fieldValue);
@@ -1557,19 +1556,19 @@ namespace Norsarex.PanelBar
             if (result == false) {
                 return false;
             }
-            result = buttonFont.SaveSlif(writer);
+            result = buttonFont.WriteXml(writer);
             if (result == false) {
                 return false;
             }
-            result = buttonHoverFont.SaveSlif(writer);
+            result = buttonHoverFont.WriteXml(writer);
             if (result == false) {
                 return false;
             }
-            result = itemFont.SaveSlif(writer);
+            result = itemFont.WriteXml(writer);
             if (result == false) {
                 return false;
             }
-            result = itemHoverFont.SaveSlif(writer);
+            result = itemHoverFont.WriteXml(writer);
             if (result == false) {
                 return false;
             }
@@ -2001,12 +2000,12 @@ namespace Norsarex.PanelBar
         #region Friend Methods
 
         /// <summary>
-        /// The activated flag forces design mode. Otherwise the Site's DesignMode is used, falling
+        /// The forceDesignMode flag forces design mode. Otherwise the Site's DesignMode is used, falling
         /// back to the Page's Site.
         /// </summary>
         internal bool IsDesignMode()
         {
-            if (activated == true) {
+            if (forceDesignMode == true) {
                 return true;
             }
             if (this.Site == null) {
@@ -2860,7 +2859,7 @@ namespace Norsarex.PanelBar
             this.initialized = false;
             this.status = 30;
             this.detected = false;
-            this.activated = false;
+            this.forceDesignMode = false;
             ValidateLicense();
         }
 
@@ -3681,8 +3680,8 @@ namespace Norsarex.PanelBar
                 // -1 is not a member of GenerateConstants. It is returned when no user agent is
                 // known.
                 GenerateConstants result = (GenerateConstants)(-1);
-                bool activated = IsDesignMode();
-                if (activated == true) {
+                bool designMode = IsDesignMode();
+                if (designMode == true) {
                     result = GenerateConstants.ModernDHTML;
                 } else {
                     DetectBrowser(ref result);

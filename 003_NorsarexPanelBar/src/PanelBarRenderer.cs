@@ -26,8 +26,7 @@ namespace Norsarex.PanelBar
 			string ButtonBackgroundImage = control.ButtonBackgroundImage;
 			int ButtonBorderSize = control.ButtonBorderSize;
 			string ButtonColor = control.ButtonColor;
-			ExpandModeConstants ExpandMode = ExpandModeConstants.SingleGroupCalculatedHeight;
-			ExpandMode = control.ExpandMode;
+			ExpandModeConstants ExpandMode = control.ExpandMode;
 			int ButtonHeight = control.ButtonHeight;
 			string ButtonInnerHighlightColor = control.ButtonInnerHighlightColor;
 			string ButtonInnerShadowColor = control.ButtonInnerShadowColor;
@@ -36,8 +35,7 @@ namespace Norsarex.PanelBar
 			int GroupSpacing = control.GroupSpacing;
 			string GroupSpacingColor = control.GroupSpacingColor;
 			int IconHeight = control.IconHeight;
-			IconPositionConstants IconPosition = IconPositionConstants.Above;
-			IconPosition = control.IconPosition;
+			IconPositionConstants IconPosition = control.IconPosition;
 			int IconWidth = control.IconWidth;
 			string InnerHighlightColor = control.InnerHighlightColor;
 			string InnerShadowColor = control.InnerShadowColor;
@@ -50,8 +48,7 @@ namespace Norsarex.PanelBar
 			string ScrollDownActiveImage = control.ScrollDownActiveImage;
 			string ScrollDownDisabledImage = control.ScrollDownDisabledImage;
 			string ScrollDownEnabledImage = control.ScrollDownEnabledImage;
-			ScrollModeConstants ScrollMode = ScrollModeConstants.CustomImagesOnClick;
-			ScrollMode = control.ScrollMode;
+			ScrollModeConstants ScrollMode = control.ScrollMode;
 			string ScrollUpActiveImage = control.ScrollUpActiveImage;
 			string ScrollUpDisabledImage = control.ScrollUpDisabledImage;
 			string ScrollUpEnabledImage = control.ScrollUpEnabledImage;
@@ -811,25 +808,20 @@ namespace Norsarex.PanelBar
 			int ButtonBorderSize = control.ButtonBorderSize;
 			string ButtonColor = control.ButtonColor;
 			int ButtonHeight = control.ButtonHeight;
-			DocTypeConstants DocType = DocTypeConstants.HTML5;
-			DocType = control.DocType;
-			EffectConstants Effect = EffectConstants.Slide;
-			Effect = control.Effect;
-			ExpandModeConstants ExpandMode = ExpandModeConstants.SingleGroupCalculatedHeight;
-			ExpandMode = control.ExpandMode;
+			DocTypeConstants DocType = control.DocType;
+			EffectConstants Effect = control.Effect;
+			ExpandModeConstants ExpandMode = control.ExpandMode;
 			bool FollowYScroll = control.FollowYScroll;
 			// The height and width units are cast to whole pixels, so fractional values are
 			// truncated.
 			int Height = (int) control.Height.Value;
 			bool InsertHandlers = control.InsertHandlers;
-			IconPositionConstants IconPosition = IconPositionConstants.Above;
-			IconPosition = control.IconPosition;
+			IconPositionConstants IconPosition = control.IconPosition;
 			string LocalImagePath = control.LocalImagePath;
 			int Left = control.Left;
 			string LoadingText = control.LoadingText;
 			string Position = control.Position;
-			ScrollModeConstants ScrollMode = ScrollModeConstants.CustomImagesOnClick;
-			ScrollMode = control.ScrollMode;
+			ScrollModeConstants ScrollMode = control.ScrollMode;
 			int SectionHeight = control.SectionHeight;
 			string ServerImagePath = control.ServerImagePath;
 			int Top = control.Top;
@@ -2179,22 +2171,21 @@ namespace Norsarex.PanelBar
 		/// </summary>
 		internal static string GetShowSectionScript (PanelBar control)
 		{
-			string OpeningScriptTag = "";
+			string ShowSectionCall = "";
 			
 			string GeneratedPrefix = control.GeneratedPrefix;
 			int InitialSectionIndex = control.GetSelectedGroupIndex ();
-			ExpandModeConstants ExpandMode = ExpandModeConstants.SingleGroupCalculatedHeight;
-			ExpandMode = control.ExpandMode;
+			ExpandModeConstants ExpandMode = control.ExpandMode;
 			
 			// For the single-group modes this builds the prefix plus "ShowSection(" and the index,
 			// for example "pb1ShowSection(3)". For the multi-group mode with groups 0 and 2
 			// expanded it gives "pb1ShowSection(0,2)", and with none expanded "pb1ShowSection()".
-			OpeningScriptTag = OpeningScriptTag + GeneratedPrefix + "ShowSection(";
+			ShowSectionCall = ShowSectionCall + GeneratedPrefix + "ShowSection(";
 			switch (ExpandMode) {
 				
 				case ExpandModeConstants.SingleGroupCalculatedHeight :
 				case ExpandModeConstants.SingleGroupContentHeight :
-					OpeningScriptTag += InitialSectionIndex;
+					ShowSectionCall += InitialSectionIndex;
 					break;
 				
 				case ExpandModeConstants.MultiGroupContentHeight :
@@ -2209,18 +2200,18 @@ namespace Norsarex.PanelBar
 						{
 							if (isFirst == false)
 							{
-								OpeningScriptTag += ",";
+								ShowSectionCall += ",";
 							}
-							OpeningScriptTag += index;
+							ShowSectionCall += index;
 							isFirst = false;
 						}
 					}
 					break;
 				
 			} //end switch
-			OpeningScriptTag += ")";
+			ShowSectionCall += ")";
 			
-			return OpeningScriptTag;
+			return ShowSectionCall;
 		}
 		
 		/// <summary>
@@ -2229,13 +2220,10 @@ namespace Norsarex.PanelBar
 		/// </summary>
 		internal static string GetRefreshScript (PanelBar control)
 		{
-			string returnValue = "";
-			
 			string GeneratedPrefix = control.GeneratedPrefix;
 			// Returns the call to the instance's Refresh function, for example "pb1Refresh()". In
 			// basic browsers that function does nothing.
-			returnValue = returnValue + GeneratedPrefix + "Refresh()";
-			return returnValue;
+			return GeneratedPrefix + "Refresh()";
 		}
 		
 	} //end PanelBarRenderer

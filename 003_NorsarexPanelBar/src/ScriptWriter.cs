@@ -35,8 +35,7 @@ namespace Norsarex.PanelBar
                 for (int index = 0; index < length; index++)
                 {
                     char character = value[index];
-                    char current = character;
-                    switch (current)
+                    switch (character)
                     {
                         case '\n':
                             escaped.Append("\\n");
@@ -172,8 +171,7 @@ namespace Norsarex.PanelBar
             for (int index = 0; index < length; index++)
             {
                 char character = value[index];
-                char current = character;
-                switch (current)
+                switch (character)
                 {
                     case '<':
                         encoded.Append("&lt;");

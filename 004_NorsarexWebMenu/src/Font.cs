@@ -84,7 +84,7 @@ namespace Norsarex.WebMenu
 			
 			// Save always writes the second accepted signature, so a saved stream loads back
 			// through Load.
-			bool res=Ox2C5.WriteHeader(stream, 0x12d38c48,7,0);
+			bool res=Ox2C5.WriteHeader(stream, 0x12d38c48,Ox2C5.MajorVersion,0);
 			if(res==false)
 				return false;
 			res=Ox2C5.WriteInt32(stream,  paddingLeft);

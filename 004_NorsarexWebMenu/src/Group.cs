@@ -259,7 +259,7 @@ namespace Norsarex.WebMenu
             // skips for old builds, so the build number written here must be at least 107.
             // Otherwise a reader would skip fields that are present and lose its place in the
             // stream.
-            bool ok = Ox2C5.WriteHeader(stream, 315853899u, 7, 0);
+            bool ok = Ox2C5.WriteHeader(stream, 315853899u, Ox2C5.MajorVersion, 0);
             if (!ok) { return false; }
             ok = Ox2C5.WriteString(stream, identifier);
             if (!ok) { return false; }

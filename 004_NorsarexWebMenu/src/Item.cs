@@ -335,7 +335,7 @@ namespace Norsarex.WebMenu
 		// including all version-gated ones, in the same order ReadBinary reads them. Adding a
 		// field means appending it here and adding a matching build-gated read at the end of
 		// ReadBinary.
-		bool result = Ox2C5.WriteHeader(stream, 315853897u, (UInt16)7, (UInt16)0);
+		bool result = Ox2C5.WriteHeader(stream, 315853897u, Ox2C5.MajorVersion, 0);
 
 		if(!result)
 			return false;

@@ -195,7 +195,7 @@ namespace Norsarex.WebMenu
 		/// </summary>
 		internal bool WriteToStream(System.IO.Stream stream)
 		{
-			Boolean success = Ox2C5.WriteHeader(stream,315853901,7,0);
+			Boolean success = Ox2C5.WriteHeader(stream,315853901,Ox2C5.MajorVersion,0);
 			if ((! success)) {
 				return false;
 			}

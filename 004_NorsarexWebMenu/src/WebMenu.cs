@@ -679,7 +679,7 @@ private bool WriteState(System.IO.Stream stream)
 if (itemsWithdrawn) {
 return false;
 }
-bool success = Ox2C5.WriteHeader(stream, 315853902U, 7, 0);
+bool success = Ox2C5.WriteHeader(stream, 315853902U, Ox2C5.MajorVersion, 0);
 if (!success) {
 return false;
 }
