@@ -394,7 +394,7 @@ namespace Norsarex.WebMenu
         /// fourth argument of each call is the value that counts as the default. Returns false on
         /// the first failed write.
         /// </summary>
-        internal bool WriteAttributes(XmlTextWriter writer, string format)
+        internal bool WriteAttributes(XmlTextWriter writer, string tagPrefix)
         {
             bool ok = Ox2C5.WriteStringAttribute(writer, backgroundColor, "BackgroundColor", "Inherited");
             if (!ok) { return false; }
@@ -436,8 +436,8 @@ namespace Norsarex.WebMenu
             if (!ok) { return false; }
             ok = Ox2C5.WriteStringAttribute(writer, outerShadowColor, "OuterShadowColor", "Inherited");
             if (!ok) { return false; }
-            // Whether runat="server" is emitted depends on the format string.
-            if (!Ox2C5.IsNullOrEmpty(format))
+            // Whether runat="server" is emitted depends on the tag prefix.
+            if (!Ox2C5.IsNullOrEmpty(tagPrefix))
             {
                 ok = Ox2C5.WriteStringAttribute(writer, "server", "runat", "");
                 if (!ok) { return false; }

@@ -783,7 +783,7 @@ namespace Norsarex.WebMenu
 		if(!result)
 			return false;
 
-		result = Ox2C5.WriteInt32Attribute(writer, dividerHeight, "DividerHeight", ((Int32)1));
+		result = Ox2C5.WriteInt32Attribute(writer, dividerHeight, "DividerHeight", 1);
 
 		if(!result)
 			return false;
@@ -803,7 +803,7 @@ namespace Norsarex.WebMenu
 		if(!result)
 			return false;
 
-		result = Ox2C5.WriteInt32Attribute(writer, iconHeight, "IconHeight", ((Int32)0));
+		result = Ox2C5.WriteInt32Attribute(writer, iconHeight, "IconHeight", 0);
 
 		if(!result)
 			return false;
@@ -813,12 +813,12 @@ namespace Norsarex.WebMenu
 		if(!result)
 			return false;
 
-		result = Ox2C5.WriteInt32Attribute(writer, iconPaddingRight, "IconPaddingRight", ((Int32)0));
+		result = Ox2C5.WriteInt32Attribute(writer, iconPaddingRight, "IconPaddingRight", 0);
 
 		if(!result)
 			return false;
 
-		result = Ox2C5.WriteInt32Attribute(writer, iconWidth, "IconWidth", ((Int32)0));
+		result = Ox2C5.WriteInt32Attribute(writer, iconWidth, "IconWidth", 0);
 
 		if(!result)
 			return false;
@@ -1098,7 +1098,7 @@ namespace Norsarex.WebMenu
 		}
 	}
 
-	[DescriptionAttribute("Returns/sets the height of the divider."), CategoryAttribute("Appearance"), DefaultValueAttribute(((Int32)1))]
+	[DescriptionAttribute("Returns/sets the height of the divider."), CategoryAttribute("Appearance"), DefaultValueAttribute(1)]
 	public virtual Int32 DividerHeight
 	{
 		get
@@ -1192,7 +1192,7 @@ namespace Norsarex.WebMenu
 		}
 	}
 
-	[DescriptionAttribute("Returns/sets the width of the icon image."), CategoryAttribute("Layout"), DefaultValueAttribute(((Int32)0))]
+	[DescriptionAttribute("Returns/sets the width of the icon image."), CategoryAttribute("Layout"), DefaultValueAttribute(0)]
 	public virtual Int32 IconWidth
 	{
 		get
@@ -1206,7 +1206,7 @@ namespace Norsarex.WebMenu
 		}
 	}
 
-	[DescriptionAttribute("Returns/sets the height of the icon image."), CategoryAttribute("Layout"), DefaultValueAttribute(((Int32)0))]
+	[DescriptionAttribute("Returns/sets the height of the icon image."), CategoryAttribute("Layout"), DefaultValueAttribute(0)]
 	public virtual Int32 IconHeight
 	{
 		get
@@ -1220,7 +1220,7 @@ namespace Norsarex.WebMenu
 		}
 	}
 
-	[DescriptionAttribute("Returns/sets the right padding for the icon image."), CategoryAttribute("Layout"), DefaultValueAttribute(((Int32)0))]
+	[DescriptionAttribute("Returns/sets the right padding for the icon image."), CategoryAttribute("Layout"), DefaultValueAttribute(0)]
 	public virtual Int32 IconPaddingRight
 	{
 		get

@@ -2107,20 +2107,14 @@ namespace Norsarex.WebMenu {
 		/// functions written by WriteHtml.
 		/// </summary>
 		internal static string GetMenuBarInitCall(WebMenu menu) {
-			string call = "";
-			string prefix = menu.GeneratedPrefix;
-			call = call + prefix + "MenuBarInit()";
-			return call;
+			return menu.GeneratedPrefix + "MenuBarInit()";
 		}
 		
 		/// <summary>
 		/// Same pattern for Refresh, for example "WM1Refresh()".
 		/// </summary>
 		internal static string GetRefreshCall(WebMenu menu) {
-			string call = "";
-			string prefix = menu.GeneratedPrefix;
-			call = call + prefix + "Refresh()";
-			return call;
+			return menu.GeneratedPrefix + "Refresh()";
 		}
 	}
 }

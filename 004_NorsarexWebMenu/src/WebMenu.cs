@@ -1743,7 +1743,7 @@ hiddenMode = true;
 /// <summary>
 /// Numbers the items depth first across all groups and their submenus. The resulting postback
 /// argument is "I" followed by the number. Example: with two plain items followed by an item with a
-/// two-item submenu, the submenu items get I3 and I4. Only items of style Item are counted, and
+/// two-item submenu, the submenu items get I3 and I4. Only items of style Normal are counted, and
 /// marked items (IsMarked) get no number.
 /// </summary>
 private void AssignItemHandlers(Group group, bool insertPostBack, ref int itemIndex)
