@@ -22,7 +22,7 @@ namespace Tests
 
 		static string Sample(string path)
 		{
-			return Path.Combine(WebServer.Root, "009_Samples", "src", path);
+			return Path.Combine(WebServer.Root, "Samples", "src", path);
 		}
 
 		[Fact]

@@ -8,7 +8,7 @@ namespace Tests
 		[Fact]
 		public void RunSamplesStartsTheServerThatServesTheIndexPage()
 		{
-			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + WebServer.Root + "/008_RunSamples/bin/RunSamples.exe\"") { UseShellExecute = false };
+			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + WebServer.Root + "/RunSamples/bin/RunSamples.exe\"") { UseShellExecute = false };
 			start.EnvironmentVariables["MONO_IOMAP"] = "all";
 			try
 			{

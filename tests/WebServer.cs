@@ -117,7 +117,7 @@ namespace Tests
 	/// <summary>The samples site, served once for the tests that share it.</summary>
 	public sealed class SamplesSite : IDisposable
 	{
-		public readonly WebServer Server = new WebServer("009_Samples/src", 8087);
+		public readonly WebServer Server = new WebServer("Samples/src", 8087);
 
 		public void Dispose()
 		{
